@@ -1,0 +1,78 @@
+using System;
+using System.Windows.Forms;
+using VpxConfigurator.Log;
+using VpxConfigurator.UserInterface;
+
+namespace VpxConfigurator
+{
+    /// <summary>
+    /// Entry point for Windows application
+    /// </summary>
+    static class VpxConfiguratorApp
+    {
+        static bool _tester = false;
+        static bool _upgrade = true;
+        
+        /// <summary>
+        /// True if running as tester firmware using /TESTER parameter
+        /// </summary>
+        public static bool Tester
+        {
+        	get { return _tester; }
+        }
+        
+        /// <summary>
+        /// True if configurator should run the upgrade step on startup
+        /// </summary>
+        public static bool Upgrade
+        {
+        	get { return _upgrade; }
+        }
+        
+        /// <returns>Directory where VPX files are stored</returns>
+        public static string GetVpxDirectory()
+        {
+        	string dir = Environment.GetFolderPath( System.Environment.SpecialFolder.ProgramFiles ) + "\\Common Files\\BraneRia\\vpx";
+        	return dir;
+        }
+        
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main( string[] args )
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            parseArgs(args);
+            
+            Logger.Initialize();
+
+            MainForm mainForm = new MainForm();
+            mainForm.Show();
+            mainForm.ShowConnectionDialog();
+            
+            Application.Run( mainForm );
+        }
+        
+        private static void parseArgs( string[] args )
+        {
+        	if( args.Length == 1 )
+        	{
+		        if( args[0].ToUpper() == "/TESTER" )
+		        {
+		        	_tester = true;
+		        }
+        	}
+
+        	if( args.Length == 1 )
+        	{
+        		if( args[0].ToUpper() == "/NOUP" )
+        		{
+        			_upgrade = false;
+        		}
+        	}
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace VpxConfigurator.Admin
+{
+    class System
+    {
+    }
+}

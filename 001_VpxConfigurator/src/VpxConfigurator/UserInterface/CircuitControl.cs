@@ -1,0 +1,218 @@
+using System;
+using System.Windows.Forms;
+using VpxLink;
+using VpxLink.Message;
+
+namespace VpxConfigurator.UserInterface
+{
+    public partial class CircuitControl : UserControl
+    {
+        private CircuitId _id;
+        private string _name;
+        private float _current;
+        private FaultCode _fault;
+        private bool _enabled;
+
+        /// <summary>
+        ///  pendingRequest implements a few seconds wait time before taking updated 
+        /// values of the remote device, so that the user receives a direct response 
+        /// to their pressing the on / off switch.
+        /// </summary>
+        private bool _requestPending;
+        private int _requestCounter;
+
+        public EventHandler CircuitStateChange;
+        public EventHandler ResetFault;
+
+        public CircuitControl(CircuitId id)
+        {
+            InitializeComponent();
+
+            _id = id;
+            Fault = FaultCode.NONE;
+            Current = 0.0f;
+            circuitCheckBox.Enabled = false;   // don't allow pilots to control the circuit on / off
+        }
+
+        public CircuitId CircuitId
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        public string CircuitName
+        {
+            get { return _name; }
+            set
+            {
+                _name = value;
+                circuitCheckBox.Text = _name;
+            }
+        }
+
+        public bool On
+        {
+            get { return circuitCheckBox.Checked; }
+            set
+            {
+                if (_requestPending)
+                {
+                    ++_requestCounter;
+                    if (_requestCounter <= 10)
+                    {
+                        return;
+                    }
+                }
+                circuitCheckBox.Checked = value;
+                _requestPending = false;
+                _requestCounter = 0;
+            }
+        }
+
+        public float Current
+        {
+            get { return _current; }
+            set
+            {
+                _current = value;
+                string current = String.Format("{0:0.0}", _current);
+                ampsValueLabel.Text = current + "A";
+            }
+        }
+
+        public FaultCode Fault
+        {
+            get { return _fault; }
+            set
+            {
+                _fault = value;
+                resetButton.Text = FaultCodeHelper.FaultString(_fault);
+                if (_fault == FaultCode.NONE)
+                {
+                    resetButton.Enabled = false;
+                    errorProvider.SetError(resetButton, "");
+                    resetFaultToolTip.SetToolTip(resetButton, "");
+                    circuitCheckBox.Enabled = CircuitEnabled;
+                }
+                else
+                {
+                    resetButton.Enabled = true;
+                    resetFaultToolTip.SetToolTip(resetButton, "Press button to reset device fault");
+                    errorProvider.SetError(resetButton, getErrorString(_fault));
+                    circuitCheckBox.Enabled = false;
+                }
+            }
+        }
+
+        private void circuitOnOffStateChanged(object sender, EventArgs e)
+        {
+            _requestPending = true;
+            _requestCounter = 0;
+            if (CircuitStateChange != null)
+            {
+                CircuitStateChange(this, new EventArgs());
+            }
+        }
+
+        private void resetFault(object sender, EventArgs e)
+        {
+            if (ResetFault != null)
+            {
+                ResetFault(this, new EventArgs());
+            }
+        }
+
+        private string getErrorString(FaultCode fault)
+        {
+            switch (fault)
+            {
+                case FaultCode.NONE:
+                    return "No fault";
+
+                case FaultCode.SHORT_CIRCUIT:
+                    return "A short circuit occurred on device \"" + _name + "\"";
+
+                case FaultCode.OVER_CURRENT:
+                    return "An over-current fault occurred on device \"" + _name + "\"";
+
+                case FaultCode.NO_CURRENT:
+                    return "No current was detected for device \"" + _name + "\" (current fault)";
+
+                case FaultCode.OVER_VOLTAGE:
+                    return "An over-voltage fault was detected for device \"" + _name + "\"";
+
+                //
+                // flap faults
+                //
+                case FaultCode.FLAPS_RUNAWAY:
+                    return "A flap runaway condition has occurred";
+
+                case FaultCode.FLAPS_CANNOT_ALIGN_AT_STARTUP:
+                    return "A flap switch was active at system start and both flap switches have been disabled";
+
+                case FaultCode.FLAPS_FAULT_ACTIVE:
+                    return "The flap fault could not be reset because a flap switch is still active";
+
+                //
+                // trim faults
+                //
+                case FaultCode.TRIM_RUNAWAY:
+                    return "A trim runaway condition has occurred";
+
+                case FaultCode.TRIM_CANNOT_ALIGN_AT_STARTUP:
+                    return "A trim switch was active at system start and both trim switches have been disabled";
+
+                case FaultCode.TRIM_FAULT_ACTIVE:
+                    return "The trim fault could not be reset because a trim switch is still active";
+
+
+                default:
+                    return "A fault has occurred";
+            }
+        }
+
+        public bool CircuitEnabled
+        {
+            get
+            {
+                // default circuits are not enabled
+                if (_id == CircuitId.NOT_ASSIGNED || _id == CircuitId.WIG || _id == CircuitId.CIR_LAST || _id == CircuitId.WAG)
+                {
+                    return false;
+                }
+
+                // battery circuit is always enabled
+                else if (_id == CircuitId.BATTERY)
+                {
+                    return true;
+                }
+
+                else
+                {
+                    return _enabled;
+                }
+            }
+            set
+            {
+                if (_id == CircuitId.NOT_ASSIGNED || _id == CircuitId.WIG || _id == CircuitId.CIR_LAST || _id == CircuitId.WAG)
+                {
+                    return;
+                }
+
+                // battery circuit is always enabled
+                else if (_id == CircuitId.BATTERY)
+                {
+                    _enabled = true;
+                }
+
+                else
+                {
+                    _enabled = value;
+                }
+
+                this.Enabled = _enabled;
+                ampsValueLabel.Enabled = _enabled;
+            }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+namespace VpxLink.Message
+{
+    public class SoftwareUpdateMessage : IMessage
+    {
+        public const int DataLength = 0;
+        private const byte ProtocolId = 2;
+
+        public SoftwareUpdateMessage()
+            : base((byte)MessageType.SoftwareUpdate, ProtocolId, EndPointType.Unknown)
+        {
+            _dataLength = 0;
+        }
+
+        public SoftwareUpdateMessage(EndPointType destination) :
+            base((byte)MessageType.SoftwareUpdate, ProtocolId, destination)
+        {
+            _dataLength = 0;
+        }
+
+        public override byte[] getData()
+        {
+            byte[] data = { };
+            return data;
+        }
+
+        public override void setData(byte[] data)
+        {
+            if (data == null) return;
+
+            int iLength = data.Length;
+            if (iLength != _dataLength) return;
+        }
+    }
+}
