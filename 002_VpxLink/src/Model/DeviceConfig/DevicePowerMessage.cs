@@ -2,6 +2,12 @@ using System;
 
 namespace VpxLink.Message
 {
+    public enum DevicePowerMessageOffset
+    {
+        CircuitId = 0,
+        Power = 1
+    }
+
     /// <summary>
     /// Device Power Message
     /// This class defines the custom message used by the Pilot Console to 
@@ -14,7 +20,7 @@ namespace VpxLink.Message
         private bool _on;
 
         public DevicePowerMessage()
-            : base((byte)MessageType.DevicePower, ProtocolId, EndPointType.Unknown)
+            : base(DevicePowerMajor, ProtocolId, EndPointType.Unknown)
         {
             _circuitId = CircuitId.Flaps;
             _on = false;
@@ -24,7 +30,7 @@ namespace VpxLink.Message
         public DevicePowerMessage(EndPointType destination,
             CircuitId circuitId,
             bool on)
-            : base((byte)MessageType.DevicePower, ProtocolId, destination)
+            : base(DevicePowerMajor, ProtocolId, destination)
         {
             _circuitId = circuitId;
             _on = on;

@@ -2,6 +2,14 @@ using System;
 
 namespace VpxLink.Message
 {
+    public enum DeviceSpecMessageOffset
+    {
+        CircuitId = 0,
+        BreakerValue = 1,
+        SWitchId = 2,
+        CurrentFault = 3
+    }
+
     /// <summary>
     /// Device Specification Message
     /// This class defines the custom message used by the Pilot Console to 
@@ -17,7 +25,7 @@ namespace VpxLink.Message
         private bool _currentFault;
 
         public DeviceSpecMessage()
-            : base((byte)MessageType.DeviceSpec, ProtocolId, EndPointType.Unknown)
+            : base(DeviceSpecMajor, ProtocolId, EndPointType.Unknown)
         {
             _dataLength = 4;
             _circuitId = CircuitId.Flaps;
@@ -31,7 +39,7 @@ namespace VpxLink.Message
             int breakerValue,
             SwitchId switchValue,
             bool currentFault)
-            : base((byte)MessageType.DeviceSpec, ProtocolId, destination)
+            : base(DeviceSpecMajor, ProtocolId, destination)
         {
             _dataLength = 4;
             _circuitId = circuitId;

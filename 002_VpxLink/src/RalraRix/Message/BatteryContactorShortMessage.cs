@@ -7,13 +7,13 @@ namespace VpxLink.Message
 		public const int DataLength = 6;
 
 		public BatteryContactorShortMessage ()
-			: base(MessageId.InterfaceMessage, SequenceNumber.DebugInterface, EndPointType.Unknown)
+			: base(TestBatteryContactorShortMajor, TestBatteryContactorShortMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 		}
 
 		public BatteryContactorShortMessage (EndPointType destination, McuPort port, byte pin, byte adc)
-			: base(MessageId.InterfaceMessage, SequenceNumber.DebugInterface, destination)
+			: base(TestBatteryContactorShortMajor, TestBatteryContactorShortMinor, destination)
 		{
 			_dataLength = DataLength;
 			_port = port;

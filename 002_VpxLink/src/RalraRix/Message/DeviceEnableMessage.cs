@@ -6,7 +6,7 @@ namespace VpxLink.Message
 		public EnableState EnableState { get { return _enableState; } set { _enableState = value; } }
 
 		public DeviceEnableMessage()
-			: base(MessageId.DeviceEnableMessage, SequenceNumber.DeviceEnable, EndPointType.Unknown)
+			: base(DeviceEnableMajor, DeviceEnableMinor, EndPointType.Unknown)
 		{
 			_circuitId = CircuitId.Flaps;
 			_enableState = EnableState.Query;
@@ -14,7 +14,7 @@ namespace VpxLink.Message
 		}
 
 		public DeviceEnableMessage(EndPointType destination, CircuitId circuitId, EnableState enableState)
-			: base(MessageId.DeviceEnableMessage, SequenceNumber.DeviceEnable, destination)
+			: base(DeviceEnableMajor, DeviceEnableMinor, destination)
 		{
 			_circuitId = circuitId;
 			_enableState = enableState;

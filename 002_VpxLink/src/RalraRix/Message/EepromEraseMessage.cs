@@ -5,14 +5,14 @@ namespace VpxLink.Message
 		public const int DataLength = 1;
 
 		public EepromEraseMessage ()
-			: base(MessageId.EepromEraseMessage, 3, EndPointType.Unknown)
+			: base(EepromEraseMajor, 3, EndPointType.Unknown)
 		{
             _dataLength = DataLength;
 			_responseCode = 0;
 		}
 
 		public EepromEraseMessage(EndPointType destination, byte ackFlag)
-			: base(MessageId.EepromEraseMessage, 3, destination)
+			: base(EepromEraseMajor, 3, destination)
 		{
 			_dataLength = DataLength;
 			_responseCode = ackFlag;

@@ -7,13 +7,13 @@ namespace VpxLink.Message
 		public const int DataLength = 4;
 
 		public PinControlMessage ()
-			: base(MessageId.InterfaceMessage, 1, EndPointType.Unknown)
+			: base(TestPinControlMajor, 1, EndPointType.Unknown)
 		{
             _dataLength = DataLength;
 		}
 
 		public PinControlMessage (EndPointType destination, McuPort port, byte pin, bool power, byte duration)
-			: base(MessageId.InterfaceMessage, 1, destination)
+			: base(TestPinControlMajor, 1, destination)
 		{
             _dataLength = DataLength;
 			_port = port;

@@ -9,8 +9,8 @@ namespace VpxLink.Bootloader
     public class FirmwareArchive
     {
         private const string UnzipDirectory = @"c:\BraneRia\update";
-        private const string HardwareVersionFile = @"c:\BraneRia\update\HardwareVersion.txt";
-        private const string SoftwareVersionFile = @"c:\BraneRia\update\SoftwareVersion.txt";
+        private static readonly string HardwareVersionFile = Path.Combine(UnzipDirectory, "HardwareVersion.txt");
+        private static readonly string SoftwareVersionFile = Path.Combine(UnzipDirectory, "SoftwareVersion.txt");
 
         private bool _open = false;
         private int _softwareMajor = 0;
@@ -60,7 +60,7 @@ namespace VpxLink.Bootloader
             get
             {
                 if (!_open) throw new System.IO.IOException("archive file not open");
-                return UnzipDirectory + @"\" + _hexFileName;
+                return Path.Combine(UnzipDirectory, _hexFileName);
             }
         }
 
@@ -169,7 +169,7 @@ namespace VpxLink.Bootloader
         private bool checksumsMatch()
         {
             // get the md5 hash of the hex file (rom image)
-            string fileHash = getMD5HashFromHexFile(UnzipDirectory + @"\" + _hexFileName);
+            string fileHash = getMD5HashFromHexFile(Path.Combine(UnzipDirectory, _hexFileName));
 
             // read the expected hash from the md5 file
             string expectedHash = getExpectedMD5Hash();
@@ -196,7 +196,7 @@ namespace VpxLink.Bootloader
 
         private string getExpectedMD5Hash()
         {
-            StreamReader reader = System.IO.File.OpenText(UnzipDirectory + @"\" + _md5FileName);
+            StreamReader reader = System.IO.File.OpenText(Path.Combine(UnzipDirectory, _md5FileName));
             string line = reader.ReadLine();
             reader.Close();
 

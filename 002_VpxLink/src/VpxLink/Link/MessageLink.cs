@@ -3,7 +3,7 @@ namespace VpxLink.Link
 	using System;
 	using System.Collections.Generic;
 	using System.Threading;
-	using VpxLink.Message;
+	using global::VpxLink.Message;
 
 	public class MessageLink
 	{

@@ -16,14 +16,14 @@ namespace VpxLink.Message
 		}
 
 		public DeviceClearMessage ()
-			: base (MessageMajor.DigitalOutput, MessageMinor.DeviceClear, EndPointType.Unknown)
+			: base (DeviceClearMajor, DeviceClearMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 			_id = CircuitId.Unknown;
 		}
 			
 		public DeviceClearMessage (EndPointType destination, CircuitId id)
-			: base (MessageMajor.DigitalOutput, MessageMinor.DeviceClear, destination)
+			: base (DeviceClearMajor, DeviceClearMinor, destination)
 		{
 			_dataLength = DataLength;
 			_id = id;

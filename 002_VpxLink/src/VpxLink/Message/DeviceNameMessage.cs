@@ -28,7 +28,7 @@ namespace VpxLink.Message
 		}
 
 		public DeviceNameMessage ()
-			: base (MessageMajor.DigitalInput, MessageMinor.DeviceName, EndPointType.Unknown)
+			: base (DeviceNameMajor, DeviceNameMinor, EndPointType.Unknown)
 		{
 			_circuitId = VpxLink.CircuitId.Flaps;
 			_name = "";
@@ -36,7 +36,7 @@ namespace VpxLink.Message
 		}
 			
 		public DeviceNameMessage (EndPointType destination, CircuitId circuitId, string name)
-			: base (MessageMajor.DigitalInput, MessageMinor.DeviceName, destination)
+			: base (DeviceNameMajor, DeviceNameMinor, destination)
 		{
 			_circuitId = circuitId;
 			_name = name;

@@ -16,14 +16,14 @@ namespace VpxLink.Message
 		}
 
 		public DeviceSpecQueryMessage ()
-			: base (MessageMajor.DigitalInput, MessageMinor.DeviceSpecQuery, EndPointType.Unknown)
+			: base (DeviceSpecQueryMajor, DeviceSpecQueryMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 			_id = VpxLink.CircuitId.Unknown;
 		}
 
 		public DeviceSpecQueryMessage (EndPointType destination, CircuitId id)
-			: base (MessageMajor.DigitalInput, MessageMinor.DeviceSpecQuery, destination)
+			: base (DeviceSpecQueryMajor, DeviceSpecQueryMinor, destination)
 		{
 			_dataLength = DataLength;
 			_id = id;

@@ -61,13 +61,13 @@ namespace VpxLink.Message
 		}
 
 		public FlapShortMessage ()
-			: base (MessageMajor.FlapTrim, MessageMinor.FlapShortMessage, EndPointType.Unknown)
+			: base (TestFlapShortMajor, TestFlapShortMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 		}
 
 		public FlapShortMessage (EndPointType destination, McuPort port, byte pin, byte adc)
-			: base (MessageMajor.FlapTrim, MessageMinor.FlapShortMessage, destination)
+			: base (TestFlapShortMajor, TestFlapShortMinor, destination)
 		{
 			_dataLength = DataLength;
 

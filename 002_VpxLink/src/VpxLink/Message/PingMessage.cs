@@ -14,14 +14,14 @@ namespace VpxLink.Message
         }
 
         public PingMessage()
-            : base((byte)MessageType.Ping, ProtocolId, EndPointType.Unknown)
+            : base(PingMajor, ProtocolId, EndPointType.Unknown)
         {
             _dataLength = 1;
             _responseCode = 0;
         }
 
         public PingMessage(EndPointType destination, byte ackFlag)
-            : base((byte)MessageType.Ping, ProtocolId, destination)
+            : base(PingMajor, ProtocolId, destination)
         {
             _dataLength = 1;
             _responseCode = ackFlag;

@@ -6,13 +6,13 @@ namespace VpxLink.Message
         private const byte ProtocolId = 2;
 
         public SoftwareUpdateMessage()
-            : base((byte)MessageType.SoftwareUpdate, ProtocolId, EndPointType.Unknown)
+            : base(SoftwareUpdateMajor, ProtocolId, EndPointType.Unknown)
         {
             _dataLength = 0;
         }
 
         public SoftwareUpdateMessage(EndPointType destination) :
-            base((byte)MessageType.SoftwareUpdate, ProtocolId, destination)
+            base(SoftwareUpdateMajor, ProtocolId, destination)
         {
             _dataLength = 0;
         }

@@ -26,7 +26,7 @@ namespace VpxLink.Message
 		}
 
 		public SystemSpecMessage ()
-			: base (MessageMajor.System, MessageMinor.SystemSpec, EndPointType.Unknown)
+			: base (SystemSpecMajor, SystemSpecMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 			_voltageLimit = SystemVoltageLimit.Volts16;
@@ -34,7 +34,7 @@ namespace VpxLink.Message
 		}
 
 		public SystemSpecMessage (EndPointType destination, SystemVoltageLimit voltageLimit, CircuitId secondaryAlternator)
-			: base (MessageMajor.System, MessageMinor.SystemSpec, destination)
+			: base (SystemSpecMajor, SystemSpecMinor, destination)
 		{
 			_dataLength = DataLength;
 			_voltageLimit = voltageLimit;

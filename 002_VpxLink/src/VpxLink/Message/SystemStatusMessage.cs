@@ -39,7 +39,7 @@ namespace VpxLink.Message
         private int _dataIntegrityErrorCode;
 
         public SystemStatusMessage() :
-            base((byte)MessageType.SystemStatus, ProtocolId, EndPointType.Unknown)
+            base(SystemStatusMajor, ProtocolId, EndPointType.Unknown)
         {
             _dataLength = DataLength;
         }

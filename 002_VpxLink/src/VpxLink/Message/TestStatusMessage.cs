@@ -42,7 +42,7 @@ namespace VpxLink.Message
 		#endregion analog values
 
 		public TestStatusMessage ()
-			: base (MessageMajor.Test, MessageMinor.TestStatus, EndPointType.Unknown)
+			: base (TestStatusMajor, TestStatusMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 		}

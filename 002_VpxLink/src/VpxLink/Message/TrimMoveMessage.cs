@@ -10,7 +10,7 @@ namespace VpxLink.Message
         private bool _power;
         private TrimDirection _direction;
 		
-		public TrimMoveMessage() : base(MessageType.TrimMoveRequest, TrimAdjust.MessageId, EndPointType.Unknown)
+		public TrimMoveMessage() : base(TrimMoveMajor, TrimMoveMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 			_type = TrimType.Pitch;
@@ -19,7 +19,7 @@ namespace VpxLink.Message
 		}
         
         public TrimMoveMessage(EndPointType destination, TrimType type, bool power, TrimDirection direction) 
-			: base(MessageType.TrimMoveRequest, TrimAdjust.MessageId, destination)
+			: base(TrimMoveMajor, TrimMoveMinor, destination)
         {			
 			_dataLength = DataLength;
 			_type = type;

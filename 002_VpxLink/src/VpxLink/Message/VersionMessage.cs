@@ -44,7 +44,7 @@ namespace VpxLink.Message
 		/// Initializes a new instance of the <see cref="VpxLink.Message.VersionMessage"/> class.
 		/// </summary>
 		public VersionMessage()
-			: base(MessageMajor.Health, MessageMinor.Version, EndPointType.Unknown)
+			: base(VersionMessageMajor, VersionMessageMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 			_hardwareVersion = 2;
@@ -68,7 +68,7 @@ namespace VpxLink.Message
 		/// Software minor.
 		/// </param>
 		public VersionMessage(EndPointType destination, int hardwareVersion, int softwareMajor, int softwareMinor)
-			: base(MessageMajor.Health, MessageMinor.Version, destination)
+			: base(VersionMessageMajor, VersionMessageMinor, destination)
 		{
 			_dataLength = DataLength;
 			_hardwareVersion = hardwareVersion;
