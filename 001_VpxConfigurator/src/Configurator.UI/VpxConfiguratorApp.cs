@@ -32,7 +32,7 @@ namespace VpxConfigurator
         /// <returns>Directory where VPX files are stored</returns>
         public static string GetVpxDirectory()
         {
-        	string dir = Environment.GetFolderPath( System.Environment.SpecialFolder.ProgramFiles ) + "\\Common Files\\BraneRia\\vpx";
+        	string dir = System.IO.Path.Combine( Environment.GetFolderPath( System.Environment.SpecialFolder.ProgramFiles ), "Common Files", "BraneRia", "vpx" );
         	return dir;
         }
         
@@ -46,6 +46,13 @@ namespace VpxConfigurator
             Application.SetCompatibleTextRenderingDefault(false);
 
             parseArgs(args);
+
+            // VPX_IP points the VP-X address at another machine (e.g. a stand-in on 127.0.0.1)
+            string vpxIp = Environment.GetEnvironmentVariable( "VPX_IP" );
+            if( !String.IsNullOrEmpty( vpxIp ) )
+            {
+                VpxLink.IpAddress.VPX = vpxIp;
+            }
             
             Logger.Initialize();
 

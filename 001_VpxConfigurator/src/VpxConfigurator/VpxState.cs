@@ -19,7 +19,7 @@ namespace VpxConfigurator.State
         {
             // instantiate each circuit
             _circuitStates = new List<CircuitState>();
-            for (CircuitId id = CircuitId.MIN; id < CircuitId.MAX; id++)
+            for (CircuitId id = CircuitId.Flaps; id < CircuitId.LastCircuitId; id++)
             {
                 _circuitStates.Add(new CircuitState(id));
             }
@@ -102,8 +102,8 @@ namespace VpxConfigurator.State
         /// </summary>
         public CircuitState()
         {
-            _id = CircuitId.AC;
-            _powerState = PowerState.ON;
+            _id = CircuitId.Unknown;
+            _powerState = PowerState.On;
             _faultState = VpxLink.FaultState.None;
         }
 
@@ -113,7 +113,7 @@ namespace VpxConfigurator.State
         public CircuitState(CircuitId id)
         {
             _id = id;
-            _powerState = PowerState.ON;
+            _powerState = PowerState.On;
             _faultState = VpxLink.FaultState.None;
         }
 

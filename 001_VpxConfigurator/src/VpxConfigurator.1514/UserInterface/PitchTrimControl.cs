@@ -138,7 +138,7 @@ namespace VpxConfigurator.UserInterface
             positionValueLabel.Text = status.PitchTrimPosition.ToString();
             runningValueLabel.Text = status.PitchTrimRunning ? "Yes" : "No";
             faultedValueLabel.Text = status.PitchTrimFaulted ? "Yes" : "No";
-            if (status.PitchTrimFault == FaultCode.TrimSelfCheck && systemStatus.PitchTrimStartupCheckFailed)
+            if (status.PitchTrimFault == FaultCode.TrimSwitchDisable && systemStatus.PitchTrimStartupCheckFailed)
             {
                 faultCodeValueLabel.Text = "Self-Check Failed";
             }
@@ -174,11 +174,11 @@ namespace VpxConfigurator.UserInterface
             }
             catch (System.TimeoutException)
             {
-                updateFailedDialog(ConfigurationError.Syntactic);
+                updateFailedDialog(ConfigurationError.ConnectionTimeout);
             }
             catch (System.SystemException)
             {
-                updateFailedDialog(ConfigurationError.Syntactic);
+                updateFailedDialog(ConfigurationError.ConnectionTimeout);
             }
         }
 

@@ -23,40 +23,40 @@ namespace VpxConfigurator.Configuration {
 
 		private List<CircuitDefault> _defaults = new List<CircuitDefault>();
 		public CircuitDefaults() {
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_1,  10, 7, false, false));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_2,  10, 5, false, false));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_3,   5, 5,  true, false));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_4,   5, 5,  true, false));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_5,   5, 2,  true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_6,   5, 2,  true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_7,   5, 2,  true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_8,   5, 2,  true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_9,   5, 2,  true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_10,  5, 2,  true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_11,  5, 2,  true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_12,  5, 2,  true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_13,  5, 2,  true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_14,  5, 2,  true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_15,  5, 2,  true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J1_PIN_16,  5, 2,  true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.Flaps,  10, 7, false, false));
+			_defaults.Add(new CircuitDefault(CircuitId.Starter,  10, 5, false, false));
+			_defaults.Add(new CircuitDefault(CircuitId.EFIS,   5, 5,  true, false));
+			_defaults.Add(new CircuitDefault(CircuitId.Alternator,   5, 5,  true, false));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_1,   5, 2,  true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_2,   5, 2,  true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_3,   5, 2,  true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_4,   5, 2,  true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_5,   5, 2,  true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_6,  5, 2,  true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_7,  5, 2,  true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_8,  5, 2,  true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_9,  5, 2,  true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_10,  5, 2,  true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_11,  5, 2,  true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_12,  5, 2,  true, true));
 
-			_defaults.Add(new CircuitDefault(CircuitId.J2_PIN_1,   5,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J2_PIN_2,  10,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J2_PIN_3,  10,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J2_PIN_4,  10,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J2_PIN_5,  10,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J2_PIN_6,  10,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J2_PIN_7,  10,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J2_PIN_8,  15,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J2_PIN_9,  15,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J2_PIN_10, 15,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A5_13,   5,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A10_1,  10,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A10_2,  10,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A10_3,  10,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A10_4,  10,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A10_5,  10,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A10_6,  10,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A15_1,  15,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A15_2,  15,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A15_3, 15,  2, true, true));
 
-			_defaults.Add(new CircuitDefault(CircuitId.J3_PIN_1,   3,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J3_PIN_2,   2,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J3_PIN_3,   2,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J3_PIN_3,   2,  2, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J3_PIN_4,   1,  1, true, true));
-			_defaults.Add(new CircuitDefault(CircuitId.J3_PIN_5,   1,  1, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A3_1,   3,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A2_1,   2,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A2_2,   2,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.A2_2,   2,  2, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.RollTrim,   1,  1, true, true));
+			_defaults.Add(new CircuitDefault(CircuitId.PitchTrim,   1,  1, true, true));
 		}
 
 		private static CircuitDefault getDefault(CircuitId id) {

@@ -50,13 +50,13 @@ namespace VpxConfigurator.Connection
 		private void setCircuitDefaults()
 		{
 			CircuitConfiguration config = new CircuitConfiguration();
-			config.Id = CircuitId.Circuit1;
+			config.Id = CircuitId.Flaps;
 			config.BreakerValue = 5;
-			config.SwitchId = SwitchId.OnWhenAirborne;
+			config.SwitchId = SwitchId.AlwaysOn;
 			config.CurrentFault = false;
 			_configuration.ConfigureCircuit(config);
 
-			config.Id = CircuitId.Circuit2;
+			config.Id = CircuitId.Starter;
 			config.BreakerValue = 2;
 			_configuration.ConfigureCircuit(config);
 		}
@@ -78,14 +78,14 @@ namespace VpxConfigurator.Connection
 		
 		public Response Ping()
 		{
-			PingMessage ping = new PingMessage(EndPointType.Test,1);
+			PingMessage ping = new PingMessage(EndPointType.Unknown,1);
 			Response r = new Response(ping);
 			return r;
 		}
 		
 		public Response Version()
 		{
-			VersionMessage v = new VersionMessage(EndPointType.Test,2,1,1);
+			VersionMessage v = new VersionMessage(EndPointType.Unknown,2,1,1);
 			Response r = new Response(v);
 			return r;
 		}
@@ -93,7 +93,7 @@ namespace VpxConfigurator.Connection
 		public Response ConfigureCircuit(CircuitConfiguration configuration)
 		{
 			_configuration.ConfigureCircuit(configuration);
-			SpecAckMessage msg = new SpecAckMessage(EndPointType.Test,configuration.Id,0);
+			SpecAckMessage msg = new SpecAckMessage(EndPointType.Unknown,configuration.Id,0);
 			Response r = new Response(msg);
 			return r;
 		}
@@ -101,7 +101,7 @@ namespace VpxConfigurator.Connection
 		public Response GetCircuitConfiguration(CircuitId id)
 		{
 			CircuitConfiguration c = _configuration.GetCircuitConfiguration(id);
-			DeviceSpecMessage m = new DeviceSpecMessage( EndPointType.Test, c.Id, c.BreakerValue, c.SwitchId, c.CurrentFault );
+			DeviceSpecMessage m = new DeviceSpecMessage( EndPointType.Unknown, c.Id, c.BreakerValue, c.SwitchId, c.CurrentFault );
 			Response r = new Response(m);
 			return r;
 		}
@@ -109,8 +109,8 @@ namespace VpxConfigurator.Connection
 		public Response CircuitEnable(CircuitId id, EnableState enableState)
 		{
 			CircuitConfiguration c = _configuration.GetCircuitConfiguration(id);
-			if(enableState != EnableState.Toggle) c.Enabled = (enableState == EnableState.Enable) ? true : false;
-			DeviceEnableMessage m = new DeviceEnableMessage( EndPointType.Test, c.Id, (c.Enabled == true) ? EnableState.Enable : EnableState.Disable );
+			if(enableState != EnableState.Query) c.Enabled = (enableState == EnableState.Enabled) ? true : false;
+			DeviceEnableMessage m = new DeviceEnableMessage( EndPointType.Unknown, c.Id, (c.Enabled == true) ? EnableState.Enabled : EnableState.Disabled );
 			Response r = new Response(m);
 			return r;
 		}
@@ -135,39 +135,39 @@ namespace VpxConfigurator.Connection
 		public Response ConfigureSystem( SystemConfiguration systemConfiguration )
 		{
 			_configuration.SystemConfiguration = systemConfiguration;
-			Response r = new Response(new SpecAckMessage(EndPointType.Test,CircuitId.SystemVoltageId,0));
+			Response r = new Response(new SpecAckMessage(EndPointType.Unknown,CircuitId.SystemSpec,0));
 			return r;
 		}
 
 		public Response GetSystemConfiguration()
 		{
-			Response r = new Response(new SystemSpecMessage(EndPointType.Test,_configuration.SystemConfiguration.VoltageLimit,_configuration.SystemConfiguration.SecondaryAlternator));
+			Response r = new Response(new SystemSpecMessage(EndPointType.Unknown,_configuration.SystemConfiguration.VoltageLimit,_configuration.SystemConfiguration.SecondaryAlternator));
 			return r;
 		}
 
 		public Response ConfigureWigWag( WigWagConfiguration wigWagConfiguration )
 		{
 			_configuration.WigWagConfiguration = wigWagConfiguration;
-			Response r = new Response(new SpecAckMessage(EndPointType.Test,CircuitId.WigWagId,0));			
+			Response r = new Response(new SpecAckMessage(EndPointType.Unknown,CircuitId.WigWagSpec,0));			
 			return r;
 		}
 
 		public Response GetWigWagConfiguration()
 		{
-			Response r = new Response(new WigWagSpecMessage(EndPointType.Test,_configuration.WigWagConfiguration.Device1,_configuration.WigWagConfiguration.Device2,_configuration.WigWagConfiguration.WarmUpPeriod,_configuration.WigWagConfiguration.Speed));
+			Response r = new Response(new WigWagSpecMessage(EndPointType.Unknown,_configuration.WigWagConfiguration.Device1,_configuration.WigWagConfiguration.Device2,_configuration.WigWagConfiguration.WarmUpPeriod,_configuration.WigWagConfiguration.Speed));
 			return r;
 		}
 		
 		public Response ConfigurePitchTrim( TrimConfiguration pitchTrimConfiguration )
 		{
 			_configuration.PitchTrimConfiguration = pitchTrimConfiguration;
-			Response r = new Response(new SpecAckMessage(EndPointType.Test,CircuitId.PitchTrimId,0));			
+			Response r = new Response(new SpecAckMessage(EndPointType.Unknown,CircuitId.PitchTrim,0));			
 			return r;
 		}
 
 		public Response GetPitchTrimConfiguration()
 		{
-			Response r = new Response(new TrimSpecMessage(EndPointType.Test,_configuration.PitchTrimConfiguration.Type,_configuration.PitchTrimConfiguration.Enabled,
+			Response r = new Response(new TrimSpecMessage(EndPointType.Unknown,_configuration.PitchTrimConfiguration.Type,_configuration.PitchTrimConfiguration.Enabled,
 			                                              _configuration.PitchTrimConfiguration.ReversePolarity, _configuration.PitchTrimConfiguration.UpEndpoint,
 			                                              _configuration.PitchTrimConfiguration.DownEndpoint,_configuration.PitchTrimConfiguration.NeutralPoint,
 			                                              _configuration.PitchTrimConfiguration.Power,_configuration.PitchTrimConfiguration.Speed ));
@@ -177,13 +177,13 @@ namespace VpxConfigurator.Connection
 		public Response ConfigureRollTrim( TrimConfiguration rollTrimConfiguration )
 		{
 			_configuration.RollTrimConfiguration = rollTrimConfiguration;
-			Response r = new Response(new SpecAckMessage(EndPointType.Test,CircuitId.RollTrimId,0));			
+			Response r = new Response(new SpecAckMessage(EndPointType.Unknown,CircuitId.RollTrim,0));			
 			return r;
 		}
 
 		public Response GetRollTrimConfiguration()
 		{
-			Response r = new Response(new TrimSpecMessage(EndPointType.Test,_configuration.RollTrimConfiguration.Type,_configuration.RollTrimConfiguration.Enabled,
+			Response r = new Response(new TrimSpecMessage(EndPointType.Unknown,_configuration.RollTrimConfiguration.Type,_configuration.RollTrimConfiguration.Enabled,
 			                                              _configuration.RollTrimConfiguration.ReversePolarity, _configuration.RollTrimConfiguration.UpEndpoint,
 			                                              _configuration.RollTrimConfiguration.DownEndpoint,_configuration.RollTrimConfiguration.NeutralPoint,
 			                                              _configuration.RollTrimConfiguration.Power,_configuration.RollTrimConfiguration.Speed ));
@@ -193,13 +193,13 @@ namespace VpxConfigurator.Connection
 		public Response ConfigureFlaps( FlapConfiguration flapsConfiguration )
 		{
 			_configuration.FlapConfiguration = flapsConfiguration;
-			Response r = new Response(new SpecAckMessage(EndPointType.Test,CircuitId.FlapId,0));			
+			Response r = new Response(new SpecAckMessage(EndPointType.Unknown,CircuitId.Flaps,0));			
 			return r;
 		}
 
 		public Response GetFlapsConfiguration()
 		{
-			Response r = new Response(new FlapSpecMessage(EndPointType.Test, _configuration.FlapConfiguration.Type, _configuration.FlapConfiguration.Enabled,
+			Response r = new Response(new FlapSpecMessage(EndPointType.Unknown, _configuration.FlapConfiguration.Type, _configuration.FlapConfiguration.Enabled,
 			                                              _configuration.FlapConfiguration.ReversePolarity, _configuration.FlapConfiguration.UpEndpoint,
 			                                              _configuration.FlapConfiguration.DownEndpoint, _configuration.FlapConfiguration.MidPoint1,
 			                                              _configuration.FlapConfiguration.MidPoint2, _configuration.FlapConfiguration.BreakerValue, 
@@ -212,13 +212,13 @@ namespace VpxConfigurator.Connection
 		{
 			_configuration.FlapSlowRetract = flapSlowRetract;
 			_configuration.FlapSlowRetractHighRpm = highRpm;
-			Response r = new Response(new SpecAckMessage(EndPointType.Test,CircuitId.AdvancedSettingsId,0));
+			Response r = new Response(new SpecAckMessage(EndPointType.Unknown,CircuitId.AdvancedSettingsSpec,0));
 			return r;
 		}
 		
 		public Response GetAdvancedSettings()
 		{
-			Response r = new Response(new AdvancedSettingsMessage(EndPointType.Test, true, _configuration.ContinuousFlaps, _configuration.FlapReflex,
+			Response r = new Response(new AdvancedSettingsMessage(EndPointType.Unknown, true, _configuration.ContinuousFlaps, _configuration.FlapReflex,
 			                                                      _configuration.FlapSlowRetract, _configuration.FlapSlowRetractHighRpm));
 			return r;
 		}

@@ -29,7 +29,7 @@ namespace VpxConfigurator.Connection {
 
 		public List<LinkDescriptor> GetAvailableConnections() {
 			List<LinkDescriptor> result = new List<LinkDescriptor>();
-			result.Add(new LinkDescriptor(LinkType.GP_ADAPTER));
+			result.Add(new LinkDescriptor(LinkType.Ethernet));
 			return result;
 		}
 

@@ -29,7 +29,7 @@ namespace VpxConfigurator.UserInterface
             InitializeComponent();
 
             _id = id;
-            Fault = FaultCode.NONE;
+            Fault = FaultCode.None;
             Current = 0.0f;
             circuitCheckBox.Enabled = false;   // don't allow pilots to control the circuit on / off
         }
@@ -87,7 +87,7 @@ namespace VpxConfigurator.UserInterface
             {
                 _fault = value;
                 resetButton.Text = FaultCodeHelper.FaultString(_fault);
-                if (_fault == FaultCode.NONE)
+                if (_fault == FaultCode.None)
                 {
                     resetButton.Enabled = false;
                     errorProvider.SetError(resetButton, "");
@@ -126,43 +126,43 @@ namespace VpxConfigurator.UserInterface
         {
             switch (fault)
             {
-                case FaultCode.NONE:
+                case FaultCode.None:
                     return "No fault";
 
-                case FaultCode.SHORT_CIRCUIT:
+                case FaultCode.ShortCircuit:
                     return "A short circuit occurred on device \"" + _name + "\"";
 
-                case FaultCode.OVER_CURRENT:
+                case FaultCode.OverCurrent:
                     return "An over-current fault occurred on device \"" + _name + "\"";
 
-                case FaultCode.NO_CURRENT:
+                case FaultCode.CurrentFault:
                     return "No current was detected for device \"" + _name + "\" (current fault)";
 
-                case FaultCode.OVER_VOLTAGE:
+                case FaultCode.OverVoltage:
                     return "An over-voltage fault was detected for device \"" + _name + "\"";
 
                 //
                 // flap faults
                 //
-                case FaultCode.FLAPS_RUNAWAY:
+                case FaultCode.FlapRunaway:
                     return "A flap runaway condition has occurred";
 
-                case FaultCode.FLAPS_CANNOT_ALIGN_AT_STARTUP:
+                case FaultCode.FlapSwitchDisable:
                     return "A flap switch was active at system start and both flap switches have been disabled";
 
-                case FaultCode.FLAPS_FAULT_ACTIVE:
+                case FaultCode.FlapActive:
                     return "The flap fault could not be reset because a flap switch is still active";
 
                 //
                 // trim faults
                 //
-                case FaultCode.TRIM_RUNAWAY:
+                case FaultCode.TrimRunaway:
                     return "A trim runaway condition has occurred";
 
-                case FaultCode.TRIM_CANNOT_ALIGN_AT_STARTUP:
+                case FaultCode.TrimSwitchDisable:
                     return "A trim switch was active at system start and both trim switches have been disabled";
 
-                case FaultCode.TRIM_FAULT_ACTIVE:
+                case FaultCode.TrimActive:
                     return "The trim fault could not be reset because a trim switch is still active";
 
 
@@ -176,13 +176,13 @@ namespace VpxConfigurator.UserInterface
             get
             {
                 // default circuits are not enabled
-                if (_id == CircuitId.NOT_ASSIGNED || _id == CircuitId.WIG || _id == CircuitId.CIR_LAST || _id == CircuitId.WAG)
+                if (_id == CircuitId.NoCircuit || _id == CircuitId.WigWagSpec || _id == CircuitId.LastCircuitId || _id == CircuitId.Unknown)
                 {
                     return false;
                 }
 
                 // battery circuit is always enabled
-                else if (_id == CircuitId.BATTERY)
+                else if (_id == CircuitId.Starter)
                 {
                     return true;
                 }
@@ -194,13 +194,13 @@ namespace VpxConfigurator.UserInterface
             }
             set
             {
-                if (_id == CircuitId.NOT_ASSIGNED || _id == CircuitId.WIG || _id == CircuitId.CIR_LAST || _id == CircuitId.WAG)
+                if (_id == CircuitId.NoCircuit || _id == CircuitId.WigWagSpec || _id == CircuitId.LastCircuitId || _id == CircuitId.Unknown)
                 {
                     return;
                 }
 
                 // battery circuit is always enabled
-                else if (_id == CircuitId.BATTERY)
+                else if (_id == CircuitId.Starter)
                 {
                     _enabled = true;
                 }

@@ -64,19 +64,19 @@ namespace VpxConfigurator.UserInterface
         private void connectEthernet(object sender, EventArgs e)
         {
             Logger.Log(LogLevel.INFO, "connect ethernet");
-            connect(LinkType.ETHERNET);
+            connect(LinkType.Ethernet);
         }
 
         private void connectSerial(object sender, EventArgs e)
         {
             Logger.Log(LogLevel.INFO, "connect serial");
-            connect(LinkType.SERIAL);
+            connect(LinkType.Serial);
         }
 
         private void connectMock(object send, EventArgs e)
         {
             Logger.Log(LogLevel.INFO, "connect mock");
-            connect(LinkType.MOCK);
+            connect(LinkType.Mock);
         }
 
 
@@ -97,11 +97,11 @@ namespace VpxConfigurator.UserInterface
 
         private void backgroundWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            if(_linkType == LinkType.ETHERNET)
+            if(_linkType == LinkType.Ethernet)
             {
                 establishEthernetConnection(sender, e);
             }
-            else if(_linkType == LinkType.SERIAL)
+            else if(_linkType == LinkType.Serial)
             {
                 establishSerialConnection(sender, e);
             }
@@ -214,10 +214,10 @@ namespace VpxConfigurator.UserInterface
             {
                 _connection.VpxSport = true;
             }
-            for (CircuitId id = CircuitId.CIRCUIT_1; id < CircuitId.CIRCUIT_MAX; id++)
+            for (CircuitId id = CircuitId.Flaps; id < CircuitId.LastCircuitId; id++)
 
             {
-                if (_connection.VpxSport && ((id >= CircuitId.CIRCUIT_OUTPUT_1 && id <= CircuitId.CIRCUIT_OUTPUT_7) || id == CircuitId.CIRCUIT_CHARGE))
+                if (_connection.VpxSport && ((id >= CircuitId.A5_5 && id <= CircuitId.A5_11) || id == CircuitId.A10_1))
                 {
                 // nothing to do
                 }
@@ -377,9 +377,9 @@ namespace VpxConfigurator.UserInterface
             {
                 _connection.VpxSport = true;
             }
-            for (CircuitId id = CircuitId.CIRCUIT_1; id < CircuitId.CIRCUIT_MAX; id++)
+            for (CircuitId id = CircuitId.Flaps; id < CircuitId.LastCircuitId; id++)
             {
-                if (_connection.VpxSport && ((id >= CircuitId.CIRCUIT_OUTPUT_1 && id <= CircuitId.CIRCUIT_OUTPUT_7) || id == CircuitId.CIRCUIT_CHARGE))
+                if (_connection.VpxSport && ((id >= CircuitId.A5_5 && id <= CircuitId.A5_11) || id == CircuitId.A10_1))
                 {
                    // nothing to do
                 }
@@ -445,7 +445,7 @@ namespace VpxConfigurator.UserInterface
             // download configuration
             message = "Downloading configuration...";
 
-            for (CircuitId id = CircuitId.CIRCUIT_1; id < CircuitId.CIRCUIT_MAX; id++)
+            for (CircuitId id = CircuitId.Flaps; id < CircuitId.LastCircuitId; id++)
             {
                 _connection.UpdateCircuitConfiguration(id);
                 backgroundWorker.ReportProgress(progress, message);
@@ -515,7 +515,7 @@ namespace VpxConfigurator.UserInterface
 
             string message;
 
-            if(_linkType == LinkType.ETHERNET)
+            if(_linkType == LinkType.Ethernet)
             {
                 message = "A connection to the VP-X cannot be established.\n\nVerify that the cross-over Ethernet cable is\nplugged into the top Ethernet jack on the VP-X and\nthe other end is plugged into your computer.";
             }
@@ -645,7 +645,7 @@ namespace VpxConfigurator.UserInterface
 
                 try
                 {
-                    _archive.Open(path + "\\" + archiveFileName);
+                    _archive.Open(Path.Combine(path, archiveFileName));
                 }
                 catch (Exception ex)
                 {
@@ -942,11 +942,11 @@ namespace VpxConfigurator.UserInterface
 
             try
             {
-                if (_linkType == LinkType.ETHERNET)
+                if (_linkType == LinkType.Ethernet)
                 {
                     _connection = _connectionManager.Connect(_linkType);
                 }
-                else if (_linkType == LinkType.SERIAL)
+                else if (_linkType == LinkType.Serial)
                 {
                     _connection = _connectionManager.Connect(_linkType, _serialPort);
                 }

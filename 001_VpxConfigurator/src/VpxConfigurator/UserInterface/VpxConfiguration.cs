@@ -39,7 +39,7 @@ namespace VpxConfigurator.Configuration
         public void ConfigureDefaultCircuits()
         {
             // create default config for all non-reserved circuits
-            for (CircuitId id = CircuitId.NOT_ASSIGNED + 1; id < CircuitId.CIR_LAST; ++id)
+            for (CircuitId id = CircuitId.Flaps; id < CircuitId.LastCircuitId; ++id)
             {
                 _circuits.Add(new CircuitConfiguration(id));
             }
@@ -106,7 +106,7 @@ namespace VpxConfigurator.Configuration
                 if (Sport)
                 {
                     List<CircuitConfiguration> temp = new List<CircuitConfiguration>();
-                    for (CircuitId id = CircuitId.NOT_ASSIGNED + 1; id < CircuitId.CIR_LAST; ++id)
+                    for (CircuitId id = CircuitId.Flaps; id < CircuitId.LastCircuitId; ++id)
                     {
                         try
                         {

@@ -21,7 +21,7 @@ namespace VpxConfigurator.UserInterface
     {
         const int CircuitIdOffset = 1;
         
-        CircuitId prevSelectedId = CircuitId.Last;
+        CircuitId prevSelectedId = CircuitId.Unknown;
         bool _saved = true;
 
         List<RadioButton> _breakers = new List<RadioButton>();
@@ -146,7 +146,7 @@ namespace VpxConfigurator.UserInterface
             nameTextBox.Enabled = deviceEnabled; breakerValueBox.Enabled = deviceEnabled; switchGroupBox.Enabled = deviceEnabled; currentFaultGroupBox.Enabled = deviceEnabled;	// grey out if not defined and/or not enabled.
             if (!deviceEnabled) return;
 			
-            switch0.Enabled = (id == CircuitId.Battery2Spec) ? false : true;
+            switch0.Enabled = (id == CircuitId.EFIS) ? false : true;
 
             enableBreakers(CircuitDefaults.BreakerMax(id));
             enableSwitches(CircuitDefaults.SwitchAssignable(id));
@@ -157,13 +157,13 @@ namespace VpxConfigurator.UserInterface
         {
             circuitGroupBox.Enabled = true;
             updateButton.Enabled = true;
-            if (id == CircuitId.Battery1Spec || id == CircuitId.Battery2Spec) {
+            if (id == CircuitId.Starter || id == CircuitId.EFIS) {
                 enableCheckBox.Enabled = false;
             } else {
                 enableCheckBox.Enabled = true;
             }
 
-            if (isVpxSport && ((id >= CircuitId.RecognitionLightsNOA && id <= CircuitId.Scheduled) || id == CircuitId.SparkPlugs)) {
+            if (isVpxSport && ((id >= CircuitId.A5_5 && id <= CircuitId.A5_11) || id == CircuitId.A10_1)) {
                 enableCheckBox.Enabled = false;
                 circuitGroupBox.Enabled = false;
                 updateButton.Enabled = false;
@@ -199,7 +199,7 @@ namespace VpxConfigurator.UserInterface
 
         private CircuitId getCurrentlySelectedCircuit()																							// method to find circuit currently selected by user.
         {
-			return getSelectedIndex(circuitListBox.SelectedIndex + 1);																					// since index starts at 0. shift by one. 
+			return getSelectedIndex(circuitListBox.SelectedIndex);																					// list index is the circuit's position in the list
 
         }
 
@@ -212,65 +212,74 @@ namespace VpxConfigurator.UserInterface
 			} else {
 				CircuitId ret = CircuitId.NoCircuit;
 				switch (index) {
+				case 0:
+				ret = CircuitId.Flaps;
+				break;
 				case 1:
-				ret = CircuitId.Battery1Spec;
+				ret = CircuitId.Starter;
 				break;
 				case 2:
-				ret = CircuitId.Battery2Spec;
+				ret = CircuitId.EFIS;
 				break;
 				case 3:
-				ret = CircuitId.AlternatorSpec;
+				ret = CircuitId.Alternator;
 				break;
 				case 4:
-				ret = CircuitId.Landing;
+				ret = CircuitId.A5_1;
 				break;
 				case 5:
-				ret = CircuitId.CarbLtSpec;
+				ret = CircuitId.A5_2;
 				break;
 				case 6:
-				ret = CircuitId.GasPump;
+				ret = CircuitId.A5_3;
 				break;
 				case 7:
-				ret = CircuitId.StrobesWhite;
+				ret = CircuitId.A5_4;
 				break;
 				case 8:
-				ret = CircuitId.TaxiLt;
+				ret = CircuitId.A5_12;
 				break;
 				case 9:
-				ret = CircuitId.InstrumentLights;
+				ret = CircuitId.A5_13;
 				break;
 				case 10:
-				ret = CircuitId.StrobesBlue;
+				ret = CircuitId.A10_2;
 				break;
 				case 11:
-				ret = CircuitId.NavLights;
+				ret = CircuitId.A10_3;
 				break;
 				case 12:
-				ret = CircuitId.BeaconLight2;
+				ret = CircuitId.A10_4;
 				break;
 				case 13:
-				ret = CircuitId.FormationLights;
+				ret = CircuitId.A10_5;
 				break;
 				case 14:
-				ret = CircuitId.BeaconLtDay;
+				ret = CircuitId.A10_6;
 				break;
 				case 15:
-				ret = CircuitId.RadioAndTransponder;
+				ret = CircuitId.A15_1;
 				break;
 				case 16:
-				ret = CircuitId.Counting;
+				ret = CircuitId.A15_2;
 				break;
 				case 17:
-				ret = CircuitId.Stopper;
+				ret = CircuitId.A15_3;
 				break;
 				case 18:
-				ret = CircuitId.Roller;
+				ret = CircuitId.A3_1;
 				break;
 				case 19:
-				ret = CircuitId.LeftTurning;
+				ret = CircuitId.A2_1;
 				break;
 				case 20:
-				ret = CircuitId.RightTurning;
+				ret = CircuitId.A2_2;
+				break;
+				case 21:
+				ret = CircuitId.RollTrim;
+				break;
+				case 22:
+				ret = CircuitId.PitchTrim;
 				break;
 				}
 				Console.Out.WriteLine("selected id = " + ret); 																		// print selected id to console
@@ -412,6 +421,7 @@ namespace VpxConfigurator.UserInterface
                 _binding.DataSource = circuits;
                 circuitListBox.DataSource = _binding;
                 circuitListBox.DisplayMember = "FullDisplayName";
+                if (circuitListBox.SelectedIndex < 0) circuitListBox.SelectedIndex = 0;    // Mono clears the selection on rebinding
 
                 updateDisplay(getCurrentlySelectedCircuit());
 
@@ -432,7 +442,7 @@ namespace VpxConfigurator.UserInterface
         {
             CircuitId id = getCurrentlySelectedCircuit();
 
-            if (id == CircuitId.AlternatorSpec) {
+            if (id == CircuitId.Alternator) {
                 currentFaultOn.Checked = false;
                 currentFaultOff.Checked = true;
                 Logger.Log(LogLevel.INFO, "Attempt to set Alternator Current Fault to on was prevented");
@@ -461,7 +471,7 @@ namespace VpxConfigurator.UserInterface
 			
 			CircuitId id = getCurrentlySelectedCircuit();
 
-			if(id == CircuitId.AlternatorSpec && valueChangedAlternatorWarningFirstTime == true
+			if(id == CircuitId.Alternator && valueChangedAlternatorWarningFirstTime == true
 			   && enableCheckBox.Checked == false) 																    // only display warning if alternator spec is selected, about to be
 			{																											// disabled, and is the first occurence of this event.
 				valueChangedAlternatorWarningFirstTime = false;															// show the warning only once
@@ -531,100 +541,100 @@ namespace VpxConfigurator.UserInterface
 			String retStr;
 		    switch (Id)
         {
-              case CircuitId.SparkPlugs:
+              case CircuitId.A10_1:
                   retStr = "J4-3";
 		          break;
-		      case CircuitId.StrobesBlue:
+		      case CircuitId.A10_2:
 		          retStr = "J4-4";
 		          break;
-		      case CircuitId.NavLights:
+		      case CircuitId.A10_3:
 		          retStr = "J4-5";
 		          break;
-		      case CircuitId.BeaconLight2:
+		      case CircuitId.A10_4:
 		          retStr = "J6-1";
 		          break;
-		      case CircuitId.FormationLights:
+		      case CircuitId.A10_5:
 		          retStr = "J6-2";
 		          break;
-		      case CircuitId.BeaconLtDay:
+		      case CircuitId.A10_6:
 		          retStr = "J6-3";
 		          break;
-		      case CircuitId.RadioAndTransponder:
+		      case CircuitId.A15_1:
 		          retStr = "J6-4";
 		          break;
-		      case CircuitId.Counting:
+		      case CircuitId.A15_2:
 		          retStr = "J6-5";
 		          break;
-		      case CircuitId.Stopper:
+		      case CircuitId.A15_3:
 		          retStr = "J6-6";
 		          break;
-		      case CircuitId.LeftTurning:
+		      case CircuitId.A2_1:
 		          retStr = "J7-8";
 		          break;
-		      case CircuitId.RightTurning:
+		      case CircuitId.A2_2:
 		          retStr = "J7-9";
 		          break;
-              case CircuitId.Red:
+              case CircuitId.A2_3:
                   retStr = "Unknown";
                   break;
-              case CircuitId.Green:
+              case CircuitId.A2_4:
                   retStr = "Unknown";
                   break;
-		      case CircuitId.Roller:
+		      case CircuitId.A3_1:
 		          retStr = "J4-7";
 		          break;
-		      case CircuitId.RecognitionLightsNOA:
+		      case CircuitId.A5_5:
 		          retStr = "J3-7";
 		          break;
-		      case CircuitId.GasPump:
+		      case CircuitId.A5_3:
 		          retStr = "J6-12";
 		          break;
-		      case CircuitId.StrobesWhite:
+		      case CircuitId.A5_4:
 		          retStr = "J6-13";
 		          break;
-		      case CircuitId.TaxiLt:
+		      case CircuitId.A5_12:
 		          retStr = "J6-14";
 		          break;
-		      case CircuitId.InstrumentLights:
+		      case CircuitId.A5_13:
 		          retStr = "J6-15";
 		          break;
-		      case CircuitId.BeaconLight:
+		      case CircuitId.A5_6:
 		          retStr = "J4-8";
 		          break;
-		      case CircuitId.LandingRetractMotor:
+		      case CircuitId.A5_7:
 		          retStr = "J4-9";
 		          break;
-		      case CircuitId.Audio5Beep:
+		      case CircuitId.A5_8:
 		          retStr = "J4-10";
 		          break;
-		      case CircuitId.RolloutLockNOA:
+		      case CircuitId.A5_9:
 		          retStr = "J5-3";
 		          break;
-		      case CircuitId.Wiper:
+		      case CircuitId.A5_10:
 		          retStr = "J5-4";
 		          break;
-		      case CircuitId.Scheduled:
+		      case CircuitId.A5_11:
 		          retStr = "J6-9";
 		          break;
-		      case CircuitId.Landing:
+		      case CircuitId.A5_1:
 		          retStr = "J6-10";
 		          break;
-		      case CircuitId.CarbLtSpec:
+		      case CircuitId.A5_2:
 		          retStr = "J6-11";
 		          break;
 		      case CircuitId.AdvancedSettingsSpec:
 		          retStr = "Advanced Settings Spec";
 		          break;
-		      case CircuitId.AlternatorSpec:
+		      case CircuitId.Alternator:
 		          retStr = "J3-5";
 		          break;
-		      case CircuitId.Battery2Spec:
+		      case CircuitId.EFIS:
 		          retStr = "J3-6";
 		          break;
-		      case CircuitId.HourMeterSpec:
+		      case CircuitId.Flaps:
 		          retStr = "J3-1 & J3-2";
 		          break;
-		      case CircuitId.Aux:
+		      case CircuitId.LastCircuitId:
 		          retStr = "Last Circuit";
 		          break;
 		      case CircuitId.NoCircuit:
@@ -636,14 +646,14 @@ namespace VpxConfigurator.UserInterface
 		      case CircuitId.RollTrim:
 		          retStr = "RollTrim";
 		          break;
-		      case CircuitId.Battery1Spec:
+		      case CircuitId.Starter:
 		          retStr = "J3-4";
 		          break;
 		      case CircuitId.SystemSpec:
 		          retStr = "System Spec";
 		          break;
 				
-          case CircuitId.Last:
+          case CircuitId.Unknown:
               retStr = "Unknown";
               break;
 		      case CircuitId.WigWagSpec:
@@ -662,100 +672,100 @@ namespace VpxConfigurator.UserInterface
 			String retStr;
 			switch(Id)
 			{
-			    case CircuitId.SparkPlugs:
+			    case CircuitId.A10_1:
 			        retStr = "J8-2";
 			        break;
-			    case CircuitId.StrobesBlue:
+			    case CircuitId.A10_2:
 			        retStr = "J10-3";
 			        break;
-			    case CircuitId.NavLights:
+			    case CircuitId.A10_3:
 			        retStr = "J10-5";
 			        break;
-			    case CircuitId.BeaconLight2:
+			    case CircuitId.A10_4:
 			        retStr = "J12-1";
 			        break;
-			    case CircuitId.FormationLights:
+			    case CircuitId.A10_5:
 			        retStr = "J12-3";
 			        break;
-			    case CircuitId.BeaconLtDay:
+			    case CircuitId.A10_6:
 			        retStr = "J12-7";
 			        break;
-			    case CircuitId.RadioAndTransponder:
+			    case CircuitId.A15_1:
 			        retStr = "J10-6";
 			        break;
-			    case CircuitId.Counting:
+			    case CircuitId.A15_2:
 			        retStr = "J12-2";
 			        break;
-			    case CircuitId.Stopper:
+			    case CircuitId.A15_3:
 			        retStr = "J12-12";
 			        break;
-			    case CircuitId.LeftTurning:
+			    case CircuitId.A2_1:
 			        retStr = "J1-1";
 			        break;
-			    case CircuitId.RightTurning:
+			    case CircuitId.A2_2:
 			        retStr = "J1-2";
 			        break;
-            case CircuitId.Red:
+            case CircuitId.A2_3:
                 retStr = "Unknown";
                 break;
-            case CircuitId.Green:
+            case CircuitId.A2_4:
                 retStr = "Unknown";
 			        break;
-			    case CircuitId.Roller:
+			    case CircuitId.A3_1:
 			        retStr = "J12-10";
 			        break;
-			    case CircuitId.RecognitionLightsNOA:
+			    case CircuitId.A5_5:
 			        retStr = "J8-1";
 			        break;
-			    case CircuitId.GasPump:
+			    case CircuitId.A5_3:
 			        retStr = "J10-7";
 			        break;
-			    case CircuitId.StrobesWhite:
+			    case CircuitId.A5_4:
 			        retStr = "J10-8";
 			        break;
-			    case CircuitId.TaxiLt:
+			    case CircuitId.A5_12:
 			        retStr = "J10-10";
 			        break;
-			    case CircuitId.InstrumentLights:
+			    case CircuitId.A5_13:
 			        retStr = "J12-8";
 			        break;
-			    case CircuitId.BeaconLight:
+			    case CircuitId.A5_6:
 			        retStr = "J8-3";
 			        break;
-			    case CircuitId.LandingRetractMotor:
+			    case CircuitId.A5_7:
 			        retStr = "J8-4";
 			        break;
-			    case CircuitId.Audio5Beep:
+			    case CircuitId.A5_8:
 			        retStr = "J8-5";
 			        break;
-			    case CircuitId.RolloutLockNOA:
+			    case CircuitId.A5_9:
 			        retStr = "J8-6";
 			        break;
-			    case CircuitId.Wiper:
+			    case CircuitId.A5_10:
 			        retStr = "J8-7";
 			        break;
-			    case CircuitId.Scheduled:
+			    case CircuitId.A5_11:
 			        retStr = "J8-8";
 			        break;
-			    case CircuitId.Landing:
+			    case CircuitId.A5_1:
 			        retStr = "J10-2";
 			        break;
-			    case CircuitId.CarbLtSpec:
+			    case CircuitId.A5_2:
 			        retStr = "J10-4";
 			        break;
 			    case CircuitId.AdvancedSettingsSpec:
 			        retStr = "Advanced Settings Spec";
 			        break;
-			    case CircuitId.AlternatorSpec:
+			    case CircuitId.Alternator:
 			        retStr = "J12-11";
 			        break;
-			    case CircuitId.Battery2Spec:
+			    case CircuitId.EFIS:
 			        retStr = "J12-9";
 			        break;
-			    case CircuitId.HourMeterSpec:
+			    case CircuitId.Flaps:
 			        retStr = "J12-5 & J12-6";
 			        break;
-			    case CircuitId.Aux:
+			    case CircuitId.LastCircuitId:
 			        retStr = "Last Circuit";
 			        break;
 			    case CircuitId.NoCircuit:
@@ -767,13 +777,13 @@ namespace VpxConfigurator.UserInterface
 			    case CircuitId.RollTrim:
 			        retStr = "Roll Trim";
 			        break;
-			    case CircuitId.Battery1Spec:
+			    case CircuitId.Starter:
 			        retStr = "J10-1";
 			        break;
 			    case CircuitId.SystemSpec:
 			        retStr = "Sytem Spec";
 			        break;
-			    case CircuitId.Last:
+			    case CircuitId.Unknown:
 			        retStr = "Unknown";
 			        break;
 			    case CircuitId.WigWagSpec:
@@ -791,100 +801,100 @@ namespace VpxConfigurator.UserInterface
 			String retStr;
 			switch(Id)
 			{
-			    case CircuitId.SparkPlugs:
+			    case CircuitId.A10_1:
 			        retStr = "J8-2";
 			        break;
-			    case CircuitId.StrobesBlue:
+			    case CircuitId.A10_2:
 			        retStr = "J10-3";
 			        break;
-			    case CircuitId.NavLights:
+			    case CircuitId.A10_3:
 			        retStr = "J10-5";
 			        break;
-			    case CircuitId.BeaconLight2:
+			    case CircuitId.A10_4:
 			        retStr = "J12-1";
 			        break;
-			    case CircuitId.FormationLights:
+			    case CircuitId.A10_5:
 			        retStr = "J12-3";
 			        break;
-			    case CircuitId.BeaconLtDay:
+			    case CircuitId.A10_6:
 			        retStr = "J12-7";
 			        break;
-			    case CircuitId.RadioAndTransponder:
+			    case CircuitId.A15_1:
 			        retStr = "J10-6";
 			        break;
-			    case CircuitId.Counting:
+			    case CircuitId.A15_2:
 			        retStr = "J12-2";
 			        break;
-			    case CircuitId.Stopper:
+			    case CircuitId.A15_3:
 			        retStr = "J12-12";
 			        break;
-			    case CircuitId.LeftTurning:
+			    case CircuitId.A2_1:
 			        retStr = "J1-1";
 			        break;
-			    case CircuitId.RightTurning:
+			    case CircuitId.A2_2:
 			        retStr = "J1-2";
 			        break;
-            case CircuitId.Red:
+            case CircuitId.A2_3:
                 retStr = "Unknown";
                 break;
-            case CircuitId.Green:
+            case CircuitId.A2_4:
                 retStr = "Unknown";
 			        break;
-			    case CircuitId.Roller:
+			    case CircuitId.A3_1:
 			        retStr = "J12-10";
 			        break;
-			    case CircuitId.RecognitionLightsNOA:
+			    case CircuitId.A5_5:
 			        retStr = "J8-1";
 			        break;
-			    case CircuitId.GasPump:
+			    case CircuitId.A5_3:
 			        retStr = "J10-7";
 			        break;
-			    case CircuitId.StrobesWhite:
+			    case CircuitId.A5_4:
 			        retStr = "J10-8";
 			        break;
-			    case CircuitId.TaxiLt:
+			    case CircuitId.A5_12:
 			        retStr = "J10-10";
 			        break;
-			    case CircuitId.InstrumentLights:
+			    case CircuitId.A5_13:
 			        retStr = "J12-8";
 			        break;
-			    case CircuitId.BeaconLight:
+			    case CircuitId.A5_6:
 			        retStr = "J8-3";
 			        break;
-			    case CircuitId.LandingRetractMotor:
+			    case CircuitId.A5_7:
 			        retStr = "J8-4";
 			        break;
-			    case CircuitId.Audio5Beep:
+			    case CircuitId.A5_8:
 			        retStr = "J8-5";
 			        break;
-			    case CircuitId.RolloutLockNOA:
+			    case CircuitId.A5_9:
 			        retStr = "J8-6";
 			        break;
-			    case CircuitId.Wiper:
+			    case CircuitId.A5_10:
 			        retStr = "J8-7";
 			        break;
-			    case CircuitId.Scheduled:
+			    case CircuitId.A5_11:
 			        retStr = "J8-8";
 			        break;
-			    case CircuitId.Landing:
+			    case CircuitId.A5_1:
 			        retStr = "J10-2";
 			        break;
-			    case CircuitId.CarbLtSpec:
+			    case CircuitId.A5_2:
 			        retStr = "J10-4";
 			        break;
 			    case CircuitId.AdvancedSettingsSpec:
 			        retStr = "Advanced Settings Spec";
 			        break;
-			    case CircuitId.AlternatorSpec:
+			    case CircuitId.Alternator:
 			        retStr = "J12-11";
 			        break;
-			    case CircuitId.Battery2Spec:
+			    case CircuitId.EFIS:
 			        retStr = "J12-9";
 			        break;
-			    case CircuitId.HourMeterSpec:
+			    case CircuitId.Flaps:
 			        retStr = "J12-5 & J12-6";
 			        break;
-			    case CircuitId.Aux:
+			    case CircuitId.LastCircuitId:
 			        retStr = "Last Circuit";
 			        break;
 			    case CircuitId.NoCircuit:
@@ -896,13 +906,13 @@ namespace VpxConfigurator.UserInterface
 			    case CircuitId.RollTrim:
 			        retStr = "Roll Trim";
 			        break;
-			    case CircuitId.Battery1Spec:
+			    case CircuitId.Starter:
 			        retStr = "J10-1";
 			        break;
 			    case CircuitId.SystemSpec:
 			        retStr = "System Spec";
 			        break;
-			    case CircuitId.Last:
+			    case CircuitId.Unknown:
 			        retStr = "Unknown";
 			        break;
 			    case CircuitId.WigWagSpec:

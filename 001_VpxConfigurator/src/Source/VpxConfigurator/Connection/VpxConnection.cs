@@ -100,10 +100,11 @@ namespace VpxConfigurator.Connection
         {
             // Command Processor and Motif Modules need configuration info
             // this will enable (or disable) configuration
-            ConfigSpecEnableMessage m = new ConfigSpecEnableMessage(EndPointType.MOTIF, enable);
+            if (_link.MessageLink() == null) return;    // the simulated VP-X has no message link
+            ConfigSpecEnableMessage m = new ConfigSpecEnableMessage(EndPointType.BankA, enable);
             _link.MessageLink().send(m);
 
-            m = new ConfigSpecEnableMessage(EndPointType.COMMAND_PROCESSOR, enable);
+            m = new ConfigSpecEnableMessage(EndPointType.ControlUnit, enable);
             _link.MessageLink().send(m);
         }
 
@@ -309,14 +310,14 @@ namespace VpxConfigurator.Connection
             {
                 if (this.HardwareVersion != 1 || this.SoftwareMajorVersion >= 2)
                 {
-                    EnableState enableState = config.Enabled ? EnableState.ENABLED : EnableState.DISABLED;
+                    EnableState enableState = config.Enabled ? EnableState.Enabled : EnableState.Disabled;
                     _link.CircuitEnable(config.Id, enableState);
                     _link.SetCircuitName(config.Id, config.Name);
                 }
                 Response response = _link.ConfigureCircuit(config);
                 SpecAckMessage ack = (SpecAckMessage)response.ReturnMessage;
-                ConfigurationError returnValue = ack.ErrorCode;
-                if (returnValue == ConfigurationError.OK)
+                ConfigurationError returnValue = (ConfigurationError)ack.ErrorCode;
+                if (returnValue == ConfigurationError.None)
                 {
                     Logger.Log(LogLevel.INFO, "saved configuration for " + config.Id);
                     this.UpdateCircuitConfiguration(config.Id);
@@ -327,7 +328,7 @@ namespace VpxConfigurator.Connection
             {
                 Logger.Log(LogLevel.ERROR, e.ToString());
 
-                VpxLink.ConfigurationError returnValue = ConfigurationError.CONNECTION_FAILED;
+                VpxLink.ConfigurationError returnValue = ConfigurationError.ConnectionError;
                 return returnValue;
             }
         }
@@ -336,8 +337,8 @@ namespace VpxConfigurator.Connection
         {
             Response response = _link.ConfigureSystem(systemConfiguration);
             SpecAckMessage ack = (SpecAckMessage)response.ReturnMessage;
-            ConfigurationError returnValue = ack.ErrorCode;
-            if (returnValue == ConfigurationError.OK)
+            ConfigurationError returnValue = (ConfigurationError)ack.ErrorCode;
+            if (returnValue == ConfigurationError.None)
             {
                 Logger.Log(LogLevel.INFO, "saved system configuration");
                 UpdateSystemConfiguration();
@@ -349,8 +350,8 @@ namespace VpxConfigurator.Connection
         {
             Response response = _link.ConfigureWigWag(wigWagConfiguration);
             SpecAckMessage ack = (SpecAckMessage)response.ReturnMessage;
-            ConfigurationError returnValue = ack.ErrorCode;
-            if (returnValue == ConfigurationError.OK)
+            ConfigurationError returnValue = (ConfigurationError)ack.ErrorCode;
+            if (returnValue == ConfigurationError.None)
             {
                 Logger.Log(LogLevel.INFO, "saved wig-wag configuration");
                 UpdateWigWagConfiguration();
@@ -367,8 +368,8 @@ namespace VpxConfigurator.Connection
         {
             Response response = _link.ConfigurePitchTrim(trimConfiguration);
             SpecAckMessage ack = (SpecAckMessage)response.ReturnMessage;
-            ConfigurationError returnValue = ack.ErrorCode;
-            if (returnValue == ConfigurationError.OK)
+            ConfigurationError returnValue = (ConfigurationError)ack.ErrorCode;
+            if (returnValue == ConfigurationError.None)
             {
                 Logger.Log(LogLevel.INFO, "saved pitch trim configuration");
                 UpdatePitchTrimConfiguration();
@@ -380,8 +381,8 @@ namespace VpxConfigurator.Connection
         {
             Response response = _link.ConfigureRollTrim(trimConfiguration);
             SpecAckMessage ack = (SpecAckMessage)response.ReturnMessage;
-            ConfigurationError returnValue = ack.ErrorCode;
-            if (returnValue == ConfigurationError.OK)
+            ConfigurationError returnValue = (ConfigurationError)ack.ErrorCode;
+            if (returnValue == ConfigurationError.None)
             {
                 Logger.Log(LogLevel.INFO, "saved roll trim configuration");
                 UpdateRollTrimConfiguration();
@@ -403,8 +404,8 @@ namespace VpxConfigurator.Connection
         {
             Response response = _link.ConfigureFlaps(flapsConfiguration);
             SpecAckMessage ack = (SpecAckMessage)response.ReturnMessage;
-            ConfigurationError returnValue = ack.ErrorCode;
-            if (returnValue == ConfigurationError.OK)
+            ConfigurationError returnValue = (ConfigurationError)ack.ErrorCode;
+            if (returnValue == ConfigurationError.None)
             {
                 Logger.Log(LogLevel.INFO, "saved flaps configuration");
                 UpdateFlapsConfiguration();
@@ -416,8 +417,8 @@ namespace VpxConfigurator.Connection
         {
             Response response = _link.ConfigureAdvancedSettings(continuousFlaps, flapReflex, flapSlowRetract, highRpm);
             SpecAckMessage ack = (SpecAckMessage)response.ReturnMessage;
-            ConfigurationError returnValue = ack.ErrorCode;
-            if (returnValue == ConfigurationError.OK)
+            ConfigurationError returnValue = (ConfigurationError)ack.ErrorCode;
+            if (returnValue == ConfigurationError.None)
             {
                 Logger.Log(LogLevel.INFO, "saved advanced settings");
                 UpdateFlapsConfiguration();
@@ -499,18 +500,18 @@ namespace VpxConfigurator.Connection
 
  
             // Don't write to the device, just query it
-            response = _link.CircuitEnable(id, EnableState.QUERY);
+            response = _link.CircuitEnable(id, EnableState.Query);
             DeviceEnableMessage enableInfo = (DeviceEnableMessage)response.ReturnMessage;
-            config.Enabled = enableInfo.EnableState == EnableState.ENABLED ? true : false;
-            if (enableInfo.EnableState == EnableState.ENABLED)
+            config.Enabled = enableInfo.EnableState == EnableState.Enabled ? true : false;
+            if (enableInfo.EnableState == EnableState.Enabled)
             {
                 Logger.Log(LogLevel.INFO, config.FullDisplayName + " is Enabled");
             }
-            else if (enableInfo.EnableState == EnableState.DISABLED)
+            else if (enableInfo.EnableState == EnableState.Disabled)
             {
                 Logger.Log(LogLevel.INFO, config.FullDisplayName + " is Disabled");
             }
-            else if (enableInfo.EnableState == EnableState.QUERY)
+            else if (enableInfo.EnableState == EnableState.Query)
             {
                 Logger.Log(LogLevel.INFO, config.FullDisplayName + " is Query");
             }
@@ -532,8 +533,8 @@ namespace VpxConfigurator.Connection
         {
             if (this.HardwareVersion == 3)
             {
-                if ((id >= CircuitId.A3 && id <= CircuitId.C6) ||
-                     id == CircuitId.B10)
+                if ((id >= CircuitId.A5_5 && id <= CircuitId.A5_11) ||
+                     id == CircuitId.A10_1)
                 {
                     return false;
                 }
@@ -682,7 +683,7 @@ namespace VpxConfigurator.Connection
 
                 try
                 {
-                    if (circuitConfiguration.Id == CircuitId.R1_CONTACTOR_COILS && circuitConfiguration.CurrentFault == true)
+                    if (circuitConfiguration.Id == CircuitId.Alternator && circuitConfiguration.CurrentFault == true)
                     {
                         circuitConfiguration.CurrentFault = false;
                         Logger.Log(LogLevel.INFO, "Attempt to set Alternator Current Fault to on was prevented");
@@ -690,8 +691,8 @@ namespace VpxConfigurator.Connection
 
                     if (this.VpxSport)
                     {
-                        if ((circuitConfiguration.Id >= CircuitId.A3 && circuitConfiguration.Id <= CircuitId.C6) || 
-                             circuitConfiguration.Id == CircuitId.B10)
+                        if ((circuitConfiguration.Id >= CircuitId.A5_5 && circuitConfiguration.Id <= CircuitId.A5_11) || 
+                             circuitConfiguration.Id == CircuitId.A10_1)
                         {
                             Logger.Log(LogLevel.INFO, "VP-X Sport -- skipping circuit " + circuitConfiguration.Id);
                             continue;
@@ -700,7 +701,7 @@ namespace VpxConfigurator.Connection
 
                     returnValue = this.ConfigureCircuit(circuitConfiguration);
 
-                    if (returnValue != ConfigurationError.OK)
+                    if (returnValue != ConfigurationError.None)
                     {
                         message = "circuit " + circuitConfiguration.Id + " configuration error: " + returnValue.ToString();
                         return false;
@@ -715,7 +716,7 @@ namespace VpxConfigurator.Connection
             }
 
             returnValue = this.ConfigureWigWag(restoredConfiguration.WigWagConfiguration);
-            if (returnValue != ConfigurationError.OK)
+            if (returnValue != ConfigurationError.None)
             {
                 message = "wig-wag configuration error: " + returnValue.ToString();
                 return false;
@@ -725,11 +726,11 @@ namespace VpxConfigurator.Connection
             if (this.VpxSport)
             {
                 // user cannot restore a 28V system config for VP-X sport
-                restoredConfiguration.SystemConfiguration.VoltageLimit = SystemVoltageLimit.VOLTS_14;
+                restoredConfiguration.SystemConfiguration.VoltageLimit = SystemVoltageLimit.Volts16;
             }
 
             returnValue = this.ConfigureSystem(restoredConfiguration.SystemConfiguration);
-            if (returnValue != ConfigurationError.OK)
+            if (returnValue != ConfigurationError.None)
             {
                 message = "system configuration error: " + returnValue.ToString();
                 return false;
@@ -737,7 +738,7 @@ namespace VpxConfigurator.Connection
             updateRestoreSettingsProgress("Configuring system settings...");
 
             returnValue = this.ConfigurePitchTrim(restoredConfiguration.PitchTrimConfiguration);
-            if (returnValue != ConfigurationError.OK)
+            if (returnValue != ConfigurationError.None)
             {
                 message = "pitch trim configuration error: " + returnValue.ToString();
                 return false;
@@ -750,7 +751,7 @@ namespace VpxConfigurator.Connection
                 restoredConfiguration.RollTrimConfiguration.Power = 90;
             }
             returnValue = this.ConfigureRollTrim(restoredConfiguration.RollTrimConfiguration);
-            if (returnValue != ConfigurationError.OK)
+            if (returnValue != ConfigurationError.None)
             {
                 message = "roll trim configuration error: " + returnValue.ToString();
                 return false;
@@ -759,7 +760,7 @@ namespace VpxConfigurator.Connection
 
 
             returnValue = this.ConfigureFlaps(restoredConfiguration.FlapConfiguration);
-            if (returnValue != ConfigurationError.OK)
+            if (returnValue != ConfigurationError.None)
             {
                 message = "flap configuration error: " + returnValue.ToString();
                 return false;
@@ -774,7 +775,7 @@ namespace VpxConfigurator.Connection
 
                 returnValue = this.ConfigureAdvancedSettings(
                     restoredConfiguration.ContinuousFlaps, restoredConfiguration.FlapReflex, restoredConfiguration.FlapSlowRetract, restoredConfiguration.FlapSlowRetractHighRpm);
-                if (returnValue != ConfigurationError.OK)
+                if (returnValue != ConfigurationError.None)
                 {
                     message = "advanced settings configuration error: " + returnValue.ToString();
                     return false;

@@ -346,7 +346,7 @@ namespace VpxConfigurator.UserInterface
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                LinkType linkType = LinkType.USB;
+                LinkType linkType = LinkType.Serial;
                 _connection = _connectionManager.Connect(linkType);
                 _simulatedData = _connection.SimulatedData;
                 StartTimers();

@@ -145,11 +145,11 @@ namespace VpxConfigurator.UserInterface
             } 
             catch (TimeoutException) 
             {               
-                updateFailedDialog(ConfigurationError.VpxNotResponding);
+                updateFailedDialog(ConfigurationError.ConnectionTimeout);
             } 
             catch (SystemException) 
             {                
-                updateFailedDialog(ConfigurationError.VpxNotResponding);
+                updateFailedDialog(ConfigurationError.ConnectionTimeout);
             }
         }
 
@@ -175,7 +175,7 @@ namespace VpxConfigurator.UserInterface
         private TrimConfiguration getDisplayedConfiguration() 
         {
             TrimConfiguration configuration = new TrimConfiguration();
-            configuration.Type = TrimType.RollTrim;
+            configuration.Type = TrimType.Roll;
 
             configuration.Enabled = enabledCheckBox.Checked;
 
@@ -225,7 +225,7 @@ namespace VpxConfigurator.UserInterface
             runningValueLabel.Text = status.RollTrimRunning ? "Yes" : "No";
             faultedValueLabel.Text = status.RollTrimFaulted ? "Yes" : "No";
                         
-            if (status.RollTrimFault == FaultCode.SelfCheckFailed && systemStatus.RollTrimStartupCheckFailed) 
+            if (status.RollTrimFault == FaultCode.TrimSwitchDisable && systemStatus.RollTrimStartupCheckFailed) 
             {
                 faultCodeValueLabel.Text = "Self-Check Failed";
             } 
@@ -242,7 +242,7 @@ namespace VpxConfigurator.UserInterface
             {
                 ConnectionManager cm = ConnectionManager.Instance;
                 VpxConnection connection = cm.Connection();                
-                connection.MoveTrim(TrimType.RollTrim, _moveDirection);
+                connection.MoveTrim(TrimType.Roll, _moveDirection);
             } 
             catch (TimeoutException) 
             {                
@@ -255,7 +255,7 @@ namespace VpxConfigurator.UserInterface
         // Capture movement commands
         private void moveLeftButtonMouseDown(object sender, MouseEventArgs e) 
         {
-            _moveDirection = TrimDirection.DownPitch;
+            _moveDirection = TrimDirection.Down;
             moveButtonTimer.Start();            
         }
 
@@ -266,7 +266,7 @@ namespace VpxConfigurator.UserInterface
 
         private void moveRightButtonMouseDown(object sender, MouseEventArgs e) 
         {
-            _moveDirection = TrimDirection.UpPitch;
+            _moveDirection = TrimDirection.Up;
             moveButtonTimer.Start();            
         }
 
@@ -281,7 +281,7 @@ namespace VpxConfigurator.UserInterface
             {
                 ConnectionManager cm = ConnectionManager.Instance;
                 VpxConnection connection = cm.Connection();
-                connection.ResetTrimFault(TrimType.RollTrim);
+                connection.ResetTrimFault(TrimType.Roll);
             } 
             catch (TimeoutException) 
             {                

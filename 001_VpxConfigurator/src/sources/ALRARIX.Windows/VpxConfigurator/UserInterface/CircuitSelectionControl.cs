@@ -16,7 +16,7 @@ namespace VpxConfigurator.UserInterface
 
         private int _buttonMargin = 10;
 
-        private CircuitId _selectedCircuit = CircuitId.None;
+        private CircuitId _selectedCircuit = CircuitId.NoCircuit;
 
         private Dictionary<CircuitId, RadioButton> _circuits = new Dictionary<CircuitId, RadioButton>();
 
@@ -35,36 +35,36 @@ namespace VpxConfigurator.UserInterface
 
         private void initialize()
         {
-            _circuits.Add(CircuitId.Led1, button5A_1);
-            _circuits.Add(CircuitId.Led2, button5A_2);
-            _circuits.Add(CircuitId.Led3, button5A_3);
-            _circuits.Add(CircuitId.Led4, button5A_4);
-            _circuits.Add(CircuitId.Led5, button5A_5);
-            _circuits.Add(CircuitId.Led6, button5A_6);
-            _circuits.Add(CircuitId.Led7, button5A_7);
-            _circuits.Add(CircuitId.Led8, button5A_8);
-            _circuits.Add(CircuitId.Led9, button5A_9);
-            _circuits.Add(CircuitId.Led10, button5A_10);
-            _circuits.Add(CircuitId.Led11, button5A_11);
-            _circuits.Add(CircuitId.Led12, button5A_12);
-            _circuits.Add(CircuitId.Led13, button5A_13);
-            _circuits.Add(CircuitId.Led14, button10A_1);
-            _circuits.Add(CircuitId.Led15, button10A_2);
-            _circuits.Add(CircuitId.Led16, button10A_3);
-            _circuits.Add(CircuitId.Led17, button10A_4);
-            _circuits.Add(CircuitId.Led18, button10A_5);
-            _circuits.Add(CircuitId.Led19, button10A_6);
-            _circuits.Add(CircuitId.Led20, button15A_1);
-            _circuits.Add(CircuitId.Led21, button15A_2);
-            _circuits.Add(CircuitId.Led22, button15A_3);
-            _circuits.Add(CircuitId.Led23, button3A_1);
-            _circuits.Add(CircuitId.Led24, button2A_1);
-            _circuits.Add(CircuitId.Led25, button2A_2);
-            _circuits.Add(CircuitId.None, buttonNone);
+            _circuits.Add(CircuitId.A5_1, button5A_1);
+            _circuits.Add(CircuitId.A5_2, button5A_2);
+            _circuits.Add(CircuitId.A5_3, button5A_3);
+            _circuits.Add(CircuitId.A5_4, button5A_4);
+            _circuits.Add(CircuitId.A5_5, button5A_5);
+            _circuits.Add(CircuitId.A5_6, button5A_6);
+            _circuits.Add(CircuitId.A5_7, button5A_7);
+            _circuits.Add(CircuitId.A5_8, button5A_8);
+            _circuits.Add(CircuitId.A5_9, button5A_9);
+            _circuits.Add(CircuitId.A5_10, button5A_10);
+            _circuits.Add(CircuitId.A5_11, button5A_11);
+            _circuits.Add(CircuitId.A5_12, button5A_12);
+            _circuits.Add(CircuitId.A5_13, button5A_13);
+            _circuits.Add(CircuitId.A10_1, button10A_1);
+            _circuits.Add(CircuitId.A10_2, button10A_2);
+            _circuits.Add(CircuitId.A10_3, button10A_3);
+            _circuits.Add(CircuitId.A10_4, button10A_4);
+            _circuits.Add(CircuitId.A10_5, button10A_5);
+            _circuits.Add(CircuitId.A10_6, button10A_6);
+            _circuits.Add(CircuitId.A15_1, button15A_1);
+            _circuits.Add(CircuitId.A15_2, button15A_2);
+            _circuits.Add(CircuitId.A15_3, button15A_3);
+            _circuits.Add(CircuitId.A3_1, button3A_1);
+            _circuits.Add(CircuitId.A2_1, button2A_1);
+            _circuits.Add(CircuitId.A2_2, button2A_2);
+            _circuits.Add(CircuitId.NoCircuit, buttonNone);
 
             foreach (var entry in _circuits) {
                 var radioButton = entry.Value;
-                if(entry.Key == CircuitId.None) {
+                if(entry.Key == CircuitId.NoCircuit) {
                     radioButton.Text = "None";
                 } else {
                     radioButton.Text = CircuitConfiguration.GetCircuitIdDisplayName(entry.Key);
@@ -190,7 +190,7 @@ namespace VpxConfigurator.UserInterface
                 foreach (var circuitConfiguration in configuration.CircuitConfigurations)
                 {
                     try {
-                        if(circuitConfiguration.Id == CircuitId.StatusLed1 || circuitConfiguration.Id == CircuitId.StatusLed2) {
+                        if(circuitConfiguration.Id == CircuitId.A2_3 || circuitConfiguration.Id == CircuitId.A2_4) {
                             // ignore LEDs 1 and 2
                             continue;
                         }

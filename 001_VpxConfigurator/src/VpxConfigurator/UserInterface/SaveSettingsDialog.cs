@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+
+namespace VpxConfigurator.UserInterface
+{
+    public class SaveSettingsDialog : Form
+    {
+        public SaveSettingsDialog(string fileName)
+        {
+        }
+
+        public bool Error { get; set; }
+        public bool UserConfirmation { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace VpxConfigurator.UserInterface
+{
+    public class WigWagConfigurationControl : UserControl
+    {
+    }
+}

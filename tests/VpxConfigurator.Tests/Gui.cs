@@ -1,0 +1,116 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+// Drives the program's windows the way a user would, on one STA thread with its message loop.
+static class Gui
+{
+    static Exception _failure;
+    public static bool FirstStart;
+
+    // Mono's Windows Forms keeps to the thread that first used it: every test runs on that one thread.
+    static readonly System.Collections.Concurrent.BlockingCollection<Action> _work = new System.Collections.Concurrent.BlockingCollection<Action>();
+    static Thread _uiThread;
+
+    public static void OnSta(Action action)
+    {
+        if (_uiThread == null)
+        {
+            _uiThread = new Thread(() => { foreach (var work in _work.GetConsumingEnumerable()) work(); });
+            _uiThread.SetApartmentState(ApartmentState.STA);
+            _uiThread.IsBackground = true;
+            _uiThread.Start();
+        }
+        _failure = null;
+        var done = new ManualResetEventSlim();
+        _work.Add(() => { try { action(); } catch (Exception e) { _failure = _failure ?? e; } finally { done.Set(); } });
+        if (!done.Wait(TimeSpan.FromMinutes(2))) throw new TimeoutException("the program did not finish");
+        if (_failure != null) throw new Exception("on the UI thread", _failure);
+    }
+
+    // Starts the program as its entry point does, with these arguments; returns when its main window is gone.
+    // A user is known already, unless the test has asked for a first start.
+    public static void Start(params string[] args)
+    {
+        if (!FirstStart)
+        {
+            var user = new VpxConfigurator.Admin.UserInformation();
+            if (!user.UserInformationExists) { user.Name = "Test Pilot"; user.TailNumber = "N1TP"; }
+        }
+        typeof(VpxConfigurator.UserInterface.MainForm).Assembly.GetType("VpxConfigurator.VpxConfiguratorApp")
+            .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+    }
+
+    // A failed answer ends every window, so that no modal loop waits on it.
+    static void answering(Action answer)
+    {
+        try { answer(); }
+        catch (Exception e)
+        {
+            _failure = _failure ?? e;
+            foreach (var form in Application.OpenForms.Cast<Form>().ToArray()) form.Dispose();
+        }
+    }
+
+    // Answers the main window once it is the only window open, then closes it.
+    public static void WhenAlone(Action<VpxConfigurator.UserInterface.MainForm> answer)
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        int alone = 0;  // ticks in a row: a dialog just closed has returned to its caller by the third
+        timer.Tick += delegate
+        {
+            var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
+            bool mainOnly = forms.Length == 1 && forms[0] is VpxConfigurator.UserInterface.MainForm;
+            alone = mainOnly ? alone + 1 : 0;
+            if (alone < 3) return;
+            timer.Stop();
+            answering(() => answer((VpxConfigurator.UserInterface.MainForm)forms[0]));
+            forms[0].Dispose();
+        };
+        timer.Start();
+    }
+
+    // Answers the next open form of type T (a modal dialog included) once it is shown.
+    public static void WhenShown<T>(Action<T> answer) where T : Form
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += delegate
+        {
+            var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            if (form == null) return;
+            timer.Stop();
+            answering(() => answer(form));
+        };
+        timer.Start();
+    }
+
+    public static T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true).Single();
+    }
+
+    public static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
+    }
+
+    // Runs the message loop until the condition holds (or the time is up).
+    public static bool Until(Func<bool> condition, int seconds = 20)
+    {
+        var end = DateTime.Now.AddSeconds(seconds);
+        while (!condition() && DateTime.Now < end)
+        {
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+        return condition();
+    }
+
+    public static void DoubleClick(Control control)
+    {
+        typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0) });
+    }
+}
