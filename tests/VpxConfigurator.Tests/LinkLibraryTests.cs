@@ -136,3 +136,48 @@ public class LinkLibraryTests
         archive.Close();
     }
 }
+
+public class StandInLinkTests
+{
+    static void talk(VpxLink.Link.VpxLink link)
+    {
+        link.Connect();
+        try
+        {
+            Assert.IsType<PingMessage>(link.Ping().ReturnMessage);
+            var version = (VersionMessage)link.Version().ReturnMessage;
+            Assert.Equal(new[] { 2, 2, 3 }, new[] { version.HardwareVersion, version.SoftwareMajor, version.SoftwareMinor });
+
+            var config = new VpxLink.Configuration.CircuitConfiguration(CircuitId.A5_3) { BreakerValue = 7, SwitchId = SwitchId.Switch4, CurrentFault = true };
+            var ack = (SpecAckMessage)link.ConfigureCircuit(config).ReturnMessage;
+            Assert.Equal(ConfigurationError.None, (ConfigurationError)ack.ErrorCode);
+            var spec = (DeviceSpecMessage)link.GetCircuitConfiguration(CircuitId.A5_3).ReturnMessage;
+            Assert.Equal(new object[] { 7, SwitchId.Switch4, true }, new object[] { spec.BreakerValue, spec.SwitchId, spec.CurrentFault });
+
+            Thread.Sleep(1000);
+            Assert.True(link.MessageLink().messageReceived());
+        }
+        finally
+        {
+            link.Disconnect();
+        }
+    }
+
+    [Fact]
+    public void LinkOverEthernetTalksToTheVpx()
+    {
+        using (Device.Start())
+        {
+            talk(new VpxLink.Link.VpxLink(new MessageLink(new EthernetPort("127.0.0.1", 11000))));
+        }
+    }
+
+    [Fact]
+    public void LinkOverTheSerialLineTalksToTheVpx()
+    {
+        using (Device.Start().WithSerialLine())
+        {
+            talk(new VpxLink.Link.VpxLink(new MessageLink(new VpxLink.Port.SerialPort(Device.SerialLine))));
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+
+// Starts the VP-X stand-in (stubs/VpxDevice) on 127.0.0.1:11000 and, when asked, the serial line:
+// socat links a pty at /dev/ttyUSB0 to it. Disposing stops both.
+sealed class Device : IDisposable
+{
+    public const string SerialLine = "/dev/ttyUSB0";
+    Process _device, _socat;
+
+    public static Device Start(string options = "")
+    {
+        var device = new Device { _device = start("mono", "VpxDevice.exe " + options) };
+        for (int i = 0; i < 100; i++)
+        {
+            try { using (new TcpClient("127.0.0.1", 11000)) return device; }
+            catch (SocketException) { Thread.Sleep(100); }
+        }
+        device.Dispose();
+        throw new TimeoutException("the VP-X stand-in did not start");
+    }
+
+    public Device WithSerialLine()
+    {
+        _socat = start("socat", "pty,link=" + SerialLine + ",raw,echo=0 tcp:127.0.0.1:11000");
+        for (int i = 0; i < 50 && !File.Exists(SerialLine); i++) Thread.Sleep(100);
+        return this;
+    }
+
+    static Process start(string program, string arguments)
+    {
+        return Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+    }
+
+    public void Dispose()
+    {
+        foreach (var process in new[] { _socat, _device })
+        {
+            if (process == null || process.HasExited) continue;
+            process.Kill();
+            process.WaitForExit();
+        }
+    }
+}
