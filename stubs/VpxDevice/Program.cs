@@ -2,9 +2,13 @@
 // link library can run on a machine without one. It listens on 127.0.0.1 only, speaks the VP-X
 // message protocol with the link library's own message classes, keeps what it is sent (specs,
 // names, enables, wig-wag mode, external data), answers queries and sends status from that state.
-// It is no model of the real firmware.
+// After a software-update message a connection speaks the AVR bootloader protocol that the
+// library's AvrBootloader uses, and port 12002 speaks it from the start: written flash is kept
+// and read back. It also answers the tester's messages from the pins it drives. It is no model of
+// the real firmware.
 //
-//   mono VpxDevice.exe [--hardware 1|2|3] [--firmware 2.3] [--port 11000] [--shorted A5_1,...]
+//   mono VpxDevice.exe [--hardware 1|2|3] [--firmware 2.3] [--updated-firmware 2.4]
+//                      [--port 11000] [--shorted A5_1,...] [--shorted-pins PortB:3,...] [--corrupt-page]
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,6 +16,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using VpxLink;
+using VpxLink.Bootloader;
 using VpxLink.Message;
 
 namespace VpxDevice
@@ -20,17 +25,24 @@ namespace VpxDevice
     {
         public int Hardware = 2;
         public int Major = 2, Minor = 3;
+        public int UpdatedMajor = -1, UpdatedMinor = -1;
         public int Port = 11000;
+        public const int BootloaderPort = 12002;
         public HashSet<CircuitId> Shorted = new HashSet<CircuitId>();
+        public HashSet<string> ShortedPins = new HashSet<string>();
+        public bool CorruptPage;
 
         public static Options Parse(string[] args)
         {
             var o = new Options();
-            for (int i = 0; i + 1 < args.Length; i += 2)
+            for (int i = 0; i < args.Length; i += 2)
             {
+                if (args[i] == "--corrupt-page") { o.CorruptPage = true; i--; continue; }
                 string value = args[i + 1];
                 switch (args[i])
                 {
+                    case "--updated-firmware": o.UpdatedMajor = int.Parse(value.Split('.')[0]); o.UpdatedMinor = int.Parse(value.Split('.')[1]); break;
+                    case "--shorted-pins": foreach (var pin in value.Split(',')) o.ShortedPins.Add(pin); break;
                     case "--hardware": o.Hardware = int.Parse(value); break;
                     case "--firmware": o.Major = int.Parse(value.Split('.')[0]); o.Minor = int.Parse(value.Split('.')[1]); break;
                     case "--port": o.Port = int.Parse(value); break;
@@ -65,6 +77,16 @@ namespace VpxDevice
         public ExternalDataMessage ExternalData;
         public int PitchPosition = 128, RollPosition = 128, FlapPosition;
         public int PitchTarget = -1, RollTarget = -1, FlapTarget = -1;
+        public byte[] Flash = new byte[AvrDevice.FlashSize()];
+        public byte[] PortBits = new byte[11];     // the tester's driven pins, by McuPort
+
+        /// <summary>A completed load: after the next connect the VP-X runs the new firmware.</summary>
+        public void Updated()
+        {
+            if (Options.UpdatedMajor < 0) return;
+            Options.Major = Options.UpdatedMajor;
+            Options.Minor = Options.UpdatedMinor;
+        }
 
         public Vpx(Options options)
         {
@@ -148,26 +170,33 @@ namespace VpxDevice
         readonly NetworkStream _stream;
         readonly object _writeLock = new object();
         volatile bool _open = true;
+        volatile bool _bootloader;
+        readonly bool _bootloaderPort;
+        bool _wroteFlash;
 
-        public Session(Vpx vpx, TcpClient client)
+        public Session(Vpx vpx, TcpClient client, bool bootloader)
         {
             _vpx = vpx;
             _stream = client.GetStream();
+            _bootloader = _bootloaderPort = bootloader;
         }
 
         public void Run()
         {
-            new Thread(sendStatus) { IsBackground = true }.Start();
+            if (!_bootloader) new Thread(sendStatus) { IsBackground = true }.Start();
             try
             {
-                IMessage request;
-                byte[] header;
-                while ((request = readMessage(out header)) != null || header != null)
+                while (true)
                 {
-                    if (request != null)
+                    if (_bootloader)
                     {
-                        lock (_vpx) answer(request);
+                        if (!bootload()) break;
+                        continue;
                     }
+                    byte[] header;
+                    IMessage request = readMessage(out header);
+                    if (request == null && header == null) break;
+                    if (request != null) lock (_vpx) answer(request);
                 }
             }
             catch (Exception e)
@@ -207,6 +236,7 @@ namespace VpxDevice
             }
             message.Count = header[IMessage.IndexCount];
             message.Source = (EndPointType)header[IMessage.IndexSource];
+            message.Destination = (EndPointType)header[IMessage.IndexDestintation];
             message.setData(data);
             return message;
         }
@@ -247,6 +277,13 @@ namespace VpxDevice
                 case (IMessage.WigWagModeMajor << 8) | IMessage.WigWagModeMinor: return new WigWagModeMessage();
                 case (IMessage.DeviceClearMajor << 8) | IMessage.DeviceClearMinor: return new DeviceClearMessage();
                 case (IMessage.ExtDataMajor << 8) | IMessage.ExtDataMinor: return new ExternalDataMessage();
+                case (IMessage.SoftwareUpdateMajor << 8) | IMessage.SoftwareUpdateMinor: return new SoftwareUpdateMessage();
+                case (IMessage.TestPinControlMajor << 8) | IMessage.TestPinControlMinor: return new PinControlMessage();
+                case (IMessage.TestPinShortMajor << 8) | IMessage.TestPinShortMinor: return new PinShortMessage();
+                case (IMessage.TestTrimShortMajor << 8) | IMessage.TestTrimShortMinor: return new TrimShortMessage();
+                case (IMessage.TestFlapShortMajor << 8) | IMessage.TestFlapShortMinor: return new FlapShortMessage();
+                case (IMessage.TestStarterShortMajor << 8) | IMessage.TestStarterShortMinor: return new StarterShortMessage();
+                case (IMessage.TestBatteryContactorShortMajor << 8) | IMessage.TestBatteryContactorShortMinor: return new BatteryContactorShortMessage();
                 default: return null;
             }
         }
@@ -309,12 +346,119 @@ namespace VpxDevice
             }
             else if (request is WigWagModeMessage mode) vpx.WigWagMode = mode.WigWagMode;
             else if (request is DeviceClearMessage clear) { if (Vpx.IsCircuit(clear.Id)) vpx.Circuits[(int)clear.Id].Fault = FaultCode.None; }
+            else if (request is SoftwareUpdateMessage)
+            {
+                // the control unit's bootloader takes over this connection
+                if (request.Destination == EndPointType.ControlUnit) _bootloader = true;
+            }
+            else if (request is PinControlMessage pin)
+            {
+                int port = (int)pin.Port, bit = 1 << pin.Pin;
+                if (port < vpx.PortBits.Length) vpx.PortBits[port] = (byte)(pin.Power ? vpx.PortBits[port] | bit : vpx.PortBits[port] & ~bit);
+            }
+            else if (request is PinShortMessage pinShort) shortTest(request, pinShort.Port, pinShort.Pin, 4, count);
+            else if (request is TrimShortMessage trimShort) shortTest(request, trimShort.Port, trimShort.Pin, 4, count);
+            else if (request is FlapShortMessage flapShort) shortTest(request, flapShort.Port, flapShort.Pin, 3, count);
+            else if (request is StarterShortMessage starterShort) shortTest(request, starterShort.Port, starterShort.Pin, 3, count);
+            else if (request is BatteryContactorShortMessage batteryShort) shortTest(request, batteryShort.Port, batteryShort.Pin, 3, count);
             else if (request is ExternalDataMessage external)
             {
                 // the VP-X relays the external data it is sent
                 vpx.ExternalData = external;
                 reply(external, 0);
             }
+        }
+
+        // A short test: the request's fields, then the current (mA, little endian) and pass/fail.
+        void shortTest(IMessage request, McuPort port, byte pin, int fields, int count)
+        {
+            bool shorted = _vpx.Options.ShortedPins.Contains(port + ":" + pin);
+            var data = new byte[request.Length];
+            Array.Copy(request.getData(), data, fields);
+            short current = (short)(shorted ? 2500 : 120);
+            data[fields] = (byte)current;
+            data[fields + 1] = (byte)(current >> 8);
+            data[fields + 2] = (byte)(shorted ? 0 : 1);
+            replyRaw(request, data, count);
+        }
+
+        void replyRaw(IMessage template, byte[] data, int count)
+        {
+            template.Count = count;
+            template.Destination = EndPointType.Unknown;
+            var frame = new byte[IMessage.HeaderLength + data.Length + 1];
+            Array.Copy(template.getHeader(), frame, IMessage.HeaderLength);
+            frame[IMessage.IndexDataLength] = (byte)data.Length;
+            Array.Copy(data, 0, frame, IMessage.HeaderLength, data.Length);
+            frame[frame.Length - 1] = IMessage.calcChecksum(frame);
+            lock (_writeLock) _stream.Write(frame, 0, frame.Length);
+        }
+
+        // The AVR bootloader: one command ('i' 0x96 command length hop ...); false at the end of the stream.
+        bool bootload()
+        {
+            int b = _stream.ReadByte();
+            if (b < 0) return false;
+            if (b != 'i' || _stream.ReadByte() != 0x96) return true;
+            var head = new byte[3];
+            readFully(head, 0, 3);
+            int command = head[0], length = head[1];
+            var vpx = _vpx;
+            lock (vpx)
+            {
+                switch (command)
+                {
+                    case '!': readFully(new byte[6], 0, 6); write("!!!"); break;         // ports, checksum, footer
+                    case 'Q': write("VP_AVRBOOT"); break;
+                    case 'S': write(new byte[] { 0x01, 0x98, 0x1E }); break;               // ATmega2560, sig2 first
+                    case 'V': write(new byte[] { 1, 0 }); break;
+                    case 'E': for (int i = 0; i < vpx.Flash.Length; i++) vpx.Flash[i] = 0xFF; write("e"); break;
+                    case 'P':
+                    {
+                        var address = new byte[2];
+                        readFully(address, 0, 2);
+                        int start = (address[0] | address[1] << 8) * 2;
+                        var page = new byte[(length - 1) * 2];
+                        readFully(page, 0, page.Length);
+                        if (vpx.Options.CorruptPage) page[0] ^= 0xFF;
+                        _wroteFlash = true;
+                        Array.Copy(page, 0, vpx.Flash, start, Math.Min(page.Length, vpx.Flash.Length - start));
+                        write("p");
+                        break;
+                    }
+                    case 'R':
+                    {
+                        var args = new byte[4];
+                        readFully(args, 0, 4);
+                        int start = (args[0] | args[1] << 8) * 2, size = args[2] | args[3] << 8;
+                        var block = new byte[size];
+                        Array.Copy(vpx.Flash, start, block, 0, size);
+                        write(block);
+                        // flash written and read back whole: the new firmware runs from the next connect
+                        if (_wroteFlash && !vpx.Options.CorruptPage) vpx.Updated();
+                        break;
+                    }
+                    case 'X':
+                        Console.WriteLine("bootloader reset");
+                        _wroteFlash = false;
+                        if (_bootloaderPort) return false;
+                        // back to the application on this same line
+                        _bootloader = false;
+                        new Thread(sendStatus) { IsBackground = true }.Start();
+                        break;
+                }
+            }
+            return true;
+        }
+
+        void write(string text)
+        {
+            write(System.Text.Encoding.ASCII.GetBytes(text));
+        }
+
+        void write(byte[] bytes)
+        {
+            lock (_writeLock) _stream.Write(bytes, 0, bytes.Length);
         }
 
         void answerQuery(CircuitId id, int count)
@@ -350,10 +494,11 @@ namespace VpxDevice
         {
             try
             {
-                while (_open)
+                while (_open && !_bootloader)
                 {
                     lock (_vpx)
                     {
+                        replyRaw(new TestStatusMessage(), testStatus(), 0);
                         _vpx.Step();
                         reply(systemStatus(), 0);
                         reply(deviceStatus(), 0);
@@ -422,6 +567,15 @@ namespace VpxDevice
             return message;
         }
 
+        byte[] testStatus()
+        {
+            var data = new byte[TestStatusMessage.DataLength];
+            Array.Copy(_vpx.PortBits, 0, data, 0, 11);     // what is driven
+            Array.Copy(_vpx.PortBits, 0, data, 11, 11);    // and read back on the pins
+            data[data.Length - 1] = 1;                     // serial loopback
+            return data;
+        }
+
         IMessage flapTrimStatus()
         {
             var vpx = _vpx;
@@ -452,15 +606,22 @@ namespace VpxDevice
         {
             var options = Options.Parse(args);
             var vpx = new Vpx(options);
-            var listener = new TcpListener(IPAddress.Loopback, options.Port);
+            Console.WriteLine("VP-X stand-in (hardware {0}, firmware {1}.{2}) on 127.0.0.1:{3}, bootloader on {4}",
+                options.Hardware, options.Major, options.Minor, options.Port, Options.BootloaderPort);
+            new Thread(() => listen(vpx, Options.BootloaderPort, true)) { IsBackground = true }.Start();
+            listen(vpx, options.Port, false);
+        }
+
+        static void listen(Vpx vpx, int port, bool bootloader)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
-            Console.WriteLine("VP-X stand-in (hardware {0}, firmware {1}.{2}) on 127.0.0.1:{3}", options.Hardware, options.Major, options.Minor, options.Port);
             while (true)
             {
                 var client = listener.AcceptTcpClient();
                 client.NoDelay = true;
-                Console.WriteLine("connected: " + client.Client.RemoteEndPoint);
-                new Thread(new Session(vpx, client).Run) { IsBackground = true }.Start();
+                Console.WriteLine("connected to {0}: {1}", port, client.Client.RemoteEndPoint);
+                new Thread(new Session(vpx, client, bootloader).Run) { IsBackground = true }.Start();
             }
         }
     }
