@@ -9,7 +9,7 @@ shim=$PWD/stubs/ptyshim/ptyshim.so
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 cd tests/VpxConfigurator.Tests/bin/Release/net48
 # a home of its own: the user information and the log of this run only
-HOME=$(mktemp -d) LD_PRELOAD=$shim xvfb-run -a mono "$runner" VpxConfigurator.Tests.dll -noshadow 2>&1 | tee /tmp/vpx-tests.log
+HOME=$(mktemp -d) VPX_IP=127.0.0.1 LD_PRELOAD=$shim xvfb-run -a mono "$runner" VpxConfigurator.Tests.dll -noshadow 2>&1 | tee /tmp/vpx-tests.log
 rc=${PIPESTATUS[0]}
 totals=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' /tmp/vpx-tests.log | tail -1 | tr -dc '0-9 ' | tr -s ' ')
 set -- $totals

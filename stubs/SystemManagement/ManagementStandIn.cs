@@ -42,11 +42,17 @@ namespace System.Management
             this["IPEnabled"] = v4.Length > 0 && nic.OperationalStatus != OperationalStatus.Down;
             this["IPAddress"] = _machineAddresses;
             this["IPSubnet"] = _machineSubnets;
-            this["DefaultIPGateway"] = nic.GetIPProperties().GatewayAddresses.Select(g => g.Address.ToString()).ToArray();
-            this["DNSServerSearchOrder"] = nic.GetIPProperties().DnsAddresses.Select(d => d.ToString()).ToArray();
+            this["DefaultIPGateway"] = orNull(nic.GetIPProperties().GatewayAddresses.Select(g => g.Address.ToString()).ToArray());
+            this["DNSServerSearchOrder"] = orNull(nic.GetIPProperties().DnsAddresses.Select(d => d.ToString()).ToArray());
             bool dhcp = false;
             try { dhcp = nic.GetIPProperties().GetIPv4Properties().IsDhcpEnabled; } catch (Exception) { }
             this["DHCPEnabled"] = dhcp;
+        }
+
+        // WMI answers null where an adapter has none
+        static string[] orNull(string[] values)
+        {
+            return values.Length == 0 ? null : values;
         }
 
         public ManagementBaseObject GetMethodParameters(string methodName)

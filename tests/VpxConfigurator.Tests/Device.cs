@@ -14,7 +14,7 @@ sealed class Device : IDisposable
     public static Device Start(string options = "")
     {
         var device = new Device { _device = start("mono", "VpxDevice.exe " + options) };
-        for (int i = 0; i < 100; i++)
+        for (int i = 0; i < 100 && !device._device.HasExited; i++)
         {
             try { using (new TcpClient("127.0.0.1", 11000)) return device; }
             catch (SocketException) { Thread.Sleep(100); }
@@ -25,6 +25,7 @@ sealed class Device : IDisposable
 
     public Device WithSerialLine()
     {
+        File.Delete(SerialLine);    // a link left behind by a killed socat
         _socat = start("socat", "pty,link=" + SerialLine + ",raw,echo=0 tcp:127.0.0.1:11000");
         for (int i = 0; i < 50 && !File.Exists(SerialLine); i++) Thread.Sleep(100);
         return this;
@@ -40,7 +41,7 @@ sealed class Device : IDisposable
         foreach (var process in new[] { _socat, _device })
         {
             if (process == null || process.HasExited) continue;
-            process.Kill();
+            Process.Start("kill", process.Id.ToString()).WaitForExit();    // a TERM: socat takes its link away
             process.WaitForExit();
         }
     }

@@ -34,6 +34,7 @@ static class Gui
     // A user is known already, unless the test has asked for a first start.
     public static void Start(params string[] args)
     {
+        Environment.SetEnvironmentVariable("VPX_IP", "127.0.0.1");     // the VP-X stand-in, never the address the code names
         if (!FirstStart)
         {
             var user = new VpxConfigurator.Admin.UserInformation();
@@ -84,6 +85,23 @@ static class Gui
             answering(() => answer(form));
         };
         timer.Start();
+    }
+
+    // Answers the next message box with this caption by pressing the named button; tells whether it has.
+    public static Func<bool> WhenMessage(string caption, string button)
+    {
+        bool answered = false;
+        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += delegate
+        {
+            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == caption);
+            if (box == null) return;
+            timer.Stop();
+            answered = true;
+            answering(() => box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
+        };
+        timer.Start();
+        return () => answered;
     }
 
     public static T Find<T>(Control parent, string name) where T : Control

@@ -30,10 +30,10 @@ namespace VpxConfigurator.Connection
             out string[] gateways, out string[] dnses, out string description)
         {
             ManagementObject adapter = find(nicName);
-            ipAddresses = (string[])adapter["IPAddress"] ?? new string[0];
-            subnets = (string[])adapter["IPSubnet"] ?? new string[0];
-            gateways = (string[])adapter["DefaultIPGateway"] ?? new string[0];
-            dnses = (string[])adapter["DNSServerSearchOrder"] ?? new string[0];
+            ipAddresses = (string[])adapter["IPAddress"];
+            subnets = (string[])adapter["IPSubnet"];
+            gateways = (string[])adapter["DefaultIPGateway"];
+            dnses = (string[])adapter["DNSServerSearchOrder"];
             description = (string)adapter["Description"];
         }
 

@@ -211,7 +211,15 @@ namespace VpxConfigurator.Connection
         {
             if (_link != null)
             {
-                this.EnableConfiguration(false);
+                try
+                {
+                    this.EnableConfiguration(false);
+                }
+                catch (Exception e)
+                {
+                    // a lost link cannot take the message; it is closed all the same
+                    Logger.Log(LogLevel.ERROR, "disable configuration failed: " + e.Message);
+                }
                 this.LogLinkStats();
                 _link.Disconnect();
                 _link = null;

@@ -556,6 +556,7 @@ namespace VpxConfigurator.UserInterface
         {
             if (confirmQuit())
             {
+                e.Cancel = false;   // Mono validates every hidden screen's fields on closing; quitting does not wait on them
                 exit();
             }
             else
