@@ -9,6 +9,5 @@ namespace VpxConfigurator.UserInterface
         }
 
         public bool Error { get; set; }
-        public bool UserConfirmation { get; set; }
     }
 }
