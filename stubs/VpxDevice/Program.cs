@@ -382,6 +382,7 @@ namespace VpxDevice
             replyRaw(request, data, count);
         }
 
+        // A frame with the template's header and this data (the short-test replies carry more than getData).
         void replyRaw(IMessage template, byte[] data, int count)
         {
             template.Count = count;
@@ -484,10 +485,7 @@ namespace VpxDevice
 
         void reply(IMessage message, int count)
         {
-            message.Count = count;
-            message.Destination = EndPointType.Unknown;
-            byte[] bytes = message.getMessageBytes();
-            lock (_writeLock) _stream.Write(bytes, 0, bytes.Length);
+            replyRaw(message, message.getData(), count);
         }
 
         void sendStatus()

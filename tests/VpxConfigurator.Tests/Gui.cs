@@ -55,31 +55,13 @@ static class Gui
         }
     }
 
-    // Answers the main window once it is the only window open, then closes it.
-    public static void WhenAlone(Action<VpxConfigurator.UserInterface.MainForm> answer)
-    {
-        var timer = new System.Windows.Forms.Timer { Interval = 100 };
-        int alone = 0;  // ticks in a row: a dialog just closed has returned to its caller by the third
-        timer.Tick += delegate
-        {
-            var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
-            bool mainOnly = forms.Length == 1 && forms[0] is VpxConfigurator.UserInterface.MainForm;
-            alone = mainOnly ? alone + 1 : 0;
-            if (alone < 3) return;
-            timer.Stop();
-            answering(() => answer((VpxConfigurator.UserInterface.MainForm)forms[0]));
-            forms[0].Dispose();
-        };
-        timer.Start();
-    }
-
-    // Answers the next open form of type T (a modal dialog included) once it is shown.
-    public static void WhenShown<T>(Action<T> answer) where T : Form
+    // Looks for a window every 100 ms while the message loop runs; answers the first one found.
+    static void whenFound<T>(Func<T> find, Action<T> answer) where T : Form
     {
         var timer = new System.Windows.Forms.Timer { Interval = 100 };
         timer.Tick += delegate
         {
-            var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            var form = find();
             if (form == null) return;
             timer.Stop();
             answering(() => answer(form));
@@ -87,20 +69,39 @@ static class Gui
         timer.Start();
     }
 
+    static Form[] visibleForms()
+    {
+        return Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
+    }
+
+    // Answers the main window once it is the only window open, then closes it.
+    public static void WhenAlone(Action<VpxConfigurator.UserInterface.MainForm> answer)
+    {
+        int alone = 0;  // looks in a row: a dialog just closed has returned to its caller by the third
+        whenFound(() =>
+        {
+            var forms = visibleForms();
+            var main = forms.Length == 1 ? forms[0] as VpxConfigurator.UserInterface.MainForm : null;
+            alone = main != null ? alone + 1 : 0;
+            return alone < 3 ? null : main;
+        }, main => { try { answer(main); } finally { main.Dispose(); } });
+    }
+
+    // Answers the next open form of type T (a modal dialog included) once it is shown.
+    public static void WhenShown<T>(Action<T> answer) where T : Form
+    {
+        whenFound(() => visibleForms().OfType<T>().FirstOrDefault(), answer);
+    }
+
     // Answers the next message box with this caption by pressing the named button; tells whether it has.
     public static Func<bool> WhenMessage(string caption, string button)
     {
         bool answered = false;
-        var timer = new System.Windows.Forms.Timer { Interval = 100 };
-        timer.Tick += delegate
+        whenFound(() => visibleForms().FirstOrDefault(f => f.Text == caption), box =>
         {
-            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Text == caption);
-            if (box == null) return;
-            timer.Stop();
             answered = true;
-            answering(() => box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick());
-        };
-        timer.Start();
+            box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+        });
         return () => answered;
     }
 
