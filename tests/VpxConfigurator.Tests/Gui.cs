@@ -13,6 +13,7 @@ static class Gui
     // Mono's Windows Forms keeps to the thread that first used it: every test runs on that one thread.
     static readonly System.Collections.Concurrent.BlockingCollection<Action> _work = new System.Collections.Concurrent.BlockingCollection<Action>();
     static Thread _uiThread;
+    static readonly System.Collections.Generic.List<System.Windows.Forms.Timer> _timers = new System.Collections.Generic.List<System.Windows.Forms.Timer>();
 
     public static void OnSta(Action action)
     {
@@ -25,7 +26,12 @@ static class Gui
         }
         _failure = null;
         var done = new ManualResetEventSlim();
-        _work.Add(() => { try { action(); } catch (Exception e) { _failure = _failure ?? e; } finally { done.Set(); } });
+        _work.Add(() =>
+        {
+            try { action(); }
+            catch (Exception e) { _failure = _failure ?? e; }
+            finally { _timers.ForEach(t => t.Dispose()); _timers.Clear(); done.Set(); }   // no answer outlives its test
+        });
         if (!done.Wait(TimeSpan.FromMinutes(2))) throw new TimeoutException("the program did not finish");
         if (_failure != null) throw new Exception("on the UI thread", _failure);
     }
@@ -40,8 +46,47 @@ static class Gui
             var user = new VpxConfigurator.Admin.UserInformation();
             if (!user.UserInformationExists) { user.Name = "Test Pilot"; user.TailNumber = "N1TP"; }
         }
+        // each test reads only its own log (Mono's text box takes seconds for a long one)
+        string log = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\..\\AppData\\Local\\BraneRia\\configurator.log";
+        if (System.IO.File.Exists(log)) System.Diagnostics.Process.Start("truncate", "-s 0 '" + log + "'").WaitForExit();   // the program holds it open
         typeof(VpxConfigurator.UserInterface.MainForm).Assembly.GetType("VpxConfigurator.VpxConfiguratorApp")
             .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
+    }
+
+    // Starts the program and connects over Ethernet to the VP-X stand-in from a computer already on the
+    // VP-X's network (so the NIC is not reconfigured); runs the test on the main window, then ends it.
+    public static void Connected(Action<VpxConfigurator.UserInterface.MainForm> test, params string[] args)
+    {
+        string nic = VpxConfigurator.Connection.WmiHelper.GetNICNames().First();
+        var before = new VpxConfigurator.Connection.NicProfile(nic);
+        VpxConfigurator.Connection.WmiHelper.SetIP(nic, "192.168.0.50", "255.255.255.0", "192.168.0.1", "192.168.0.1");
+        try
+        {
+            OnSta(() =>
+            {
+                WhenShown<VpxConfigurator.UserInterface.ConnectionDialog>(dialog => Find<Button>(dialog, "button1").PerformClick());
+                WhenAlone(main =>
+                {
+                    try { test(main); }
+                    finally { VpxConfigurator.Connection.ConnectionManager.Instance.Disconnect(VpxConfigurator.Connection.ConnectionManager.Instance.Connection()); }
+                });
+                Start(args);
+            });
+        }
+        finally
+        {
+            if (before.UseDHCP) VpxConfigurator.Connection.WmiHelper.SetDHCP(nic);
+            else VpxConfigurator.Connection.WmiHelper.SetIP(nic, before.Ip, before.Subnet, before.Gateway, before.Dns);
+        }
+    }
+
+    // The screen of the work area held in this field, shown as its navigation button shows it.
+    public static T Screen<T>(Form main, string name) where T : Control
+    {
+        var screen = Field<T>(Field<object>(main, "workAreaControl"), name);
+        Field<VpxConfigurator.UserInterface.NavigationControl>(main, "navigationControl")._buttons
+            .Single(button => (string)button.Tag == screen.Tag.ToString()).PerformClick();
+        return screen;
     }
 
     // A failed answer ends every window, so that no modal loop waits on it.
@@ -59,6 +104,7 @@ static class Gui
     static void whenFound<T>(Func<T> find, Action<T> answer) where T : Form
     {
         var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        _timers.Add(timer);
         timer.Tick += delegate
         {
             var form = find();
@@ -125,6 +171,12 @@ static class Gui
             Thread.Sleep(20);
         }
         return condition();
+    }
+
+    // A click as the mouse gives it (a check box's state changes with its events).
+    public static void Click(Control control)
+    {
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
     }
 
     public static void DoubleClick(Control control)

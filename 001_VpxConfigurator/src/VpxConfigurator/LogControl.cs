@@ -150,6 +150,7 @@ namespace VpxConfigurator.UserInterface
                         LogText.Text = "";
                     }
 
+                    StringBuilder text = new StringBuilder();    // Mono lays the whole box out at each change: fill it once
                     int bufferSize = 4096;
                     int bytesRead = 0;
                     while (true)
@@ -158,6 +159,7 @@ namespace VpxConfigurator.UserInterface
                         bytesRead = fs.Read(buffer, 0, bufferSize);
                         if (bytesRead < 1)
                         {
+                            LogText.Text = text.ToString();
                             LogText.SelectionStart = LogText.Text.Length;
                             LogText.ScrollToCaret();
 
@@ -167,7 +169,7 @@ namespace VpxConfigurator.UserInterface
                         //encode the read data into utf-8 to remove any text that the text field will not recognize when adding.
                         buffer = Encoding.Convert(Encoding.GetEncoding("iso-8859-1"), Encoding.UTF8, buffer, 0, bytesRead);
                         string temp = Encoding.UTF8.GetString(buffer, 0, buffer.Length); //convert the string we read into a string and then add it to the text field.
-                        LogText.Text += temp;
+                        text.Append(temp);
                     }
                 }
             }

@@ -35,6 +35,9 @@ namespace VpxConfigurator.UserInterface
             _controls.Add(this.logControl);
             _controls.Add(this.circuitStatus);
             _controls.Add(this.testerControl);
+            // Mono scales a screen's fields but not the screen: fill the work area instead
+            Dock = DockStyle.Fill;
+            foreach (UserControl userControl in _controls) userControl.Dock = DockStyle.Fill;
 
             Display("CircuitConfigurationControl");
         }

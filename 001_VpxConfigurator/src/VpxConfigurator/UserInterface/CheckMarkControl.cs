@@ -14,6 +14,7 @@ namespace VpxConfigurator.UserInterface
 
         public CheckMarkControl()
         {
+            Visible = false;
             _hideTimer.Interval = ShowTime;
             _hideTimer.Tick += delegate { _hideTimer.Stop(); Hide(); };
         }

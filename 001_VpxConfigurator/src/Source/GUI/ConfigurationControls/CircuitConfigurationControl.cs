@@ -320,6 +320,7 @@ namespace VpxConfigurator.UserInterface
                 _saved = true;
 
                 _binding.ResetCurrentItem();
+                circuitListBox.Invalidate();                                                        // Mono repaints a changed item only when asked
             }
         }
 
@@ -381,7 +382,7 @@ namespace VpxConfigurator.UserInterface
         /* Refreshing display */
         private void enabledChanged(object sender, EventArgs e)
         {
-            if (this.Visible && this.Enabled)
+            if (this.Visible && this.Enabled && _saved)                                     // Mono re-enables the screen as each message box closes: keep unsaved changes
             {
                 UpdateConfiguration();
             }
