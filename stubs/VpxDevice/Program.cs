@@ -238,6 +238,8 @@ namespace VpxDevice
             message.Source = (EndPointType)header[IMessage.IndexSource];
             message.Destination = (EndPointType)header[IMessage.IndexDestintation];
             message.setData(data);
+            // the library's query class reads only circuit ids; the VP-X also answers the system and wig-wag specs
+            if (message is DeviceSpecQueryMessage query && data.Length == 1) query.CircuitId = (CircuitId)data[0];
             return message;
         }
 

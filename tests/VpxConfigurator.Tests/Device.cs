@@ -23,6 +23,17 @@ sealed class Device : IDisposable
         throw new TimeoutException("the VP-X stand-in did not start");
     }
 
+    // Sets the VP-X up over a link of its own, as it stands before the configurator connects.
+    public Device Holding(Action<VpxLink.Link.VpxLink> setUp)
+    {
+        var link = new VpxLink.Link.VpxLink(new VpxLink.Link.MessageLink(new VpxLink.Port.EthernetPort("127.0.0.1", 11000)));
+        link.Connect();
+        setUp(link);
+        Thread.Sleep(300);
+        link.Disconnect();
+        return this;
+    }
+
     public Device WithSerialLine()
     {
         File.Delete(SerialLine);    // a link left behind by a killed socat
