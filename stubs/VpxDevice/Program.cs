@@ -8,7 +8,7 @@
 // the real firmware.
 //
 //   mono VpxDevice.exe [--hardware 1|2|3] [--firmware 2.3] [--updated-firmware 2.4]
-//                      [--port 11000] [--shorted A5_1,...] [--shorted-pins PortB:3,...] [--corrupt-page]
+//                      [--port 11000] [--shorted A5_1,PitchTrim,...] [--shorted-pins PortB:3,...] [--corrupt-page]
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -77,6 +77,7 @@ namespace VpxDevice
         public ExternalDataMessage ExternalData;
         public int PitchPosition = 128, RollPosition = 128, FlapPosition;
         public int PitchTarget = -1, RollTarget = -1, FlapTarget = -1;
+        public int PitchHeld, RollHeld, FlapHeld;   // status intervals a move keeps a motor powered: trims and momentary flaps stop when the moves stop
         public byte[] Flash = new byte[AvrDevice.FlashSize()];
         public byte[] PortBits = new byte[11];     // the tester's driven pins, by McuPort
 
@@ -144,16 +145,24 @@ namespace VpxDevice
             circuit.On = on && circuit.Fault == FaultCode.None;
         }
 
+        /// <summary>Where a trim or the flaps head for: the endpoint, or nowhere when stopped or faulted (a shorted motor faults).</summary>
+        public int Move(CircuitId id, bool power, int endpoint)
+        {
+            if (power && Options.Shorted.Contains(id)) Circuits[(int)id].Fault = FaultCode.ShortCircuit;
+            return power && Circuits[(int)id].Fault == FaultCode.None ? endpoint : -1;
+        }
+
         /// <summary>Moves trims and flaps one step toward where they were sent.</summary>
         public void Step()
         {
-            PitchPosition = toward(PitchPosition, ref PitchTarget);
-            RollPosition = toward(RollPosition, ref RollTarget);
-            FlapPosition = toward(FlapPosition, ref FlapTarget);
+            PitchPosition = toward(PitchPosition, ref PitchTarget, ref PitchHeld);
+            RollPosition = toward(RollPosition, ref RollTarget, ref RollHeld);
+            FlapPosition = toward(FlapPosition, ref FlapTarget, ref FlapHeld);
         }
 
-        static int toward(int position, ref int target)
+        static int toward(int position, ref int target, ref int held)
         {
+            if (target >= 0 && held-- <= 0) target = -1;
             if (target < 0) return position;
             position += Math.Sign(target - position) * Math.Min(8, Math.Abs(target - position));
             if (position == target) target = -1;
@@ -339,12 +348,14 @@ namespace VpxDevice
             else if (request is TrimMoveMessage move)
             {
                 var trimSpec = move.Type == TrimType.Roll ? vpx.RollTrim : vpx.PitchTrim;
-                int target = move.Power ? (move.Direction == TrimDirection.Up ? trimSpec.UpEndpoint : trimSpec.DownEndpoint) : -1;
-                if (move.Type == TrimType.Roll) vpx.RollTarget = target; else vpx.PitchTarget = target;
+                int target = vpx.Move(move.Type == TrimType.Roll ? CircuitId.RollTrim : CircuitId.PitchTrim, move.Power,
+                    move.Direction == TrimDirection.Up ? trimSpec.UpEndpoint : trimSpec.DownEndpoint);
+                if (move.Type == TrimType.Roll) { vpx.RollTarget = target; vpx.RollHeld = 2; } else { vpx.PitchTarget = target; vpx.PitchHeld = 2; }
             }
             else if (request is FlapMoveMessage flap)
             {
-                vpx.FlapTarget = flap.Power ? (flap.Direction == FlapDirection.Up ? vpx.Flaps.UpEndpoint : vpx.Flaps.DownEndpoint) : -1;
+                vpx.FlapHeld = vpx.Flaps.Type == FlapType.Position ? int.MaxValue : 2;
+                vpx.FlapTarget = vpx.Move(CircuitId.Flaps, flap.Power, flap.Direction == FlapDirection.Up ? vpx.Flaps.UpEndpoint : vpx.Flaps.DownEndpoint);
             }
             else if (request is WigWagModeMessage mode) vpx.WigWagMode = mode.WigWagMode;
             else if (request is DeviceClearMessage clear) { if (Vpx.IsCircuit(clear.Id)) vpx.Circuits[(int)clear.Id].Fault = FaultCode.None; }
@@ -580,14 +591,21 @@ namespace VpxDevice
         {
             var vpx = _vpx;
             var data = new byte[FlapTrimStatusMessage.DataLength];
-            data[0] = (byte)((vpx.Flaps.Enabled ? 0x80 : 0) | (vpx.FlapTarget >= 0 ? 0x40 : 0));
-            data[1] = (byte)((vpx.PitchTrim.Enabled ? 0x80 : 0) | (vpx.PitchTarget >= 0 ? 0x40 : 0)
-                           | (vpx.RollTrim.Enabled ? 0x10 : 0) | (vpx.RollTarget >= 0 ? 0x08 : 0));
+            FaultCode flapFault = vpx.Circuits[(int)CircuitId.Flaps].Fault, pitchFault = vpx.Circuits[(int)CircuitId.PitchTrim].Fault,
+                rollFault = vpx.Circuits[(int)CircuitId.RollTrim].Fault;
+            data[0] = (byte)((vpx.Flaps.Enabled ? 0x80 : 0) | (vpx.FlapTarget >= 0 ? 0x40 : 0) | (flapFault != FaultCode.None ? 0x20 : 0));
+            data[1] = (byte)((vpx.PitchTrim.Enabled ? 0x80 : 0) | (vpx.PitchTarget >= 0 ? 0x40 : 0) | (pitchFault != FaultCode.None ? 0x20 : 0)
+                           | (vpx.RollTrim.Enabled ? 0x10 : 0) | (vpx.RollTarget >= 0 ? 0x08 : 0) | (rollFault != FaultCode.None ? 0x04 : 0));
+            data[5] = (byte)flapFault;
+            data[6] = (byte)pitchFault;
+            data[7] = (byte)rollFault;
             data[2] = (byte)vpx.FlapPosition;
             data[3] = (byte)vpx.PitchPosition;
             data[4] = (byte)vpx.RollPosition;
             data[8] = (byte)vpx.Flaps.UpEndpoint;
             data[9] = (byte)vpx.Flaps.DownEndpoint;
+            data[10] = (byte)vpx.Flaps.MidPoint1;
+            data[11] = (byte)vpx.Flaps.MidPoint2;
             data[12] = (byte)vpx.PitchTrim.UpEndpoint;
             data[13] = (byte)vpx.PitchTrim.DownEndpoint;
             data[14] = (byte)vpx.PitchTrim.NeutralPoint;

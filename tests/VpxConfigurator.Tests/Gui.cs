@@ -179,6 +179,25 @@ static class Gui
         typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
     }
 
+    // Holds the mouse button down on the control for this long (the message loop running), then lets it go.
+    public static void Hold(Control control, int milliseconds)
+    {
+        var args = new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0);
+        typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+        var end = DateTime.Now.AddMilliseconds(milliseconds);
+        Until(() => DateTime.Now > end);
+        typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+    }
+
+    // Enters the text in the field and leaves it: whether the field's validation refuses it.
+    public static bool Refuses(TextBox field, string text)
+    {
+        field.Text = text;
+        var leaving = new System.ComponentModel.CancelEventArgs();
+        typeof(Control).GetMethod("OnValidating", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(field, new object[] { leaving });
+        return leaving.Cancel;
+    }
+
     public static void DoubleClick(Control control)
     {
         typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)

@@ -42,7 +42,7 @@ namespace VpxLink.Message
 			int index = 0;			
 			
 			_power = (data[index++] == 1);
-			_direction = ((data[index++]==0)?FlapDirection.Down: FlapDirection.Up);
+			_direction = ((data[index++]==1)?FlapDirection.Down: FlapDirection.Up);
 		}
 
         public bool Power

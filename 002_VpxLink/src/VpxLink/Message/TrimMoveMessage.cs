@@ -48,7 +48,7 @@ namespace VpxLink.Message
 			_type = (TrimType)data[index++];
 			
 			_power = (data[index++] == 1);
-			_direction = ((data[index++]==1)?TrimDirection.Down: TrimDirection.Up);
+			_direction = ((data[index++]==0)?TrimDirection.Down: TrimDirection.Up);
 		}
 		
         public TrimType Type

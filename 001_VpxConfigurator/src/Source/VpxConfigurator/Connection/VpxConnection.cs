@@ -439,6 +439,11 @@ namespace VpxConfigurator.Connection
             _link.ClearTrimFault(type);
         }
 
+        public void ResetFlapsFault()
+        {
+            _link.ClearFlapsFault();
+        }
+
         public void ResetFault(CircuitId id)
         {
             _link.ClearFault(id);
