@@ -68,7 +68,11 @@ static class Gui
                 WhenAlone(main =>
                 {
                     try { test(main); }
-                    finally { VpxConfigurator.Connection.ConnectionManager.Instance.Disconnect(VpxConfigurator.Connection.ConnectionManager.Instance.Connection()); }
+                    finally
+                    {
+                        var manager = VpxConfigurator.Connection.ConnectionManager.Instance;
+                        if (manager.Connected()) manager.Disconnect(manager.Connection());
+                    }
                 });
                 Start(args);
             });
