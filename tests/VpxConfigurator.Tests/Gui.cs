@@ -155,6 +155,27 @@ static class Gui
         return () => answered;
     }
 
+    // Answers the next file dialog with this title: enters the file name and presses its button (Save or Open).
+    public static void WhenFileChosen(string title, string fileName, string button)
+    {
+        whenFound(() => visibleForms().FirstOrDefault(f => f.Text == title), dialog =>
+        {
+            dialog.Controls.OfType<ComboBox>().First(box => box.DropDownStyle != ComboBoxStyle.DropDownList).Text = fileName;
+            dialog.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+        });
+    }
+
+    // Answers the next dialog of type T with its OK button once the button is enabled (its job done).
+    public static void WhenDone<T>() where T : Form
+    {
+        WhenShown<T>(dialog =>
+        {
+            var ok = Find<Button>(dialog, "okButton");
+            Until(() => ok.Enabled, 60);
+            ok.PerformClick();
+        });
+    }
+
     public static T Find<T>(Control parent, string name) where T : Control
     {
         return (T)parent.Controls.Find(name, true).Single();

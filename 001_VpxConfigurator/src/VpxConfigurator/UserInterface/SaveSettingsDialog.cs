@@ -1,13 +1,30 @@
-using System.Windows.Forms;
+using System.IO;
+using VpxConfigurator.Log;
 
 namespace VpxConfigurator.UserInterface
 {
-    public class SaveSettingsDialog : Form
+    /// <summary>
+    /// Saves the VP-X's settings, read fresh from it, to a settings file (before a firmware update).
+    /// </summary>
+    public class SaveSettingsDialog : SettingsProgressDialog
     {
+        private string _fileName;
+
         public SaveSettingsDialog(string fileName)
+            : base("Save Settings", "Saving settings...")
         {
+            _fileName = fileName;
         }
 
-        public bool Error { get; set; }
+        protected override string run()
+        {
+            reportProgress(10, "Reading settings from the VP-X...");
+            using (FileStream fileStream = new FileStream(_fileName, FileMode.Create))
+            {
+                _connection.SaveSettings(fileStream);
+            }
+            Logger.Log(LogLevel.INFO, "settings saved to " + _fileName);
+            return "Settings saved.";
+        }
     }
 }

@@ -762,7 +762,7 @@ namespace VpxConfigurator.UserInterface
 
         static byte[] ReadNextLine(FileStream fileStream)
         {
-            byte[] terminator = new byte[2] {(byte)Environment.NewLine[0], (byte)Environment.NewLine[1]};
+            byte[] terminator = new byte[2] {(byte)'\r', (byte)'\n'};    // a Windows line end; under Mono (\n alone) the file is one line
             List<byte> fileBytes = new List<byte>();
 
             bool lineFeedFound = false;
