@@ -55,7 +55,7 @@ static class Gui
 
     // Starts the program and connects over Ethernet to the VP-X stand-in from a computer already on the
     // VP-X's network (so the NIC is not reconfigured); runs the test on the main window, then ends it.
-    public static void Connected(Action<VpxConfigurator.UserInterface.MainForm> test, params string[] args)
+    public static void Connected(Action<VpxConfigurator.UserInterface.MainForm> test, Action whileConnecting = null, params string[] args)
     {
         string nic = VpxConfigurator.Connection.WmiHelper.GetNICNames().First();
         var before = new VpxConfigurator.Connection.NicProfile(nic);
@@ -65,6 +65,7 @@ static class Gui
             OnSta(() =>
             {
                 WhenShown<VpxConfigurator.UserInterface.ConnectionDialog>(dialog => Find<Button>(dialog, "button1").PerformClick());
+                if (whileConnecting != null) whileConnecting();
                 WhenAlone(main =>
                 {
                     try { test(main); }
@@ -144,13 +145,14 @@ static class Gui
     }
 
     // Answers the next message box with this caption by pressing the named button; tells whether it has.
-    public static Func<bool> WhenMessage(string caption, string button)
+    public static Func<bool> WhenMessage(string caption, string button, Action then = null)
     {
         bool answered = false;
         whenFound(() => visibleForms().FirstOrDefault(f => f.Text == caption), box =>
         {
             answered = true;
             box.Controls.OfType<Button>().Single(b => b.Text == button).PerformClick();
+            if (then != null) then();
         });
         return () => answered;
     }

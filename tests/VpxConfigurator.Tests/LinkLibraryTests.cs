@@ -172,6 +172,30 @@ public class StandInLinkTests
         }
     }
 
+    static string example(string arguments)
+    {
+        var run = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "LinkExample.exe " + arguments) { UseShellExecute = false, RedirectStandardOutput = true });
+        string output = run.StandardOutput.ReadToEnd();
+        run.WaitForExit();
+        Assert.True(run.ExitCode == 0, output);
+        return output;
+    }
+
+    [Fact]
+    public void TheExampleShowsTheStatusAndLoadsAProOverTheSerialLine()
+    {
+        var archive = new VpxLink.Bootloader.FirmwareArchive();
+        archive.Open(System.IO.Path.Combine("Common Files", "BraneRia", "vpx", "vpx_pro_2_3_0.vpd"));
+        Assert.True(archive.Valid());      // unpacks the .hex
+        using (Device.Start("--updated-firmware 2.4").WithSerialLine())
+        {
+            Assert.Contains("hardware 2, firmware 2.3", example("status 127.0.0.1"));
+            Assert.Contains("<reset>", example("load " + Device.SerialLine + " \"" + archive.HexFileName + "\""));
+            Assert.Contains("hardware 2, firmware 2.4", example("status " + Device.SerialLine));
+        }
+        archive.Close();
+    }
+
     [Fact]
     public void LinkOverTheSerialLineTalksToTheVpx()
     {

@@ -4,7 +4,8 @@ using VpxConfigurator.Log;
 namespace VpxConfigurator.UserInterface
 {
     /// <summary>
-    /// Saves the VP-X's settings, read fresh from it, to a settings file (before a firmware update).
+    /// Saves the VP-X's settings, read fresh from it, to a settings file (before a firmware update),
+    /// and closes when done.
     /// </summary>
     public class SaveSettingsDialog : SettingsProgressDialog
     {
@@ -14,11 +15,13 @@ namespace VpxConfigurator.UserInterface
             : base("Save Settings", "Saving settings...")
         {
             _fileName = fileName;
+            _closeWhenDone = true;
         }
 
         protected override string run()
         {
             reportProgress(10, "Reading settings from the VP-X...");
+            _connection.UpdateCircuitConfigurations();      // before a firmware update the circuits are not yet downloaded
             using (FileStream fileStream = new FileStream(_fileName, FileMode.Create))
             {
                 _connection.SaveSettings(fileStream);

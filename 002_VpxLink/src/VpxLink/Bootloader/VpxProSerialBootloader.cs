@@ -96,6 +96,7 @@ namespace VpxLink.Bootloader
         void configureBootloaderSerialPort(int baud, int timeout)
         {
             SerialPort sp = (SerialPort) _port;
+            sp.open();      // stopping the message link closed it, as in VpxBootloader
             sp.SetBaud(115200);
             sp.SetTimeout(2000);
             sp.Reset();

@@ -310,6 +310,7 @@ namespace VpxConfigurator.Connection
             _hardwareVersion = msg.HardwareVersion;
             _softwareMajorVersion = msg.SoftwareMajor;
             _softwareMinorVersion = msg.SoftwareMinor;
+            _versionInfoUpdated = true;
         }
 
         public VpxLink.ConfigurationError ConfigureCircuit(CircuitConfiguration config)
