@@ -35,7 +35,7 @@ public class ConnectionTests
 
             Gui.OnSta(() =>
             {
-                Gui.WhenShown<ConnectionDialog>(dialog => Gui.Find<Button>(dialog, "button1").PerformClick());
+                Gui.ConnectOverEthernetWhenAsked();
                 Gui.WhenAlone(main =>
                 {
                     var circuit = ConnectionManager.Instance.Connection().Configuration.GetCircuitConfiguration(CircuitId.A10_3);

@@ -20,11 +20,6 @@ public class FirmwareTests
         Gui.Field<ToolStripMenuItem>(main, "updateFirmwareButton").PerformClick();
     }
 
-    static void connectWhenAsked()
-    {
-        Gui.WhenShown<ConnectionDialog>(dialog => Gui.Find<Button>(dialog, "button1").PerformClick());
-    }
-
     static string versionInfo(Form main)
     {
         return Gui.Field<ConnectionStatus>(main, "connectionStatus").VersionInfo;
@@ -39,7 +34,7 @@ public class FirmwareTests
             {
                 Gui.WhenMessage("Confirm Firmware Update", "Yes");
                 Gui.WhenDone<BootloaderDialog>();
-                connectWhenAsked();
+                Gui.ConnectOverEthernetWhenAsked();
                 updateFromMenu(main, archive("vpx_pro_2_3_0.vpd"));
                 Assert.Equal("VP-X Pro Firmware Version 2.4", versionInfo(main));
             });
@@ -68,7 +63,7 @@ public class FirmwareTests
     {
         Gui.WhenMessage("Firmware Update Required", "Yes");
         Gui.WhenDone<BootloaderDialog>();
-        Gui.WhenMessage("Firmware Update Complete", "OK", connectWhenAsked);
+        Gui.WhenMessage("Firmware Update Complete", "OK", Gui.ConnectOverEthernetWhenAsked);
     }
 
     [Fact]

@@ -64,7 +64,7 @@ static class Gui
         {
             OnSta(() =>
             {
-                WhenShown<VpxConfigurator.UserInterface.ConnectionDialog>(dialog => Find<Button>(dialog, "button1").PerformClick());
+                ConnectOverEthernetWhenAsked();
                 if (whileConnecting != null) whileConnecting();
                 WhenAlone(main =>
                 {
@@ -83,6 +83,12 @@ static class Gui
             if (before.UseDHCP) VpxConfigurator.Connection.WmiHelper.SetDHCP(nic);
             else VpxConfigurator.Connection.WmiHelper.SetIP(nic, before.Ip, before.Subnet, before.Gateway, before.Dns);
         }
+    }
+
+    // Answers the next connection dialog with Connect Using Ethernet.
+    public static void ConnectOverEthernetWhenAsked()
+    {
+        WhenShown<VpxConfigurator.UserInterface.ConnectionDialog>(dialog => Find<Button>(dialog, "button1").PerformClick());
     }
 
     // The screen of the work area held in this field, shown as its navigation button shows it.

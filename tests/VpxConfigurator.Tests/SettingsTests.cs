@@ -26,11 +26,6 @@ public class SettingsTests
         Gui.Field<ToolStripMenuItem>(main, item).PerformClick();
     }
 
-    static void reconnect()
-    {
-        Gui.WhenShown<ConnectionDialog>(dialog => Gui.Find<Button>(dialog, "button1").PerformClick());
-    }
-
     [Fact]
     public void SavedSettingsAreRestoredAfterTheyChangedOnTheVpx()
     {
@@ -44,7 +39,7 @@ public class SettingsTests
                 menu(main, "saveAsToolStripMenuItem");
                 string saved = File.ReadAllText(file);
                 Assert.Contains("<Name>Landing</Name>", saved);
-                Assert.Contains("<User>Test Pilot</User>", saved);     // the user information test changes only the tail number
+                Assert.Contains("<User>" + new VpxConfigurator.Admin.UserInformation().Name + "</User>", saved);   // the user as this run knows it (the first-start test names its own)
                 Assert.Contains("<HardwareVersion>2</HardwareVersion>", saved);
 
                 var connection = ConnectionManager.Instance.Connection();
@@ -54,7 +49,7 @@ public class SettingsTests
                 Gui.WhenFileChosen("Open VP-X Settings File", file, "Open");
                 Gui.WhenMessage("Confirm Restore Settings", "Yes");
                 Gui.WhenDone<RestoreSettingsDialog>();
-                reconnect();
+                Gui.ConnectOverEthernetWhenAsked();
                 menu(main, "openToolStripMenuItem");
                 Assert.Equal("Landing", circuitName(CircuitId.A5_1));
                 Assert.Equal(2, ConnectionManager.Instance.Connection().Configuration.GetCircuitConfiguration(CircuitId.A5_1).BreakerValue);
@@ -92,7 +87,7 @@ public class SettingsTests
             {
                 Gui.WhenMessage("Are You Sure?", "Yes");
                 Gui.WhenDone<ClearSettingsDialog>();
-                reconnect();
+                Gui.ConnectOverEthernetWhenAsked();
                 menu(main, "clearSettingsToolStripMenuItem");
                 Assert.Equal("", circuitName(CircuitId.A5_1));
                 Assert.False(ConnectionManager.Instance.Connection().Configuration.GetCircuitConfiguration(CircuitId.A5_1).Enabled);
