@@ -2,10 +2,10 @@
 // link library can run on a machine without one. It listens on 127.0.0.1 only, speaks the VP-X
 // message protocol with the link library's own message classes, keeps what it is sent (specs,
 // names, enables, wig-wag mode, external data), answers queries and sends status from that state.
-// After a software-update message a connection speaks the AVR bootloader protocol that the
-// library's AvrBootloader uses, and port 12002 speaks it from the start: written flash is kept
-// and read back. It also answers the tester's messages from the pins it drives. It is no model of
-// the real firmware.
+// After a software-update message its connections speak the AVR bootloader protocol that the
+// library's AvrBootloader uses until a load completes, and port 12002 speaks it from the start:
+// written flash is kept and read back. It also answers the tester's messages from the pins it
+// drives. It is no model of the real firmware.
 //
 //   mono VpxDevice.exe [--hardware 1|2|3] [--firmware 2.3] [--updated-firmware 2.4]
 //                      [--port 11000] [--shorted A5_1,PitchTrim,...] [--shorted-pins PortB:3,...] [--corrupt-page]
@@ -80,10 +80,13 @@ namespace VpxDevice
         public int PitchHeld, RollHeld, FlapHeld;   // status intervals a move keeps a motor powered: trims and momentary flaps stop when the moves stop
         public byte[] Flash = new byte[AvrDevice.FlashSize()];
         public byte[] PortBits = new byte[11];     // the tester's driven pins, by McuPort
+        public volatile bool Bootloader;    // on every connection, from a software-update message to a completed load
 
-        /// <summary>A completed load: after the next connect the VP-X runs the new firmware.</summary>
+        /// <summary>A completed load: after the next connect the VP-X runs the new firmware (the master switch
+        /// turned off and on, as the program asks).</summary>
         public void Updated()
         {
+            Bootloader = false;
             if (Options.UpdatedMajor < 0) return;
             Options.Major = Options.UpdatedMajor;
             Options.Minor = Options.UpdatedMinor;
@@ -187,7 +190,8 @@ namespace VpxDevice
         {
             _vpx = vpx;
             _stream = client.GetStream();
-            _bootloader = _bootloaderPort = bootloader;
+            _bootloaderPort = bootloader;
+            _bootloader = bootloader || vpx.Bootloader;
         }
 
         public void Run()
@@ -362,7 +366,7 @@ namespace VpxDevice
             else if (request is SoftwareUpdateMessage)
             {
                 // the control unit's bootloader takes over this connection
-                if (request.Destination == EndPointType.ControlUnit) _bootloader = true;
+                if (request.Destination == EndPointType.ControlUnit) _bootloader = vpx.Bootloader = true;
             }
             else if (request is PinControlMessage pin)
             {

@@ -10,6 +10,7 @@ sealed class Device : IDisposable
 {
     public const string SerialLine = "/dev/ttyUSB0";
     Process _device, _socat;
+    bool _stopped;
 
     public static Device Start(string options = "")
     {
@@ -34,10 +35,24 @@ sealed class Device : IDisposable
         return this;
     }
 
+    // A serial line drops what nobody reads; a pty keeps it until it is full, and the stand-in stalls. So socat
+    // (wait-slave) links the stand-in only while the line is open, and a new one waits after each close.
     public Device WithSerialLine()
     {
         File.Delete(SerialLine);    // a link left behind by a killed socat
-        _socat = start("socat", "pty,link=" + SerialLine + ",raw,echo=0 tcp:127.0.0.1:11000");
+        new Thread(() =>
+        {
+            while (true)
+            {
+                Process socat;
+                lock (this)
+                {
+                    if (_stopped) return;
+                    socat = _socat = start("socat", "pty,link=" + SerialLine + ",raw,echo=0,wait-slave tcp:127.0.0.1:11000");
+                }
+                socat.WaitForExit();
+            }
+        }) { IsBackground = true }.Start();
         for (int i = 0; i < 50 && !File.Exists(SerialLine); i++) Thread.Sleep(100);
         return this;
     }
@@ -49,6 +64,7 @@ sealed class Device : IDisposable
 
     public void Dispose()
     {
+        lock (this) _stopped = true;
         foreach (var process in new[] { _socat, _device })
         {
             if (process == null || process.HasExited) continue;

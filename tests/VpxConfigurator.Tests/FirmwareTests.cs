@@ -66,6 +66,43 @@ public class FirmwareTests
         Gui.WhenMessage("Firmware Update Complete", "OK", Gui.ConnectOverEthernetWhenAsked);
     }
 
+    // Gen1: the serial line, VpxBootloader on it, and the save and restore over a new serial connection
+    [Fact]
+    public void AGen1IsUpdatedAtConnectOverTheSerialLineAndKeepsItsSettings()
+    {
+        using (Device.Start("--hardware 1 --firmware 2.1 --updated-firmware 2.3")
+            .Holding(link => link.SetCircuitName(CircuitId.A5_1, "Landing")).WithSerialLine())
+        {
+            Gui.OnSta(() =>
+            {
+                connectOverTheSerialLineWhenAsked();
+                Gui.WhenMessage("Firmware Update Required", "Yes");
+                Gui.WhenDone<BootloaderDialog>();
+                Gui.WhenMessage("Firmware Update Complete", "OK", connectOverTheSerialLineWhenAsked);
+                Gui.WhenAlone(main =>
+                {
+                    var connection = ConnectionManager.Instance.Connection();
+                    try
+                    {
+                        Assert.Equal("VP-X Firmware Version 2.3", versionInfo(main));
+                        Assert.Equal("Landing", connection.Configuration.GetCircuitConfiguration(CircuitId.A5_1).Name);
+                    }
+                    finally { ConnectionManager.Instance.Disconnect(connection); }
+                });
+                Gui.Start();
+            });
+        }
+    }
+
+    static void connectOverTheSerialLineWhenAsked()
+    {
+        Gui.WhenShown<ConnectionDialog>(dialog =>
+        {
+            Gui.Find<ComboBox>(dialog, "serialPortComboBox").SelectedItem = Device.SerialLine;
+            Gui.Find<Button>(dialog, "button2").PerformClick();
+        });
+    }
+
     [Fact]
     public void ACorruptArchiveOrOneForOtherHardwareIsRefused()
     {
