@@ -63,6 +63,14 @@ public class CircuitConfigurationTests
                 Assert.False(find<RadioButton>(screen, "breakerValue11").Enabled);
                 Assert.False(find<GroupBox>(screen, "switchGroupBox").Enabled);
                 Assert.False(find<GroupBox>(screen, "currentFaultGroupBox").Enabled);
+
+                // leaving the screen with unsaved changes asks too; saving sends them to the VP-X
+                var saved = Gui.WhenMessage("Changes Not Saved", "Yes");
+                Gui.Screen<SystemConfigurationControl>(main, "systemConfigurationControl");
+                Assert.True(saved());
+                var connection = ConnectionManager.Instance.Connection();
+                connection.UpdateCircuitConfiguration(CircuitId.Flaps);     // read back from the VP-X
+                Assert.True(connection.Configuration.GetCircuitConfiguration(CircuitId.Flaps).Enabled);
             });
         }
     }

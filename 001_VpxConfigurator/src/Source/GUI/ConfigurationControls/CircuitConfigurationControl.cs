@@ -70,7 +70,9 @@ namespace VpxConfigurator.UserInterface
             if (!_saved && promptSaveConfiguration())										// unsaved changes: if user agrees, save them to the previously selected circuit
             {
                 saveConfiguration(prevSelectedId);
+                int clicked = circuitListBox.SelectedIndex;
                 _binding.ResetBindings(false);												// refresh bound list
+                circuitListBox.SelectedIndex = clicked;                                     // Mono clears the selection on rebinding
             }
 
             updateDisplay(getCurrentlySelectedCircuit()); 									// refresh display on circuits change
@@ -396,7 +398,7 @@ namespace VpxConfigurator.UserInterface
             }
             else if (this.Visible == false && _saved == false)
             {
-                promptSaveConfiguration();
+                if (promptSaveConfiguration()) saveConfiguration(getCurrentlySelectedCircuit());
             }
         }
 
