@@ -51,6 +51,7 @@ public class SettingsTests
                 Gui.WhenDone<RestoreSettingsDialog>();
                 Gui.ConnectOverEthernetWhenAsked();
                 menu(main, "openToolStripMenuItem");
+                Assert.False(connection.Connected());      // the restore's link is closed: the user connects anew
                 Assert.Equal("Landing", circuitName(CircuitId.A5_1));
                 Assert.Equal(2, ConnectionManager.Instance.Connection().Configuration.GetCircuitConfiguration(CircuitId.A5_1).BreakerValue);
             });

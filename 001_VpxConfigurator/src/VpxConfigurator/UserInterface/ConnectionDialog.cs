@@ -865,8 +865,6 @@ namespace VpxConfigurator.UserInterface
                 caption = "Firmware Update Complete";
                 message = "Firmware update complete. Turn off master switch for at least 5\n seconds then turn back on and press OK button.";
                 result = MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                // the user connects again; the restore's connection would hold the serial port twice
-                _connectionManager.Disconnect(_connection);
             }
             catch (Exception ex)
             {

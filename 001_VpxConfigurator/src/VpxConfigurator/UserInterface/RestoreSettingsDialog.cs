@@ -1,3 +1,4 @@
+using VpxConfigurator.Connection;
 using VpxConfigurator.Log;
 
 namespace VpxConfigurator.UserInterface
@@ -38,6 +39,13 @@ namespace VpxConfigurator.UserInterface
             }
             Logger.Log(Error ? LogLevel.ERROR : LogLevel.INFO, "restore settings from " + _fileName + ": " + message);
             return Error ? "Restore settings failed: " + message : "Settings restored.";
+        }
+
+        // both callers connect again after a restore; closed after the owner's screens have refreshed (Mono re-enables them)
+        protected override void OnFormClosed(System.Windows.Forms.FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            ConnectionManager.Instance.Disconnect(_connection);
         }
 
         private void restoreSettingsProgress(object sender, string message)
