@@ -36,6 +36,24 @@ public class SystemAndWigWagTests
     }
 
     [Fact]
+    public void OnAVpxSportNeitherScreenOffersTheCircuitsItLacksNor32Volts()
+    {
+        using (Device.Start("--hardware 3"))
+        {
+            Gui.Connected(main =>
+            {
+                var system = Gui.Screen<SystemConfigurationControl>(main, "systemConfigurationControl");
+                Assert.False(Gui.Find<RadioButton>(system, "volts32RadioButton").Enabled);
+                Assert.False(Gui.Find<RadioButton>(system, "button5A_5").Visible);
+                Assert.True(Gui.Find<RadioButton>(system, "button5A_4").Visible);
+                var wigWag = Gui.Screen<WigWagConfigurationControl>(main, "wigWagConfigurationControl");
+                foreach (var device in new[] { "device1Selection", "device2Selection" })
+                    Assert.False(Gui.Find<RadioButton>(Gui.Find<CircuitSelectionControl>(wigWag, device), "button10A_1").Visible);
+            });
+        }
+    }
+
+    [Fact]
     public void TheWigWagScreenSavesItsCircuitsAndSetsTheMode()
     {
         using (vpxWithCircuits())

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using VpxLink;
@@ -37,6 +38,8 @@ namespace VpxConfigurator.UserInterface
             {
                 VpxConnection connection = ConnectionManager.Instance.Connection();
 
+                secondaryAlternatorSelection.CircuitSelectionVisible(circuitsNotOnVpxSport(), !connection.VpxSport);
+                volts32RadioButton.Enabled = !connection.VpxSport;     // a VP-X Sport is a 16 volt system (as RestoreSettings keeps it)
                 connection.UpdateSystemConfiguration();
                 _systemConfiguration = connection.Configuration.SystemConfiguration;
                 updateDisplay();
@@ -47,6 +50,16 @@ namespace VpxConfigurator.UserInterface
                     "Unable to Read System Configuration", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _systemConfiguration = new SystemConfiguration();
             }
+        }
+
+        internal static List<CircuitId> circuitsNotOnVpxSport()
+        {
+            List<CircuitId> ids = new List<CircuitId>();
+            for (CircuitId id = CircuitId.Flaps; id < CircuitId.LastCircuitId; id++)
+            {
+                if (!new CircuitConfiguration(id).OnVpxSport) ids.Add(id);
+            }
+            return ids;
         }
 
         private void updateDisplay()

@@ -38,6 +38,8 @@ namespace VpxConfigurator.UserInterface
             {
                 VpxConnection connection = ConnectionManager.Instance.Connection();
 
+                device1Selection.CircuitSelectionVisible(SystemConfigurationControl.circuitsNotOnVpxSport(), !connection.VpxSport);
+                device2Selection.CircuitSelectionVisible(SystemConfigurationControl.circuitsNotOnVpxSport(), !connection.VpxSport);
                 connection.UpdateWigWagConfiguration();
                 _wigWagConfiguration = connection.Configuration.WigWagConfiguration;
                 updateDisplay();
