@@ -18,6 +18,9 @@ public class SimulatedDataAndLogTests
                 Gui.Find<CheckBox>(screen, "sendDataCheckBox").Checked = true;
                 var connection = ConnectionManager.Instance.Connection();
                 Assert.True(Gui.Until(() => connection.ExternalData != null && connection.ExternalData.IndicatedAirspeed == 95, 3));
+                Assert.True(Gui.Refuses(Gui.Find<TextBox>(screen, "airSpeedTextBox"), "70000"));     // more than the message's 16 bits
+                Gui.Until(() => false, 2);
+                Assert.Equal(95, connection.ExternalData.IndicatedAirspeed);
 
                 var pitch = Gui.Screen<PitchTrimControl>(main, "pitchTrimControl");
                 Assert.True(Gui.Until(() => Gui.Find<Label>(pitch, "airspeedLabel").Text == "95 kts", 2));

@@ -65,6 +65,7 @@ public class SystemAndWigWagTests
                 var device2 = Gui.Find<CircuitSelectionControl>(screen, "device2Selection");
                 Gui.Find<RadioButton>(device1, "button5A_1").Checked = true;
                 Gui.Find<RadioButton>(device2, "button5A_2").Checked = true;
+                Assert.True(Gui.Refuses(Gui.Find<TextBox>(screen, "warmUpPeriodTextBox"), "300"));     // the message carries a byte
                 Gui.Find<TextBox>(screen, "warmUpPeriodTextBox").Text = "7";
                 Gui.Find<TextBox>(screen, "speedTextBox").Text = "3";
                 Gui.Find<Button>(screen, "updateButton").PerformClick();

@@ -126,6 +126,8 @@ public class TrimAndFlapTests
 
                 Assert.True(Gui.Refuses(find<TextBox>(flaps, "downTextBox"), "256"));
                 Assert.True(Gui.Refuses(find<TextBox>(flaps, "overspeedPositionTextBox"), "x"));
+                Assert.True(Gui.Refuses(find<TextBox>(flaps, "endDurationTextBox"), "abc"));
+                Assert.True(Gui.Refuses(find<TextBox>(flaps, "breakerTextBox"), "11"));        // the flaps circuit's breaker maximum is 10
                 Assert.True(Gui.Refuses(find<TextBox>(flaps, "maxSpeedTextBox"), "301"));
                 Assert.False(Gui.Refuses(find<TextBox>(flaps, "maxSpeedTextBox"), "300"));
 

@@ -247,19 +247,40 @@ namespace VpxConfigurator.UserInterface
         // positions: as the trim screens' endpoints
         private void positionValidating(object sender, CancelEventArgs e)
         {
-            validate((TextBox)sender, 0, 255, "Value must be between 0 and 255", e);
+            validate(errorProvider, (TextBox)sender, 0, 255, "Value must be between 0 and 255", e);
         }
 
         // the maximum speed: as the trim screens' speed
         private void speedValidating(object sender, CancelEventArgs e)
         {
-            validate((TextBox)sender, 0, 300, "Speed must be between 0 and 300", e);
+            validate(errorProvider, (TextBox)sender, 0, 300, "Speed must be between 0 and 300", e);
         }
 
-        private void validate(TextBox textBox, int minimum, int maximum, string errorMsg, CancelEventArgs e)
+        // the breaker: as the Device Configuration screen allows the flaps circuit
+        private void breakerValidating(object sender, CancelEventArgs e)
+        {
+            int maximum = VpxConfigurator.Configuration.CircuitDefaults.BreakerMax(CircuitId.Flaps);
+            validate(errorProvider, breakerTextBox, 1, maximum, "Breaker must be between 1 and " + maximum, e);
+        }
+
+        // the end duration: tenths of a second in the message's 16 bits
+        private void endDurationValidating(object sender, CancelEventArgs e)
+        {
+            float value;
+            validate(errorProvider, endDurationTextBox, float.TryParse(endDurationTextBox.Text, out value) && value >= 0 && value <= 3276.7f,
+                "End duration must be between 0 and 3276.7", e);
+        }
+
+        // as the trim screens check a field; the Wig-Wag and Simulated Data screens check theirs so too
+        internal static void validate(ErrorProvider errorProvider, TextBox textBox, int minimum, int maximum, string errorMsg, CancelEventArgs e)
         {
             int value;
-            if (int.TryParse(textBox.Text, out value) && value >= minimum && value <= maximum)
+            validate(errorProvider, textBox, int.TryParse(textBox.Text, out value) && value >= minimum && value <= maximum, errorMsg, e);
+        }
+
+        private static void validate(ErrorProvider errorProvider, TextBox textBox, bool valid, string errorMsg, CancelEventArgs e)
+        {
+            if (valid)
             {
                 errorProvider.SetError(textBox, "");
                 return;
@@ -403,10 +424,10 @@ namespace VpxConfigurator.UserInterface
             this.midPoint1TextBox = textBox("midPoint1TextBox", "Mid Point 1", "(0-255)", 10, 90, 48, position);
             this.midPoint2TextBox = textBox("midPoint2TextBox", "Mid Point 2", "(0-255)", 10, 90, 76, position);
             this.downTextBox = textBox("downTextBox", "Down Endpoint", "(0-255)", 10, 90, 104, position);
-            this.breakerTextBox = textBox("breakerTextBox", "Breaker", null, 195, 312, 20, null);
+            this.breakerTextBox = textBox("breakerTextBox", "Breaker", null, 195, 312, 20, new CancelEventHandler(this.breakerValidating));
             this.overspeedPositionTextBox = textBox("overspeedPositionTextBox", "Overspeed Position", null, 195, 312, 48, null);
             this.maxSpeedTextBox = textBox("maxSpeedTextBox", "Maximum Speed", null, 195, 312, 76, new CancelEventHandler(this.speedValidating));
-            this.endDurationTextBox = textBox("endDurationTextBox", "End Duration (s)", null, 195, 312, 104, null);
+            this.endDurationTextBox = textBox("endDurationTextBox", "End Duration (s)", null, 195, 312, 104, new CancelEventHandler(this.endDurationValidating));
             this.overspeedPositionTextBox.Validating += position;
 
             this.advancedGroupBox = new GroupBox { Location = new Point(390, 32), Size = new Size(195, 120), Text = "Advanced Settings" };

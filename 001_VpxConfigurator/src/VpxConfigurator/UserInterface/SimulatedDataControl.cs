@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VpxConfigurator.Connection;
@@ -59,11 +60,12 @@ namespace VpxConfigurator.UserInterface
             if (_updatingDisplay) return;
 
             int value;
-            if (int.TryParse(airSpeedTextBox.Text, out value)) _simulatedData.AirSpeed = value;
-            if (int.TryParse(groundSpeedTextBox.Text, out value)) _simulatedData.GroundSpeed = value;
+            short value16;      // what the external data message carries in 16 bits
+            if (short.TryParse(airSpeedTextBox.Text, out value16)) _simulatedData.AirSpeed = value16;
+            if (short.TryParse(groundSpeedTextBox.Text, out value16)) _simulatedData.GroundSpeed = value16;
             if (int.TryParse(altitudeTextBox.Text, out value)) _simulatedData.Altitude = value;
-            if (int.TryParse(fuelPressureTextBox.Text, out value)) _simulatedData.FuelPressure = value;
-            if (int.TryParse(rpmTextBox.Text, out value)) _simulatedData.Rpm = value;
+            if (short.TryParse(fuelPressureTextBox.Text, out value16)) _simulatedData.FuelPressure = value16;
+            if (short.TryParse(rpmTextBox.Text, out value16)) _simulatedData.Rpm = value16;
             _simulatedData.AirSpeedValid = airSpeedValidCheckBox.Checked;
             _simulatedData.GroundSpeedValid = groundSpeedValidCheckBox.Checked;
             _simulatedData.AltitudeValid = altitudeValidCheckBox.Checked;
@@ -84,12 +86,17 @@ namespace VpxConfigurator.UserInterface
         private TextBox rpmTextBox;
         private CheckBox rpmValidCheckBox;
         private CheckBox sendDataCheckBox;
+        private ErrorProvider errorProvider;
 
-        private TextBox row(string name, string label, int y, out CheckBox valid)
+        private TextBox row(string name, string label, int y, int minimum, int maximum, out CheckBox valid)
         {
             dataGroupBox.Controls.Add(new Label { AutoSize = true, Location = new Point(15, y + 3), Text = label });
             TextBox value = new TextBox { Location = new Point(140, y), Name = name + "TextBox", Size = new Size(70, 20) };
             value.TextChanged += new EventHandler(this.valueChanged);
+            value.Validating += delegate(object sender, CancelEventArgs e)
+            {
+                FlapControl.validate(errorProvider, value, minimum, maximum, label + " must be between " + minimum + " and " + maximum, e);
+            };
             valid = new CheckBox { AutoSize = true, Location = new Point(230, y + 2), Name = name + "ValidCheckBox", Text = "Valid" };
             valid.CheckedChanged += new EventHandler(this.valueChanged);
             dataGroupBox.Controls.Add(value);
@@ -101,11 +108,12 @@ namespace VpxConfigurator.UserInterface
         {
             this.SuspendLayout();
             this.dataGroupBox = new GroupBox { Location = new Point(10, 10), Size = new Size(340, 190), Text = "Simulated Data" };
-            this.airSpeedTextBox = row("airSpeed", "Indicated Airspeed", 25, out this.airSpeedValidCheckBox);
-            this.groundSpeedTextBox = row("groundSpeed", "Ground Speed", 55, out this.groundSpeedValidCheckBox);
-            this.altitudeTextBox = row("altitude", "Altitude", 85, out this.altitudeValidCheckBox);
-            this.fuelPressureTextBox = row("fuelPressure", "Fuel Pressure", 115, out this.fuelPressureValidCheckBox);
-            this.rpmTextBox = row("rpm", "RPM", 145, out this.rpmValidCheckBox);
+            this.errorProvider = new ErrorProvider { ContainerControl = this };
+            this.airSpeedTextBox = row("airSpeed", "Indicated Airspeed", 25, short.MinValue, short.MaxValue, out this.airSpeedValidCheckBox);
+            this.groundSpeedTextBox = row("groundSpeed", "Ground Speed", 55, short.MinValue, short.MaxValue, out this.groundSpeedValidCheckBox);
+            this.altitudeTextBox = row("altitude", "Altitude", 85, int.MinValue, int.MaxValue, out this.altitudeValidCheckBox);
+            this.fuelPressureTextBox = row("fuelPressure", "Fuel Pressure", 115, short.MinValue, short.MaxValue, out this.fuelPressureValidCheckBox);
+            this.rpmTextBox = row("rpm", "RPM", 145, short.MinValue, short.MaxValue, out this.rpmValidCheckBox);
             this.sendDataCheckBox = new CheckBox { AutoSize = true, Location = new Point(20, 215), Name = "sendDataCheckBox", Text = "Send Data to VP-X" };
             this.sendDataCheckBox.CheckedChanged += new EventHandler(this.valueChanged);
             this.AutoScaleDimensions = new SizeF(6F, 13F);

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VpxLink;
@@ -137,6 +138,17 @@ namespace VpxConfigurator.UserInterface
             return displayedConfiguration;
         }
 
+        // the warm-up period and speed: a byte each in the wig-wag message
+        private void warmUpPeriodValidating(object sender, CancelEventArgs e)
+        {
+            FlapControl.validate(errorProvider, warmUpPeriodTextBox, 0, 255, "Warm-up period must be between 0 and 255", e);
+        }
+
+        private void speedValidating(object sender, CancelEventArgs e)
+        {
+            FlapControl.validate(errorProvider, speedTextBox, 0, 255, "Speed must be between 0 and 255", e);
+        }
+
         private void modeClicked(object sender, EventArgs e)
         {
             try
@@ -160,6 +172,7 @@ namespace VpxConfigurator.UserInterface
         private RadioButton steadyRadioButton;
         private Button updateButton;
         private CheckMarkControl checkMarkControl;
+        private ErrorProvider errorProvider;
 
         private void InitializeComponent()
         {
@@ -175,6 +188,7 @@ namespace VpxConfigurator.UserInterface
             this.steadyRadioButton = new RadioButton();
             this.updateButton = new Button();
             this.checkMarkControl = new CheckMarkControl();
+            this.errorProvider = new ErrorProvider { ContainerControl = this };
             this.SuspendLayout();
             // 
             // devicesPanel: the two circuit selections side by side
@@ -206,12 +220,14 @@ namespace VpxConfigurator.UserInterface
             this.warmUpPeriodTextBox.Location = new Point(120, 347);
             this.warmUpPeriodTextBox.Name = "warmUpPeriodTextBox";
             this.warmUpPeriodTextBox.Size = new Size(50, 20);
+            this.warmUpPeriodTextBox.Validating += new CancelEventHandler(this.warmUpPeriodValidating);
             this.speedLabel.AutoSize = true;
             this.speedLabel.Location = new Point(15, 380);
             this.speedLabel.Text = "Speed";
             this.speedTextBox.Location = new Point(120, 377);
             this.speedTextBox.Name = "speedTextBox";
             this.speedTextBox.Size = new Size(50, 20);
+            this.speedTextBox.Validating += new CancelEventHandler(this.speedValidating);
             // 
             // modeGroupBox
             // 
