@@ -14,21 +14,38 @@ using VpxLink.Port;
 
 static class LinkExample
 {
-    static void Main(string[] args)
+    static int Main(string[] args)
     {
-        if (args[0] == "load")
+        if (args.Length == 3 && args[0] == "load")
         {
             IVpxBootloader bootloader = new VpxProSerialBootloader(Console.Out);
             bootloader.Initialize(args[1], args[2]);
             bootloader.Run();
-            return;
+            return 0;
+        }
+        if (args.Length != 2 || args[0] != "status")
+        {
+            Console.Error.WriteLine("usage: LinkExample status ADDRESS       (Ethernet, port 11000)");
+            Console.Error.WriteLine("       LinkExample status SERIALPORT    (serial line)");
+            Console.Error.WriteLine("       LinkExample load SERIALPORT FILE.hex");
+            return 2;
         }
 
-        VpxLink.IPort port = args[1].StartsWith("/dev/") || args[1].StartsWith("COM") ? (VpxLink.IPort)new SerialPort(args[1]) : new EthernetPort(args[1], 11000);
-        var link = new VpxLink.Link.VpxLink(new MessageLink(port));
-        link.Connect();
-
-        var version = (VersionMessage)link.Version().ReturnMessage;
+        VpxLink.Link.VpxLink link = null;
+        VersionMessage version;
+        try
+        {
+            VpxLink.IPort port = args[1].StartsWith("/dev/") || args[1].StartsWith("COM") ? (VpxLink.IPort)new SerialPort(args[1]) : new EthernetPort(args[1], 11000);
+            link = new VpxLink.Link.VpxLink(new MessageLink(port));
+            link.Connect();
+            version = (VersionMessage)link.Version().ReturnMessage;
+        }
+        catch (Exception e)
+        {
+            Console.Error.WriteLine("could not connect to a VP-X at {0}: {1}", args[1], e.Message);
+            if (link != null) link.Disconnect();
+            return 1;
+        }
         Console.WriteLine("hardware {0}, firmware {1}.{2}", version.HardwareVersion, version.SoftwareMajor, version.SoftwareMinor);
 
         Thread.Sleep(500);      // the VP-X sends its status several times a second
@@ -36,5 +53,6 @@ static class LinkExample
         Console.WriteLine("main bus {0} V, system current {1} A, {2} C", status.MainBusVoltage, status.SystemCurrent, status.InternalTemperature);
 
         link.Disconnect();
+        return 0;
     }
 }

@@ -84,6 +84,13 @@ public class LinkLibraryTests
     }
 
     [Fact]
+    public void ConnectingWhereNoVpxListensReportsTheRefusedConnection()
+    {
+        var link = new VpxLink.Link.VpxLink(new MessageLink(new EthernetPort("127.0.0.1", 11000)));     // no stand-in runs
+        Assert.Throws<System.Net.Sockets.SocketException>(() => link.Connect());
+    }
+
+    [Fact]
     public void HexFileReadsRecordsAndRefusesMalformedOnes()
     {
         var name = Path.GetTempFileName();

@@ -92,7 +92,7 @@ namespace VpxLink.Link
 		public void stop()
 		{
 			_running = false;
-			_messageThread.Join ();
+			if (_messageThread != null) _messageThread.Join ();	// none when the port did not open
 			_port.close ();
 		}
 
