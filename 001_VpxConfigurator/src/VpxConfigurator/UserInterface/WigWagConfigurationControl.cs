@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -39,8 +40,9 @@ namespace VpxConfigurator.UserInterface
             {
                 VpxConnection connection = ConnectionManager.Instance.Connection();
 
-                device1Selection.CircuitSelectionVisible(SystemConfigurationControl.circuitsNotOnVpxSport(), !connection.VpxSport);
-                device2Selection.CircuitSelectionVisible(SystemConfigurationControl.circuitsNotOnVpxSport(), !connection.VpxSport);
+                List<CircuitId> notOnVpxSport = SystemConfigurationControl.circuitsNotOnVpxSport();
+                device1Selection.CircuitSelectionVisible(notOnVpxSport, !connection.VpxSport);
+                device2Selection.CircuitSelectionVisible(notOnVpxSport, !connection.VpxSport);
                 connection.UpdateWigWagConfiguration();
                 _wigWagConfiguration = connection.Configuration.WigWagConfiguration;
                 updateDisplay();
