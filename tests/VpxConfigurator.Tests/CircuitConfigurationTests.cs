@@ -31,6 +31,14 @@ public class CircuitConfigurationTests
                 connection.UpdateCircuitConfiguration(CircuitId.A5_2);     // read back from the VP-X
                 var circuit = connection.Configuration.GetCircuitConfiguration(CircuitId.A5_2);
                 Assert.Equal(new object[] { "Strobes", true, 4, SwitchId.Switch3 }, new object[] { circuit.Name, circuit.Enabled, circuit.BreakerValue, circuit.SwitchId });
+
+                // saved on choosing the alternator: the circuit edited keeps its current fault (only the alternator's is kept off)
+                find<RadioButton>(screen, "currentFaultOn").Checked = true;
+                var saved = Gui.WhenMessage("Changes Not Saved", "Yes");
+                list.SelectedIndex = (int)CircuitId.Alternator;
+                Assert.True(saved());
+                connection.UpdateCircuitConfiguration(CircuitId.A5_2);
+                Assert.True(connection.Configuration.GetCircuitConfiguration(CircuitId.A5_2).CurrentFault);
             });
         }
     }

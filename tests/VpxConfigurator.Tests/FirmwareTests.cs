@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using VpxConfigurator.Connection;
 using VpxConfigurator.UserInterface;
 using VpxLink;
+using VpxLink.Link;
+using VpxLink.Message;
+using VpxLink.Port;
 using Xunit;
 
 public class FirmwareTests
@@ -55,6 +58,48 @@ public class FirmwareTests
                 Assert.Equal("VP-X Sport Firmware Version 2.3", versionInfo(main));
                 Assert.Equal("Landing", ConnectionManager.Instance.Connection().Configuration.GetCircuitConfiguration(CircuitId.A5_1).Name);
             }, answeringTheUpdate);
+        }
+    }
+
+    [Fact]
+    public void NoToTheUpdateOfferedAgainAfterAFailedSaveLeavesTheFirmwareAsItIs()
+    {
+        using (Device.Start("--hardware 2 --firmware 2.1 --updated-firmware 2.3"))
+        {
+            Gui.Connected(main =>
+            {
+                Assert.False(ConnectionManager.Instance.Connected());
+                var link = new VpxLink.Link.VpxLink(new MessageLink(new EthernetPort("127.0.0.1", 11000)));
+                link.Connect();
+                try { Assert.Equal(1, ((VersionMessage)link.Version().ReturnMessage).SoftwareMinor); }
+                finally { link.Disconnect(); }
+            }, () => Gui.WhenMessage("Firmware Update Required", "Yes", () =>
+            {
+                Gui.WhenShown<SaveSettingsDialog>(save => save.Error = true);     // as on a brand new board, whose settings cannot be read
+                Gui.WhenMessage("Firmware Update Failed", "Retry", () =>
+                    Gui.WhenMessage("Firmware Update Required", "No", () => Gui.WhenShown<ConnectionDialog>(dialog => dialog.Close())));
+            }));
+        }
+    }
+
+    [Fact]
+    public void AnArchiveFoundOnlyInTheX86FolderIsTheOneChecked()
+    {
+        string x86 = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "Common Files (x86)");
+        string moved = Path.Combine(x86, "BraneRia", "vpx", "vpx_pro_2_3_0.vpd");
+        Directory.CreateDirectory(Path.GetDirectoryName(moved));
+        File.Move(archive("vpx_pro_2_3_0.vpd"), moved);
+        try
+        {
+            using (Device.Start())
+            {
+                Gui.Connected(main => Assert.Equal("VP-X Pro Firmware Version 2.3", versionInfo(main)));
+            }
+        }
+        finally
+        {
+            File.Move(moved, archive("vpx_pro_2_3_0.vpd"));
+            Directory.Delete(x86, true);
         }
     }
 

@@ -47,7 +47,7 @@ static class Gui
             if (!user.UserInformationExists) { user.Name = "Test Pilot"; user.TailNumber = "N1TP"; }
         }
         // each test reads only its own log (Mono's text box takes seconds for a long one)
-        string log = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\..\\AppData\\Local\\BraneRia\\configurator.log";
+        string log = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\BraneRia\\configurator.log";
         if (System.IO.File.Exists(log)) System.Diagnostics.Process.Start("truncate", "-s 0 '" + log + "'").WaitForExit();   // the program holds it open
         typeof(VpxConfigurator.UserInterface.MainForm).Assembly.GetType("VpxConfigurator.VpxConfiguratorApp")
             .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });

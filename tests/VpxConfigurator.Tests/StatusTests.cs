@@ -49,10 +49,12 @@ public class StatusTests
             Gui.Connected(main =>
             {
                 Gui.Click(Gui.Find<RadioButton>(Gui.Screen<WigWagConfigurationControl>(main, "wigWagConfigurationControl"), "steadyRadioButton"));
-                ConnectionManager.Instance.Connection().PowerCircuit(CircuitId.A5_1, true);
 
                 var screen = Gui.Screen<SystemStatusControl>(main, "systemStatusControl");
                 Assert.True(Gui.Until(() => Gui.Find<Label>(screen, "wigWagModeValueLabel").Text == "Steady", 3));
+                screen.Enabled = false;     // as while a dialog is over it: the display goes on once it closes
+                screen.Enabled = true;
+                ConnectionManager.Instance.Connection().PowerCircuit(CircuitId.A5_1, true);
                 Assert.True(Gui.Until(() => Gui.Find<Label>(screen, "systemCurrentValueLabel").Text != "0", 3));
             });
         }

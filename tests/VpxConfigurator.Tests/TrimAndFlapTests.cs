@@ -51,6 +51,8 @@ public class TrimAndFlapTests
                 connection.UpdateRollTrimConfiguration();
                 Assert.True(connection.Configuration.RollTrimConfiguration.ReversePolarity);
 
+                screen.Enabled = false;     // as while a dialog is over it: the status goes on once it closes
+                screen.Enabled = true;
                 Gui.Until(() => position(screen) == 128, 2);
                 Gui.Hold(find<Button>(screen, "moveLeftButton"), 1000);   // left: toward the left (down) endpoint, 255
                 Assert.InRange(position(screen), 129, 254);
@@ -86,6 +88,15 @@ public class TrimAndFlapTests
     }
 
     [Fact]
+    public void AdvancedFlapSettingsAreReadFromFirmwareOfAWholeVersion()
+    {
+        using (Device.Start("--firmware 3.0").Holding(link => link.ConfigureAdvancedSettings(false, true, false, false)))
+        {
+            Gui.Connected(main => Assert.True(find<CheckBox>(Gui.Screen<FlapControl>(main, "flapControl"), "flapReflexCheckBox").Checked));
+        }
+    }
+
+    [Fact]
     public void AShortedTrimOrFlapMotorFaultsAndResetFaultClearsIt()
     {
         using (Device.Start("--shorted PitchTrim,Flaps"))
@@ -95,6 +106,8 @@ public class TrimAndFlapTests
                 foreach (var name in new[] { "pitchTrimControl", "flapControl" })
                 {
                     var screen = Gui.Screen<UserControl>(main, name);
+                    screen.Enabled = false;     // as while a dialog is over it: the status goes on once it closes
+                    screen.Enabled = true;
                     Gui.Hold(find<Button>(screen, "moveDownButton"), 600);
                     Assert.True(Gui.Until(() => find<Label>(screen, "faultedValueLabel").Text == "Yes", 2));
                     Assert.Equal("Short Circuit", find<Label>(screen, "faultCodeValueLabel").Text);

@@ -65,17 +65,17 @@ namespace VpxConfigurator
         
         private static void parseArgs( string[] args )
         {
-        	if( args.Length == 1 )
+        	foreach( string arg in args )
         	{
-		        if( args[0].ToUpper() == "/TESTER" )
+		        if( arg.ToUpper() == "/TESTER" )
 		        {
 		        	_tester = true;
 		        }
         	}
 
-        	if( args.Length == 1 )
+        	foreach( string arg in args )
         	{
-        		if( args[0].ToUpper() == "/NOUP" )
+        		if( arg.ToUpper() == "/NOUP" )
         		{
         			_upgrade = false;
         		}

@@ -143,7 +143,7 @@ namespace VpxConfigurator.Connection
                 Logger.Log(LogLevel.ERROR, e.StackTrace);
             }
 
-            Restore(_nicProfile);
+            if (_nicProfile != null) Restore(_nicProfile);      // none when reading the NIC's profile failed
             _nicProfile = null;
 
             return false;
@@ -155,8 +155,8 @@ namespace VpxConfigurator.Connection
         public bool Ping()
         {
             Logger.Log(LogLevel.DEBUG, "sending ICMP ping to VP-X @ " + IpAddress.VPX);
-            Ping pingSender = new Ping();
-            PingReply pingReply = pingSender.Send(IpAddress.VPX);
+            PingReply pingReply;
+            using (Ping pingSender = new Ping()) pingReply = pingSender.Send(IpAddress.VPX);
             if (pingReply.Status == IPStatus.Success)
             {
                 Logger.Log(LogLevel.DEBUG, "ICMP ping successful (stats follow)");

@@ -163,7 +163,7 @@ namespace VpxConfigurator.UserInterface
                             LogText.SelectionStart = LogText.Text.Length;
                             LogText.ScrollToCaret();
 
-                            Clipboard.SetText(LogText.Text);
+                            if (LogText.Text.Length > 0) Clipboard.SetText(LogText.Text);     // it refuses an empty text
                             break;
                         }
                         //encode the read data into utf-8 to remove any text that the text field will not recognize when adding.

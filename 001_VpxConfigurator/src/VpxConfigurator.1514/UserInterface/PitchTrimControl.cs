@@ -436,6 +436,10 @@ namespace VpxConfigurator.UserInterface
             {
                 stopTimers();
             }
+            else if (Visible)
+            {
+                startTimers();      // re-enabled while shown, as when a dialog over it closes
+            }
         }
 
         private void enabledCheckBox_CheckedChanged(object sender, EventArgs e)

@@ -210,6 +210,8 @@ namespace VpxConfigurator.Connection
 
 		public Response ConfigureAdvancedSettings(bool continuousFlaps, bool flapReflex, bool flapSlowRetract, bool highRpm)
 		{
+			_configuration.ContinuousFlaps = continuousFlaps;
+			_configuration.FlapReflex = flapReflex;
 			_configuration.FlapSlowRetract = flapSlowRetract;
 			_configuration.FlapSlowRetractHighRpm = highRpm;
 			Response r = new Response(new SpecAckMessage(EndPointType.Unknown,CircuitId.AdvancedSettingsSpec,0));

@@ -13,8 +13,8 @@ namespace VpxConfigurator.Log
 
         public static void Initialize()
         {
-            string appData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-            appData += "\\..\\AppData\\Local\\BraneRia";
+            string appData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
+            appData += "\\BraneRia";
 
             log4net.GlobalContext.Properties["LogFileName"] = appData + "\\configurator.log";
 

@@ -257,6 +257,10 @@ namespace VpxConfigurator.UserInterface
             {
                 stopTimers();
             }
+            else if (Visible)
+            {
+                startTimers();      // re-enabled while shown, as when a dialog over it closes
+            }
         }
 
         protected override void Dispose(bool disposing)

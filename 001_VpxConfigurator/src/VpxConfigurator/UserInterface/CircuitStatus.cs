@@ -37,7 +37,7 @@ namespace VpxConfigurator.UserInterface
 
         private void createCircuitControls()
         {
-            circuitsPanel.Controls.Clear();
+            while (circuitsPanel.Controls.Count > 0) circuitsPanel.Controls[0].Dispose();     // disposing takes each out of the panel
             try
             {
                 VpxConnection connection = ConnectionManager.Instance.Connection();

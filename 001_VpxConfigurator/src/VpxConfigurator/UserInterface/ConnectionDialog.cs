@@ -630,8 +630,6 @@ namespace VpxConfigurator.UserInterface
 
         private VersionCompare checkInstalledFirmware(string archiveFileName)
         {
-            string path = VpxConfiguratorApp.GetVpxDirectory();
-
             if (archiveFileName == null)
             {
                 Logger.Log(LogLevel.DEBUG, "archive file null");
@@ -645,7 +643,7 @@ namespace VpxConfigurator.UserInterface
 
                 try
                 {
-                    _archive.Open(Path.Combine(path, archiveFileName));
+                    _archive.Open(archiveFileName);
                 }
                 catch (Exception ex)
                 {
@@ -799,7 +797,7 @@ namespace VpxConfigurator.UserInterface
                 directory = x64VpxDirectory;
             }
 
-            return archiveFileName;
+            return Path.Combine(directory, archiveFileName);     // in the folder it was found in
         }
         private void updateFirmware(bool Retry)
         {
@@ -818,7 +816,7 @@ namespace VpxConfigurator.UserInterface
 
                 DialogResult result = MessageBox.Show(message, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Error);
 
-                if ((!Retry) && (result == DialogResult.No))
+                if (result == DialogResult.No)
                 {
                     _connectionManager.Disconnect(_connection);
                     _archive = null;
@@ -869,6 +867,7 @@ namespace VpxConfigurator.UserInterface
             catch (Exception ex)
             {
                 Logger.Log(LogLevel.ERROR, ex.ToString());
+                displayFirmwareUpdateError("Firmware upgrade failed.");
             }
         }
 

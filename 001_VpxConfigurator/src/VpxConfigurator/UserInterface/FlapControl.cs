@@ -163,6 +163,7 @@ namespace VpxConfigurator.UserInterface
                 }
                 else
                 {
+                    readConfiguration(connection);      // what the VP-X holds: the flaps settings may have been saved
                     updateFailedDialog(error);
                 }
             }
@@ -304,6 +305,10 @@ namespace VpxConfigurator.UserInterface
             if (Enabled == false)
             {
                 statusTimer.Stop();
+            }
+            else if (Visible)
+            {
+                statusTimer.Start();    // re-enabled while shown, as when a dialog over it closes
             }
         }
 

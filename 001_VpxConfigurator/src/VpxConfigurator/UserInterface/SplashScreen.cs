@@ -54,6 +54,7 @@ namespace VpxConfigurator.UserInterface
                     _user.Name = dialog.UserName;
                     _user.TailNumber = dialog.TailNumber;
                 }
+                dialog.Dispose();
             }
             userLabel.Text = _user.UserInformationExists ? _user.Name + " - " + _user.TailNumber : "";
             closeTimer.Start();

@@ -49,6 +49,7 @@ namespace VpxConfigurator.UserInterface
                 MessageBox.Show("Unable to retrieve system configuration from VP-X.",
                     "Unable to Read System Configuration", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _systemConfiguration = new SystemConfiguration();
+                updateDisplay();
             }
         }
 

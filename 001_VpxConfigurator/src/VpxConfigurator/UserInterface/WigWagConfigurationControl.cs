@@ -56,6 +56,7 @@ namespace VpxConfigurator.UserInterface
                 MessageBox.Show("Unable to retrieve wig-wag configuration from VP-X.",
                     "Unable to Read Wig-Wag Configuration", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _wigWagConfiguration = new WigWagConfiguration();
+                updateDisplay();
             }
         }
 

@@ -300,7 +300,7 @@ namespace VpxConfigurator.UserInterface
         
         private void saveConfiguration(CircuitId id)
         {
-            EnsurePrimaryAlternatorCurrentFaltIsDisabled();
+            EnsurePrimaryAlternatorCurrentFaltIsDisabled(id);
             ConnectionManager cm = ConnectionManager.Instance;
             VpxConnection conn = cm.Connection();
 
@@ -441,10 +441,8 @@ namespace VpxConfigurator.UserInterface
             }
         }
 
-        public void EnsurePrimaryAlternatorCurrentFaltIsDisabled()
+        public void EnsurePrimaryAlternatorCurrentFaltIsDisabled(CircuitId id)       // the circuit being saved, which may no longer be the one selected
         {
-            CircuitId id = getCurrentlySelectedCircuit();
-
             if (id == CircuitId.Alternator) {
                 currentFaultOn.Checked = false;
                 currentFaultOff.Checked = true;

@@ -626,7 +626,7 @@ namespace VpxConfigurator.Connection
             config.EndDuration = ((float)msg.EndDuration) / 10f;
             _configurationCache.FlapConfiguration = config;
 
-            if (this.SoftwareMajorVersion >= 1 && this.SoftwareMinorVersion > 0 && this.HardwareVersion > 1)
+            if ((this.SoftwareMajorVersion > 1 || (this.SoftwareMajorVersion == 1 && this.SoftwareMinorVersion > 0)) && this.HardwareVersion > 1)     // firmware 1.1 or later
             {
                 response = _link.GetAdvancedSettings();
                 AdvancedSettingsMessage msg2 = (AdvancedSettingsMessage)response.ReturnMessage;
@@ -781,7 +781,7 @@ namespace VpxConfigurator.Connection
             }
             updateRestoreSettingsProgress("Configuring flap settings...");
 
-            if (this.SoftwareMajorVersion >= 1 && this.SoftwareMinorVersion > 0 && this.HardwareVersion > 1)
+            if ((this.SoftwareMajorVersion > 1 || (this.SoftwareMajorVersion == 1 && this.SoftwareMinorVersion > 0)) && this.HardwareVersion > 1)     // firmware 1.1 or later
             {
                 Logger.Log(LogLevel.INFO, "advanced settings flap slow retract = " + restoredConfiguration.FlapSlowRetract);
                 Logger.Log(LogLevel.INFO, "advanced settings flap slow retract high rpm = " + restoredConfiguration.FlapSlowRetractHighRpm);

@@ -430,7 +430,7 @@ namespace VpxConfigurator.UserInterface
 
             if(!connected)
             {
-                connectionTimer.Stop();
+                StopTimers();
                 _connectionManager.Disconnect(_connection);
 
                 navigationControl.ShowDefault();
@@ -651,12 +651,14 @@ namespace VpxConfigurator.UserInterface
             if (!firmwareArchive.Valid())
             {
                 displayFirmwareUpdateError("Archive failed integrity check");
+                firmwareArchive.Close();
                 return;
             }
 
             if (firmwareArchive.HardwareVersion != _connection.HardwareVersion)
             {
                 displayFirmwareUpdateError("Hardware version number does not match firmware update file");
+                firmwareArchive.Close();
                 return;
             }
 
@@ -740,8 +742,14 @@ namespace VpxConfigurator.UserInterface
 
                     if ((fileStream = saveFileDialog.OpenFile()) != null)
                     {
-                        _connection.SaveSettings(fileStream);
-                        fileStream.Close();
+                        try
+                        {
+                            _connection.SaveSettings(fileStream);
+                        }
+                        finally
+                        {
+                            fileStream.Close();
+                        }
                     }    
                 }
 
@@ -749,6 +757,7 @@ namespace VpxConfigurator.UserInterface
             }
             catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
                 MessageBox.Show(ex.ToString());
                 Logger.Log(LogLevel.FATAL, ex.ToString());
             }
