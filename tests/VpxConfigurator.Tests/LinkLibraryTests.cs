@@ -84,6 +84,14 @@ public class LinkLibraryTests
     }
 
     [Fact]
+    public void AnUnansweredFlapsQueryTimesOutAsTheOtherQueriesDo()
+    {
+        var link = new VpxLink.Link.VpxLink(new MessageLink(new TestPort()));     // nothing answers
+        Assert.Throws<TimeoutException>(() => link.GetFlapsConfiguration());
+        Assert.Throws<TimeoutException>(() => link.GetPitchTrimConfiguration());
+    }
+
+    [Fact]
     public void ConnectingWhereNoVpxListensReportsTheRefusedConnection()
     {
         var link = new VpxLink.Link.VpxLink(new MessageLink(new EthernetPort("127.0.0.1", 11000)));     // no stand-in runs
@@ -100,7 +108,7 @@ public class LinkLibraryTests
         Assert.Equal(new[] { 0x10, 0x13, 1, 4 }, new[] { hex.getRangeStart(), hex.getRangeEnd(), hex.getData(0x10), hex.getData(0x13) });
         Assert.Equal(0xFF, hex.getData(0x14));
 
-        // HexFile leaves a refused file open: each malformed record gets a file of its own
+        // each malformed record in a file of its own
         var badChecksum = Path.GetTempFileName();
         File.WriteAllText(badChecksum, ":0400100001020304E3\n:00000001FF\n");
         Assert.Throws<InvalidDataException>(() => hex.readFile(badChecksum));
@@ -201,6 +209,30 @@ public class StandInLinkTests
             Assert.Contains("hardware 2, firmware 2.4", example("status " + Device.SerialLine));
         }
         archive.Close();
+    }
+
+    // the bootloader's range end is its last byte: here one that starts a new page (256), and one after a full read block (252)
+    [Fact]
+    public void TheLastByteOfAFlashImageIsWrittenAndReadBack()
+    {
+        using (Device.Start())
+        {
+            var port = new EthernetPort("127.0.0.1", 12002);
+            port.open();
+            var boot = new AvrBootloader(port, 0, 1, 0, TextWriter.Null);
+            foreach (int end in new[] { 256, 252 })
+            {
+                var image = new HexFile(1024);
+                image.setUsedRange(0, end);
+                for (int i = 0; i <= end; i++) image.setData(i, i % 200 + 1);
+                boot.writeFlash(image);
+                var flash = new HexFile(1024, 0);
+                flash.setUsedRange(0, end);
+                boot.readFlash(flash);
+                Assert.Equal(image.getData(end), flash.getData(end));
+            }
+            port.close();
+        }
     }
 
     [Fact]

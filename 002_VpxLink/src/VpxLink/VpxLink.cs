@@ -309,9 +309,9 @@ namespace VpxLink.Link
                 response = new Response(_link.receive(seqId, new FlapSpecMessage().GetType()));
                 return response;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                e.ToString();
+                throw;      // a query unanswered is the caller's to know, as with the other queries
             }
             return response;
         }

@@ -55,45 +55,51 @@ namespace VpxLink.Bootloader
 			start = size;
 			end = 0;
 			stop = false;
-			while (!stop && (line = sr.ReadLine()) != null) {
-				HexRecord rec = parseRecord(line);
+			try
+			{
+				while (!stop && (line = sr.ReadLine()) != null) {
+					HexRecord rec = parseRecord(line);
 				
-				switch (rec.type)
-				{
-					case 0:		// data record
-						if (offset+rec.offset+rec.length > size)
-						{
-							throw new FileFormatException ("HEX file defines data outside buffer limits!");
-						}
-						for (indx = 0; indx<rec.length; indx++)
-							data[offset+rec.offset+indx] = rec.data[indx];
-						if (offset+rec.offset<start)
-							start = offset + rec.offset;
-						if (offset+rec.offset+rec.length-1 > end)
-							end = offset + rec.offset + rec.length - 1;
-						break;
-					case 1:		// EOF record
-						stop = true;
-						break;
-					case 2:		// extended segment address
-						// convert byte from record into 20 bit address use in 8088
-						offset = rec.data[0] << 8 | rec.data[1];
-						offset =  offset << 4;
-						break;
-					case 3:		// start segment address, ignored
-						break;
-					case 4:		// extended linear address
-						// convert bytes from record into flash address
-						offset = rec.data[0] << 8 | rec.data[1];
-						offset = offset << 16;
-						break;
-					case 5:		// start linear address, ignored
-						break;
-					default:
-						throw new FileFormatException ("Unsupported HEX record format: line from file: (" + line + ").");
-				}
-		  	}
-		  sr.Close();
+					switch (rec.type)
+					{
+						case 0:		// data record
+							if (offset+rec.offset+rec.length > size)
+							{
+								throw new FileFormatException ("HEX file defines data outside buffer limits!");
+							}
+							for (indx = 0; indx<rec.length; indx++)
+								data[offset+rec.offset+indx] = rec.data[indx];
+							if (offset+rec.offset<start)
+								start = offset + rec.offset;
+							if (offset+rec.offset+rec.length-1 > end)
+								end = offset + rec.offset + rec.length - 1;
+							break;
+						case 1:		// EOF record
+							stop = true;
+							break;
+						case 2:		// extended segment address
+							// convert byte from record into 20 bit address use in 8088
+							offset = rec.data[0] << 8 | rec.data[1];
+							offset =  offset << 4;
+							break;
+						case 3:		// start segment address, ignored
+							break;
+						case 4:		// extended linear address
+							// convert bytes from record into flash address
+							offset = rec.data[0] << 8 | rec.data[1];
+							offset = offset << 16;
+							break;
+						case 5:		// start linear address, ignored
+							break;
+						default:
+							throw new FileFormatException ("Unsupported HEX record format: line from file: (" + line + ").");
+					}
+			  	}
+			}
+			finally
+			{
+				sr.Close();	// a refused file too
+			}
 		}
 
 		private int convertHex(string str)

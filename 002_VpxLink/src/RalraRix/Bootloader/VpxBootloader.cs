@@ -47,18 +47,26 @@ namespace VpxLink.Bootloader
 			boot.setPageSize(256);
 			boot.BootloaderProgress += new BootloaderProgressEvent(UpdateProgress);
 
-			configureBootloaderPorts(boot);
-			Console.WriteLine("<bootloader ports configured>");
+			try
+			{
+				configureBootloaderPorts(boot);
+				Console.WriteLine("<bootloader ports configured>");
 
-			checkBootloaderId(boot);
-			Console.WriteLine("<bootloader id verified>");
+				checkBootloaderId(boot);
+				Console.WriteLine("<bootloader id verified>");
 
-			boot.checkSignature(atmega2560);
-			Console.WriteLine("<bootloader signature verified>");
+				boot.checkSignature(atmega2560);
+				Console.WriteLine("<bootloader signature verified>");
 
-			eraseChip(boot);
-			writeSoftware(boot, _hexFile);
-			verifySoftware(boot, _hexFile, atmega2560.getFlashSize());
+				eraseChip(boot);
+				writeSoftware(boot, _hexFile);
+				verifySoftware(boot, _hexFile, atmega2560.getFlashSize());
+			}
+			catch
+			{
+				closeBootloaderSerialPort();	// a failed step leaves the port free for the next attempt
+				throw;
+			}
 			
 			reset(boot);
 		}

@@ -85,7 +85,7 @@ namespace VpxLink.Configuration
 
 		public string GetTruncatedDisplayName ()
 		{
-			if (name_.Length < MaxDisplayNameLength)
+			if (name_.Length <= MaxDisplayNameLength)
 				return name_;
 
 			return name_.Substring(0, MaxDisplayNameLength) + "...";

@@ -273,7 +273,7 @@ namespace VpxLink.Bootloader
             //Loop writes 1 page/block at a time until all memory ranges of the loaded
             //HEX file are written to chip.  Could try to write multiple pages at a time
             //ie 64k bytes (32k words = 1024 pages at 64 bytes each)
-            for (; addr < rangeEnd; addr += pageSize)
+            for (; addr <= rangeEnd; addr += pageSize)       // rangeEnd is the last byte to write
             {
                 //write a single block
                 writeFlashBlock(data, addr);
@@ -394,7 +394,7 @@ namespace VpxLink.Bootloader
 
             //Loop reads 1 block at a time, through all memory ranges
             //HEX file.
-            for (int addr = rangeStart; addr < rangeEnd; addr += blockSize)
+            for (int addr = rangeStart; addr <= rangeEnd; addr += blockSize)      // rangeEnd is the last byte to read
             {
                 //handle end of range handling
                 if ((rangeEnd - addr) < MAX_BUFFER_SIZE)

@@ -43,17 +43,24 @@ namespace VpxLink.Bootloader
             secondaryPort = 0xFF;
             hopCode = 0x01;
             AvrBootloader secondaryBootloader = new AvrBootloader(_port, primaryPort, secondaryPort, hopCode, _out);
-            primaryBootloader.setPageSize(256);
+            secondaryBootloader.setPageSize(256);
 
             // initialize the VP-X Boot loader(s)
             initializeVpxBootloader();
 
-            loadBank("A", primaryBootloader, dev);
-            loadBank("B", secondaryBootloader, dev);
-            
-            reset(secondaryBootloader);
-            reset(primaryBootloader);
-            Console.WriteLine("<reset>");
+            try
+            {
+                loadBank("A", primaryBootloader, dev);
+                loadBank("B", secondaryBootloader, dev);
+
+                reset(secondaryBootloader);
+                reset(primaryBootloader);
+                Console.WriteLine("<reset>");
+            }
+            finally
+            {
+                _serialPort.close();    // reopened for the bootloader
+            }
         }
 
         private void loadBank(string id, AvrBootloader boot, AvrDevice avr)

@@ -67,7 +67,14 @@ namespace VpxLink.Bootloader
             boot.BootloaderProgress += new BootloaderProgressEvent(UpdateProgress);
 
             _out.WriteLine();
-            loadBank("A", boot, avr);
+            try
+            {
+                loadBank("A", boot, avr);
+            }
+            finally
+            {
+                _ethernetPort.close();  // the bootloader's socket
+            }
             _out.WriteLine();
 
             _out.WriteLine("Cycle power on VP-X.");

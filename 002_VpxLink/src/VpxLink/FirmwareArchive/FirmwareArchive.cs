@@ -132,8 +132,8 @@ namespace VpxLink.Bootloader
             {
                 StreamReader reader = System.IO.File.OpenText(SoftwareVersionFile);
                 string softwareLine = reader.ReadLine();
-                string[] parts = softwareLine.Split('.');
                 reader.Close();
+                string[] parts = softwareLine.Split('.');
 
                 _softwareMajor = Convert.ToInt32(parts[0]);
                 _softwareMinor = Convert.ToInt32(parts[1]);
@@ -148,6 +148,7 @@ namespace VpxLink.Bootloader
             {
                 System.Console.WriteLine(e.ToString());
                 System.Console.WriteLine(e.StackTrace);
+                throw;      // no versions: the archive does not open
             }
         }
 

@@ -85,6 +85,7 @@ namespace VpxLink.Link
 		public void run()
 		{
 			_port.open ();
+				_running = true;	// before the thread starts, so that a stop right after run ends it
 				_messageThread = new Thread (readMessages);
 				_messageThread.Start ();
 			}
@@ -122,7 +123,6 @@ namespace VpxLink.Link
 		/// </summary>
 		public void readMessages()
 		{
-			_running = true;
 			while (_running)
 			{
 				bool available = false;
@@ -325,6 +325,7 @@ namespace VpxLink.Link
 		/// <returns>The message if found; else null</returns>
 		public IMessage findMessage(int id, Type type)
 		{
+			lock (this)		// the reader thread adds to the list
 			foreach (var message in _messages) 
 			{
 				if ((message.Count == id) && (type == message.GetType ())) 
@@ -343,6 +344,7 @@ namespace VpxLink.Link
 
 		public bool messageInQueue (int id, Type type)
 		{
+			lock (this)		// the reader thread adds to the list
 			foreach (var msg in _messages) 
 			{
 				if ((msg.Count == id) && (type == msg.GetType ()))

@@ -66,7 +66,7 @@ namespace VpxLink.Message
 		
 		public bool hasFaults()
 		{
-			for(int i=0; i<31; i++)
+			for(int i=0; i<32; i++)
 			{
 				if(_faultStatus.Get(i)==true)
 					return true;

@@ -47,6 +47,7 @@ public class TestPort :IPort
 		public void setReadBuffer (byte[] buffer, int length)
 		{
 			_bytesAvailable = length;
+			_currentRead = 0;
 			Array.Copy (buffer, _readBuffer, length);
 		}
 
@@ -69,7 +70,7 @@ public class TestPort :IPort
 
 		public int read ()
 		{
-			if ((_currentRead + 1) > MAX_SIZE) {
+			if ((_bytesAvailable == 0) || ((_currentRead + 1) > MAX_SIZE)) {
 				return -1;
 			}
 			var b = _readBuffer [_currentRead++];
@@ -82,6 +83,7 @@ public class TestPort :IPort
 			if ((_bytesAvailable == 0) || (numBytes > MAX_SIZE) || ((_currentRead + numBytes) > MAX_SIZE)) {
 				return 0;
 			}
+			numBytes = Math.Min (numBytes, _bytesAvailable);	// no more than was loaded
 
 			Array.Copy (_readBuffer, _currentRead, buffer, 0, numBytes);
 			_currentRead += numBytes;

@@ -72,9 +72,16 @@ namespace VpxLink.Bootloader
 			bootB.BootloaderProgress += UpdateProgress;
 
 			_out.WriteLine();
-			loadBank( "A", bootA, avr);
-			_out.WriteLine();
-			loadBank( "B", bootB, avr);
+			try
+			{
+				loadBank( "A", bootA, avr);
+				_out.WriteLine();
+				loadBank( "B", bootB, avr);
+			}
+			finally
+			{
+				_ethernetPort.close();	// the bootloader's socket
+			}
 			_out.WriteLine();
 			_out.WriteLine("Cycle power on VP-X.");
 			_out.WriteLine();

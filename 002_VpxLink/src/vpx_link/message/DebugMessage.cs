@@ -26,7 +26,7 @@ namespace VpxLink.Message
 
         public override byte[] getData()
         {
-            char[] chars = LogMessage.ToCharArray();
+            char[] chars = (LogMessage ?? "").ToCharArray();     // the constructor takes a null message
 
             byte[] data = new byte[chars.Length];
 
