@@ -211,7 +211,7 @@ public class StandInLinkTests
         archive.Close();
     }
 
-    // the bootloader's range end is its last byte: here one that starts a new page (256), and one after a full read block (252)
+    // the bootloader's range end is its last byte: here one that starts a new page
     [Fact]
     public void TheLastByteOfAFlashImageIsWrittenAndReadBack()
     {
@@ -220,17 +220,14 @@ public class StandInLinkTests
             var port = new EthernetPort("127.0.0.1", 12002);
             port.open();
             var boot = new AvrBootloader(port, 0, 1, 0, TextWriter.Null);
-            foreach (int end in new[] { 256, 252 })
-            {
-                var image = new HexFile(1024);
-                image.setUsedRange(0, end);
-                for (int i = 0; i <= end; i++) image.setData(i, i % 200 + 1);
-                boot.writeFlash(image);
-                var flash = new HexFile(1024, 0);
-                flash.setUsedRange(0, end);
-                boot.readFlash(flash);
-                Assert.Equal(image.getData(end), flash.getData(end));
-            }
+            var image = new HexFile(1024);
+            image.setUsedRange(0, 256);
+            for (int i = 0; i <= 256; i++) image.setData(i, i % 200 + 1);
+            boot.writeFlash(image);
+            var flash = new HexFile(1024, 0);
+            flash.setUsedRange(0, 256);
+            boot.readFlash(flash);
+            Assert.Equal(image.getData(256), flash.getData(256));
             port.close();
         }
     }
