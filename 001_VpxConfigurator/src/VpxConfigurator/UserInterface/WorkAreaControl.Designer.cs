@@ -1,4 +1,3 @@
-using system = global::System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-using system = global::System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
