@@ -61,7 +61,7 @@ namespace VpxConfigurator.Configuration {
 
 		private static CircuitDefault getDefault(CircuitId id) {
 			List<CircuitDefault> defaults = Instance._defaults;
-			CircuitDefault result = defaults.Find(delegateCircuitDefault => delegateCircuitDefault.Id == id);
+			CircuitDefault result = defaults.Find(circuitDefault => circuitDefault.Id == id);
 			if (result == null) {
 				throw new ArgumentNullException("circuit default not found");
 			}

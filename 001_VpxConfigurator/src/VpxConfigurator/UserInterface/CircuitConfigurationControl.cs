@@ -201,16 +201,16 @@ namespace VpxConfigurator.UserInterface
 
         private CircuitId getCurrentlySelectedCircuit()																							// method to find circuit currently selected by user.
         {
-			return getSelectedIndex(circuitListBox.SelectedIndex);																					// list index is the circuit's position in the list
+			return getCircuitIdAtIndex(circuitListBox.SelectedIndex);																					// list index is the circuit's position in the list
 
         }
 
-        private CircuitId getSelectedIndex(int index)
+        private CircuitId getCircuitIdAtIndex(int index)
         {
-			CircuitId CircuitId;
+			CircuitId id;
 			if (!_configuration.Sport) {																						
-				CircuitId = (CircuitId) index;																					// define circuit with the selected index id
-				Console.Out.WriteLine("selected id = " + CircuitId); 															// print selected id to console
+				id = (CircuitId) index;																					// define circuit with the selected index id
+				Console.Out.WriteLine("selected id = " + id); 															// print selected id to console
 			} else {
 				CircuitId ret = CircuitId.NoCircuit;
 				switch (index) {
@@ -285,10 +285,10 @@ namespace VpxConfigurator.UserInterface
 				break;
 				}
 				Console.Out.WriteLine("selected id = " + ret); 																		// print selected id to console
-				CircuitId = ret;
+				id = ret;
 			}
-			RetrievePinOut((CircuitId)CircuitId);       																				// retrieve and display pinout in window
-			return CircuitId;
+			RetrievePinOut(id);       																				// retrieve and display pinout in window
+			return id;
 
 		}
 
@@ -300,7 +300,7 @@ namespace VpxConfigurator.UserInterface
         
         private void saveConfiguration(CircuitId id)
         {
-            EnsurePrimaryAlternatorCurrentFaltIsDisabled(id);
+            EnsurePrimaryAlternatorCurrentFaultIsDisabled(id);
             ConnectionManager cm = ConnectionManager.Instance;
             VpxConnection conn = cm.Connection();
 
@@ -441,7 +441,7 @@ namespace VpxConfigurator.UserInterface
             }
         }
 
-        public void EnsurePrimaryAlternatorCurrentFaltIsDisabled(CircuitId id)       // the circuit being saved, which may no longer be the one selected
+        public void EnsurePrimaryAlternatorCurrentFaultIsDisabled(CircuitId id)       // the circuit being saved, which may no longer be the one selected
         {
             if (id == CircuitId.Alternator) {
                 currentFaultOn.Checked = false;

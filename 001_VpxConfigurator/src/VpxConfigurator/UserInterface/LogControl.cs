@@ -22,7 +22,7 @@ namespace VpxConfigurator.UserInterface
     public class LogControl : UserControl
     {
         private IContainer components = null;               // container for UI Widgets
-        private GroupBox overVoltageGroupBox;               // group box holding the log text
+        private GroupBox logGroupBox;               // group box holding the log text
         private Button update;                              // user requests update of firmware
         private CheckMarkControl checkMarkControl;
         private TextBox LogText;
@@ -47,24 +47,24 @@ namespace VpxConfigurator.UserInterface
         /// </summary>
         private void InitializeComponent()
         {
-            this.overVoltageGroupBox = new System.Windows.Forms.GroupBox();
+            this.logGroupBox = new System.Windows.Forms.GroupBox();
             this.LogCopiedLabel = new System.Windows.Forms.Label();
             this.LogText = new System.Windows.Forms.TextBox();
             this.update = new System.Windows.Forms.Button();
             this.checkMarkControl = new VpxConfigurator.UserInterface.CheckMarkControl();
-            this.overVoltageGroupBox.SuspendLayout();
+            this.logGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
-            // overVoltageGroupBox
+            // logGroupBox
             // 
-            this.overVoltageGroupBox.Controls.Add(this.LogCopiedLabel);
-            this.overVoltageGroupBox.Controls.Add(this.LogText);
-            this.overVoltageGroupBox.Location = new System.Drawing.Point(9, 6);
-            this.overVoltageGroupBox.Name = "overVoltageGroupBox";
-            this.overVoltageGroupBox.Size = new System.Drawing.Size(568, 487);
-            this.overVoltageGroupBox.TabIndex = 0;
-            this.overVoltageGroupBox.TabStop = false;
-            this.overVoltageGroupBox.Text = "Log";
+            this.logGroupBox.Controls.Add(this.LogCopiedLabel);
+            this.logGroupBox.Controls.Add(this.LogText);
+            this.logGroupBox.Location = new System.Drawing.Point(9, 6);
+            this.logGroupBox.Name = "logGroupBox";
+            this.logGroupBox.Size = new System.Drawing.Size(568, 487);
+            this.logGroupBox.TabIndex = 0;
+            this.logGroupBox.TabStop = false;
+            this.logGroupBox.Text = "Log";
             // 
             // LogCopiedLabel
             // 
@@ -111,13 +111,13 @@ namespace VpxConfigurator.UserInterface
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.checkMarkControl);
             this.Controls.Add(this.update);
-            this.Controls.Add(this.overVoltageGroupBox);
+            this.Controls.Add(this.logGroupBox);
             this.Name = "LogControl";
             this.Size = new System.Drawing.Size(595, 505);
             this.Tag = "LogControl";
             this.VisibleChanged += new System.EventHandler(this.visibleChanged);
-            this.overVoltageGroupBox.ResumeLayout(false);
-            this.overVoltageGroupBox.PerformLayout();
+            this.logGroupBox.ResumeLayout(false);
+            this.logGroupBox.PerformLayout();
             this.ResumeLayout(false);
         }
     

@@ -34,7 +34,7 @@ namespace VpxConfigurator.UserInterface
             this.systemConfigurationButton = new System.Windows.Forms.ToolStripButton();
             this.wigWagConfigurationButton = new System.Windows.Forms.ToolStripButton();
             this.pitchTrimConfigurationButton = new System.Windows.Forms.ToolStripButton();
-            this.rollTrimConfiguraitonButton = new System.Windows.Forms.ToolStripButton();
+            this.rollTrimConfigurationButton = new System.Windows.Forms.ToolStripButton();
             this.flapsConfigurationButton = new System.Windows.Forms.ToolStripButton();
             this.deviceStatusButton = new System.Windows.Forms.ToolStripButton();
             this.systemStatusButton = new System.Windows.Forms.ToolStripButton();
@@ -53,7 +53,7 @@ namespace VpxConfigurator.UserInterface
             this.systemConfigurationButton,
             this.wigWagConfigurationButton,
             this.pitchTrimConfigurationButton,
-            this.rollTrimConfiguraitonButton,
+            this.rollTrimConfigurationButton,
             this.flapsConfigurationButton,
             this.deviceStatusButton,
             this.systemStatusButton,
@@ -117,17 +117,17 @@ namespace VpxConfigurator.UserInterface
             this.pitchTrimConfigurationButton.Text = "Pitch Trim Configuration";
             this.pitchTrimConfigurationButton.Click += new System.EventHandler(this.navigationChanged);
             // 
-            // rollTrimConfiguraitonButton
+            // rollTrimConfigurationButton
             // 
-            this.rollTrimConfiguraitonButton.CheckOnClick = true;
-            this.rollTrimConfiguraitonButton.Image = ((System.Drawing.Image)(resources.GetObject("rollTrimConfiguraitonButton.Image")));
-            this.rollTrimConfiguraitonButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.rollTrimConfiguraitonButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.rollTrimConfiguraitonButton.Name = "rollTrimConfiguraitonButton";
-            this.rollTrimConfiguraitonButton.Size = new System.Drawing.Size(167, 20);
-            this.rollTrimConfiguraitonButton.Tag = "RollTrimControl";
-            this.rollTrimConfiguraitonButton.Text = "Roll Trim Configuration";
-            this.rollTrimConfiguraitonButton.Click += new System.EventHandler(this.navigationChanged);
+            this.rollTrimConfigurationButton.CheckOnClick = true;
+            this.rollTrimConfigurationButton.Image = ((System.Drawing.Image)(resources.GetObject("rollTrimConfigurationButton.Image")));
+            this.rollTrimConfigurationButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.rollTrimConfigurationButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.rollTrimConfigurationButton.Name = "rollTrimConfigurationButton";
+            this.rollTrimConfigurationButton.Size = new System.Drawing.Size(167, 20);
+            this.rollTrimConfigurationButton.Tag = "RollTrimControl";
+            this.rollTrimConfigurationButton.Text = "Roll Trim Configuration";
+            this.rollTrimConfigurationButton.Click += new System.EventHandler(this.navigationChanged);
             // 
             // flapsConfigurationButton
             // 
@@ -221,7 +221,7 @@ namespace VpxConfigurator.UserInterface
         private System.Windows.Forms.ToolStripButton systemConfigurationButton;
         private System.Windows.Forms.ToolStripButton wigWagConfigurationButton;
         private System.Windows.Forms.ToolStripButton pitchTrimConfigurationButton;
-        private System.Windows.Forms.ToolStripButton rollTrimConfiguraitonButton;
+        private System.Windows.Forms.ToolStripButton rollTrimConfigurationButton;
         private System.Windows.Forms.ToolStripButton flapsConfigurationButton;
         private System.Windows.Forms.ToolStripButton deviceStatusButton;
         private System.Windows.Forms.ToolStripButton systemStatusButton;

@@ -18,7 +18,7 @@ namespace VpxConfigurator.UserInterface
             _buttons.Add(systemConfigurationButton);
             _buttons.Add(wigWagConfigurationButton);
             _buttons.Add(pitchTrimConfigurationButton);
-            _buttons.Add(rollTrimConfiguraitonButton);
+            _buttons.Add(rollTrimConfigurationButton);
             _buttons.Add(flapsConfigurationButton);
             _buttons.Add(deviceStatusButton);
             _buttons.Add(systemStatusButton);

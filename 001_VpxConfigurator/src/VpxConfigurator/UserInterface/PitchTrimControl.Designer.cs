@@ -234,7 +234,7 @@ namespace VpxConfigurator.UserInterface
             this.downTextBox.Size = new System.Drawing.Size(195, 20);
             this.downTextBox.TabIndex = 5;
             this.downTextBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.enterKeyPress);
-            this.downTextBox.Validating += new System.ComponentModel.CancelEventHandler(this.downEnpointValidating);
+            this.downTextBox.Validating += new System.ComponentModel.CancelEventHandler(this.downEndpointValidating);
             this.downTextBox.Validated += new System.EventHandler(this.downEndpointValidated);
             // 
             // speedLabel

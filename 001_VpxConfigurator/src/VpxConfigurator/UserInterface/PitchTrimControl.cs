@@ -280,7 +280,7 @@ namespace VpxConfigurator.UserInterface
             }
         }
 
-        private void downEnpointValidating(object sender, CancelEventArgs e)
+        private void downEndpointValidating(object sender, CancelEventArgs e)
         {
             String errorMsg;
             if (positionValid(downTextBox.Text, out errorMsg) == false)
@@ -332,8 +332,8 @@ namespace VpxConfigurator.UserInterface
         {
             try
             {
-                int doubleValue = Convert.ToInt32(value);
-                if (doubleValue >= 0 && doubleValue <= 255)
+                int intValue = Convert.ToInt32(value);
+                if (intValue >= 0 && intValue <= 255)
                 {
                     errorMsg = "";
                     return true;

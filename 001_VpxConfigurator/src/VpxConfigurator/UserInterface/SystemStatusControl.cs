@@ -22,7 +22,7 @@ namespace VpxConfigurator.UserInterface
         private Label label7;
         private Label label8;
         private Label systemCurrentValueLabel;
-        private Label mainBuxVoltsValueLabel;
+        private Label mainBusVoltsValueLabel;
         private Label wigWagModeValueLabel;
         private Label tempValueLabel;
         private Label auxBatteryVoltageValueLabel;
@@ -153,7 +153,7 @@ namespace VpxConfigurator.UserInterface
         private void updateStatusDisplay(SystemStatusMessage status)
         {
             systemCurrentValueLabel.Text = status.SystemCurrent.ToString();
-            mainBuxVoltsValueLabel.Text = status.MainBusVoltage.ToString();
+            mainBusVoltsValueLabel.Text = status.MainBusVoltage.ToString();
             tempValueLabel.Text = status.InternalTemperature.ToString() + " C";
             auxBatteryVoltageValueLabel.Text = status.AuxBatteryVoltage.ToString();
             starterAnnunciatorValueLabel.Text = status.StarterActive ? "On" : "Off";
@@ -286,7 +286,7 @@ namespace VpxConfigurator.UserInterface
             label7 = new Label();
             label8 = new Label();
             systemCurrentValueLabel = new Label();
-            mainBuxVoltsValueLabel = new Label();
+            mainBusVoltsValueLabel = new Label();
             wigWagModeValueLabel = new Label();
             tempValueLabel = new Label();
             auxBatteryVoltageValueLabel = new Label();
@@ -390,7 +390,7 @@ namespace VpxConfigurator.UserInterface
             tableLayoutPanel1.Controls.Add(label7, 0, 2);
             tableLayoutPanel1.Controls.Add(label8, 2, 2);
             tableLayoutPanel1.Controls.Add(systemCurrentValueLabel, 1, 0);
-            tableLayoutPanel1.Controls.Add(mainBuxVoltsValueLabel, 1, 1);
+            tableLayoutPanel1.Controls.Add(mainBusVoltsValueLabel, 1, 1);
             tableLayoutPanel1.Controls.Add(wigWagModeValueLabel, 1, 2);
             tableLayoutPanel1.Controls.Add(tempValueLabel, 3, 0);
             tableLayoutPanel1.Controls.Add(auxBatteryVoltageValueLabel, 3, 1);
@@ -497,16 +497,16 @@ namespace VpxConfigurator.UserInterface
             systemCurrentValueLabel.TabIndex = 8;
             systemCurrentValueLabel.Text = "0.0";
             // 
-            // mainBuxVoltsValueLabel
+            // mainBusVoltsValueLabel
             // 
-            mainBuxVoltsValueLabel.Anchor = AnchorStyles.Left;
-            mainBuxVoltsValueLabel.AutoSize = true;
-            mainBuxVoltsValueLabel.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-            mainBuxVoltsValueLabel.Location = new Point(130, 52);
-            mainBuxVoltsValueLabel.Name = "mainBuxVoltsValueLabel";
-            mainBuxVoltsValueLabel.Size = new Size(22, 13);
-            mainBuxVoltsValueLabel.TabIndex = 9;
-            mainBuxVoltsValueLabel.Text = "0.0";
+            mainBusVoltsValueLabel.Anchor = AnchorStyles.Left;
+            mainBusVoltsValueLabel.AutoSize = true;
+            mainBusVoltsValueLabel.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            mainBusVoltsValueLabel.Location = new Point(130, 52);
+            mainBusVoltsValueLabel.Name = "mainBusVoltsValueLabel";
+            mainBusVoltsValueLabel.Size = new Size(22, 13);
+            mainBusVoltsValueLabel.TabIndex = 9;
+            mainBusVoltsValueLabel.Text = "0.0";
             // 
             // wigWagModeValueLabel
             // 
