@@ -82,7 +82,7 @@ namespace VpxConfigurator.Connection
 
                 foreach (string ip in ipArray)
                 {
-                    if (ip.Contains("192.168.0"))
+                    if (ip.Contains(IpAddress.AddressSpace))
                     {
                         Logger.Log(LogLevel.DEBUG, "found IP address " + ip + " on nic " + nic);
 
@@ -127,7 +127,7 @@ namespace VpxConfigurator.Connection
             {
                 _nicProfile = new NicProfile(nic);
 
-                WmiHelper.SetIP(nic, "192.168.0.50", "255.255.255.0", "192.168.0.1", "192.168.0.1");
+                WmiHelper.SetIP(nic, IpAddress.User, IpAddress.Subnet, IpAddress.Gateway, IpAddress.Dns);
 
                 // we need to wait for the IP address to take affect
                 Thread.Sleep(5000);

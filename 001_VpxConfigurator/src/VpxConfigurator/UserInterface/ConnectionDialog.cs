@@ -587,7 +587,7 @@ namespace VpxConfigurator.UserInterface
 
             if (_ipAddressString.Contains(".51"))
             {
-                IpAddress.VPX = "192.168.0.51";
+                IpAddress.VPX = IpAddress.VpxDefault;
             }
             else if (_ipAddressString.Contains(".52"))
             {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VpxConfigurator.Connection;
+using VpxLink;
 using VpxLink.Message;
 
 namespace VpxConfigurator.UserInterface
@@ -239,7 +240,7 @@ namespace VpxConfigurator.UserInterface
 
         private void updateSwitchDisplay(SystemStatusMessage status)
         {
-            for (int i = 0; i < 16; i++)
+            for (int i = 0; i < Constants.NumberOfSwitches; i++)
             {
                 Label display = _switches[i];
                 display.Text = status.isSwitchOn(i) ? "On" : "Off";
