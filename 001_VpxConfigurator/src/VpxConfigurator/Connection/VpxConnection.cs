@@ -337,8 +337,7 @@ namespace VpxConfigurator.Connection
             {
                 Logger.Log(LogLevel.ERROR, e.ToString());
 
-                VpxLink.ConfigurationError returnValue = ConfigurationError.ConnectionError;
-                return returnValue;
+                return ConfigurationError.ConnectionError;
             }
         }
 
@@ -623,7 +622,7 @@ namespace VpxConfigurator.Connection
             config.BreakerValue = msg.Breaker;
             config.OverspeedPosition = msg.OverSpeedPosition;
             config.MaxSpeed = msg.MaxSpeed;
-            config.EndDuration = ((float)msg.EndDuration) / 10f;
+            config.EndDuration = msg.EndDuration / 10f;
             _configurationCache.FlapConfiguration = config;
 
             if ((this.SoftwareMajorVersion > 1 || (this.SoftwareMajorVersion == 1 && this.SoftwareMinorVersion > 0)) && this.HardwareVersion > 1)     // firmware 1.1 or later

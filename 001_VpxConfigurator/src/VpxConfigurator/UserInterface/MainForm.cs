@@ -779,7 +779,7 @@ namespace VpxConfigurator.UserInterface
             {
                 byte b = (byte)fileStream.ReadByte();
 
-                if ((b == (byte)0xff) || (b == -1))
+                if ((b == 0xff) || (b == -1))
                 {
                     // Terminate on end of file
                     break;
