@@ -73,7 +73,7 @@ namespace VpxConfigurator.UserInterface
             connect(LinkType.Serial);
         }
 
-        private void connectMock(object send, EventArgs e)
+        private void connectMock(object sender, EventArgs e)
         {
             Logger.Log(LogLevel.INFO, "connect mock");
             connect(LinkType.Mock);
@@ -701,7 +701,7 @@ namespace VpxConfigurator.UserInterface
             customerMinor = customerMinor.Substring(0, pos + 1);
 
 
-            string customerOther = "_"+customerMajor+customerMinor;
+            string partialName = "_"+customerMajor+customerMinor;
 
             DirectoryInfo directoryInfo;
             FileInfo[] fileInfo;
@@ -732,14 +732,14 @@ namespace VpxConfigurator.UserInterface
                         break;
 
                     case SystemType.VpxPro:
-                        string PROCompare = "pro"+ customerOther;
+                        string PROCompare = "pro"+ partialName;
                         if (fileInfo[i].Name.ToLower().Contains(PROCompare))
                         {
                             return fileInfo[i].Name;
                         }
                         break;
                     case SystemType.VpxSport:
-                        string SPORTCompare = "sport" + customerOther;
+                        string SPORTCompare = "sport" + partialName;
                         if (fileInfo[i].Name.ToLower().Contains(SPORTCompare))
                         {
                             return fileInfo[i].Name;
