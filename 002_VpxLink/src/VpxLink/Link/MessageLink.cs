@@ -372,7 +372,7 @@ namespace VpxLink.Link
 				} 
 				else 
 				{
-					Console.WriteLine ("checksum failed (MINOR=" + header [3] + ")");
+					Console.WriteLine ("checksum failed (MINOR=" + header [IMessage.IndexMinor] + ")");
 				}
 
 				return null;

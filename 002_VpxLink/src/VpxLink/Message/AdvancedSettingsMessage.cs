@@ -13,14 +13,14 @@ namespace VpxLink.Message
         private byte[] reserved = new byte[14];
 
         public AdvancedSettingsMessage() :
-            base(17, 10, EndPointType.Unknown)
+            base(AdvancedSettingsMajor, AdvancedSettingsMinor, EndPointType.Unknown)
         {
             _dataLength = AdvancedSettingsMessage.DataLength;
             _query = false;
         }
 
         public AdvancedSettingsMessage(EndPointType destination, bool query, bool continuousFlaps, bool flapReflex, bool flapSlowRetract, bool highRpm) :
-            base(17, 10, destination)
+            base(AdvancedSettingsMajor, AdvancedSettingsMinor, destination)
         {
             _dataLength = AdvancedSettingsMessage.DataLength;
             _query = query;

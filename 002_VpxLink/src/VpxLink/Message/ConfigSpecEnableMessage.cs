@@ -13,7 +13,7 @@ namespace VpxLink.Message
         }
 
         public ConfigSpecEnableMessage()
-            : base(17, 11, EndPointType.Unknown)
+            : base(ConfigSpecEnableMajor, ConfigSpecEnableMinor, EndPointType.Unknown)
         {
             _dataLength = DataLength;
             _enable = false;
@@ -21,7 +21,7 @@ namespace VpxLink.Message
         }
 
         public ConfigSpecEnableMessage(EndPointType destination, Boolean Enable) :
-            base(17, 11, destination)
+            base(ConfigSpecEnableMajor, ConfigSpecEnableMinor, destination)
         {
             _dataLength = DataLength;
             _enable = Enable;

@@ -13,12 +13,12 @@ namespace VpxLink.Message
             }
         }
 
-        public DebugMessage() : base(SystemGroup, 0xFE, EndPointType.Unknown)
+        public DebugMessage() : base(LogMajor, LogMinor, EndPointType.Unknown)
         {
             _logMessage = "";
         }
 
-        public DebugMessage(EndPointType destination, string message) : base(SystemGroup, 0xFE, destination)
+        public DebugMessage(EndPointType destination, string message) : base(LogMajor, LogMinor, destination)
         {
             _logMessage = message;
             _dataLength = message == null ? 0 : message.Length;

@@ -12,14 +12,14 @@ namespace VpxLink.Message
 
 
         public DeviceNameQueryMessage() :
-            base(17, 8, EndPointType.Unknown)
+            base(DeviceNameQueryMajor, DeviceNameQueryMinor, EndPointType.Unknown)
         {
            _dataLength = DataLength;
             _id = CircuitId.Unknown;
         }
 
         public DeviceNameQueryMessage(EndPointType destination, CircuitId id ) :
-            base(17, 8, destination)
+            base(DeviceNameQueryMajor, DeviceNameQueryMinor, destination)
         {
             _dataLength = DataLength;
             _id = id;

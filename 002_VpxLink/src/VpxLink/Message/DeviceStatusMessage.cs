@@ -13,7 +13,7 @@ public class DeviceStatusMessage : StatusMessage
     private Int16[] _deviceCurrent = new Int16[31]; // Amperes
 
     public DeviceStatusMessage() :
-        base(18, 1, EndPointType.Unknown)
+        base(DeviceStatusMajor, DeviceStatusMinor, EndPointType.Unknown)
     {
         _dataLength = DataLength;
     }

@@ -5,14 +5,14 @@ namespace VpxLink.Message
 		public const int DataLength = 1;
 
 		public EepromEraseMessage ()
-			: base(EepromEraseMajor, 3, EndPointType.Unknown)
+			: base(EepromEraseMajor, EepromEraseMinor, EndPointType.Unknown)
 		{
             _dataLength = DataLength;
 			_responseCode = 0;
 		}
 
 		public EepromEraseMessage(EndPointType destination, byte ackFlag)
-			: base(EepromEraseMajor, 3, destination)
+			: base(EepromEraseMajor, EepromEraseMinor, destination)
 		{
 			_dataLength = DataLength;
 			_responseCode = ackFlag;

@@ -15,7 +15,7 @@ namespace VpxLink.Message
 		private const int RpmValidBit = 3;
 		
 		public ExternalDataMessage ()
-			: base(ExtDataMajor, 0, EndPointType.Unknown)
+			: base(ExtDataMajor, ExtDataMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 		}

@@ -12,7 +12,7 @@ namespace VpxLink.Message
 		private CircuitFault[] faults = new CircuitFault[31];
 			
 		public FaultStatusMessage() 
-            : base(18, 3, EndPointType.Unknown)
+            : base(FaultStatusMajor, FaultStatusMinor, EndPointType.Unknown)
 		{
 			_dataLength = FaultStatusMessage.DataLength;
 			

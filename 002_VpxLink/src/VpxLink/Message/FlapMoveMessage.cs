@@ -8,7 +8,7 @@ namespace VpxLink.Message
         private FlapDirection _direction;
 		
 		public FlapMoveMessage() 
-            : base(FlapMoveMajor, 2, EndPointType.Unknown)
+            : base(FlapMoveMajor, FlapMoveMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 			_power = false;
@@ -16,7 +16,7 @@ namespace VpxLink.Message
 		}
         
         public FlapMoveMessage(EndPointType destination, bool power, FlapDirection direction) 
-			: base(FlapMoveMajor, 2, destination)
+			: base(FlapMoveMajor, FlapMoveMinor, destination)
         {
 			_dataLength = DataLength;
 			_power = power;

@@ -323,7 +323,7 @@ namespace VpxLink.Message
 
         /// <summary> Constructs a new FlapSpecMessage.</summary>
         public FlapSpecMessage()
-            : base(17, 3, EndPointType.Unknown)
+            : base(FlapSpecMajor, FlapSpecMinor, EndPointType.Unknown)
         {
             _dataLength = 11;
             _upEndpoint = 0;
@@ -338,7 +338,7 @@ namespace VpxLink.Message
 
         /// <summary> Constructs a new FlapSpecMessage.</summary>
         public FlapSpecMessage(EndPointType destination, FlapType type, bool enabled, bool reversePolarity, int upEndpoint, int downEndpoint, int midPoint1, int midPoint2, int breaker, int overSpeedPosition, int maxSpeed, int endDuration)
-            : base(17, 3, destination)
+            : base(FlapSpecMajor, FlapSpecMinor, destination)
         {
             _dataLength = 11;
 

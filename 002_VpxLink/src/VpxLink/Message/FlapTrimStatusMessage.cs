@@ -40,7 +40,7 @@ namespace VpxLink.Message
 		private int _rollTrimDown;
 		private int _rollTrimNeutral;
 
-		public FlapTrimStatusMessage() : base(StatusGroup, 0x02, EndPointType.Unknown)
+		public FlapTrimStatusMessage() : base(FlapTrimStatusMajor, FlapTrimStatusMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 		}

@@ -4,9 +4,9 @@ namespace VpxLink.Message
     {
 		private static void setHeader(IMessage msg, byte[] header)
 		{
-			msg.Count = header[4];
-			msg.Source = (EndPointType)header[5];
-			msg.Destination = (EndPointType)header[6];
+			msg.Count = header[IMessage.IndexCount];
+			msg.Source = (EndPointType)header[IMessage.IndexSource];
+			msg.Destination = (EndPointType)header[IMessage.IndexDestintation];
 		}
 
 		public static IMessage buildMessage(byte[] header, byte[] data)
@@ -39,22 +39,22 @@ namespace VpxLink.Message
 
         public static IMessage buildSystemMessage(byte[] header, byte[] data)
         {
-            if( header[IMessage.IndexMinor] == 0x00) {
+            if( header[IMessage.IndexMinor] == IMessage.PingMinor) {
                 PingMessage msg = new PingMessage(); 
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if( header[IMessage.IndexMinor] == 0x01) {
+            } else if( header[IMessage.IndexMinor] == IMessage.VersionMessageMinor) {
                 VersionMessage msg = new VersionMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if( header[IMessage.IndexMinor] == 0xfe) {
+            } else if( header[IMessage.IndexMinor] == IMessage.LogMinor) {
 				DebugMessage msg = new DebugMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if( header[IMessage.IndexMinor] == 0x03) {
+            } else if( header[IMessage.IndexMinor] == IMessage.EepromEraseMinor) {
 				EepromEraseMessage msg = new EepromEraseMessage();
                 setHeader(msg, header);
                 msg.setData(data);
@@ -67,52 +67,52 @@ namespace VpxLink.Message
 
         public static IMessage buildDeviceMessage(byte[] header, byte[] data)
         {
-            if (header[IMessage.IndexMinor] == 0x06) {
+            if (header[IMessage.IndexMinor] == IMessage.SpecAckMinor) {
                 IMessage msg = new SpecAckMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x00) {
+            } else if (header[IMessage.IndexMinor] == IMessage.DeviceSpecMinor) {
                 IMessage msg = new DeviceSpecMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x09) {
+            } else if (header[IMessage.IndexMinor] == IMessage.DeviceEnableMinor) {
                 IMessage msg = new DeviceEnableMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x07) {
+            } else if (header[IMessage.IndexMinor] == IMessage.DeviceNameMinor) {
                 IMessage msg = new DeviceNameMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x08) {
+            } else if (header[IMessage.IndexMinor] == IMessage.DeviceNameQueryMinor) {
                 IMessage msg = new DeviceNameQueryMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if( header[IMessage.IndexMinor] == 0x01) {
+            } else if( header[IMessage.IndexMinor] == IMessage.SystemSpecMinor) {
                 IMessage msg = new SystemSpecMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x04) {
+            } else if (header[IMessage.IndexMinor] == IMessage.WigWagSpecMinor) {
                 IMessage msg = new WigWagSpecMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x02) {
+            } else if (header[IMessage.IndexMinor] == IMessage.TrimSpecMinor) {
                 IMessage msg = new TrimSpecMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x03) {
+            } else if (header[IMessage.IndexMinor] == IMessage.FlapSpecMinor) {
                 IMessage msg = new FlapSpecMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x0A) {
+            } else if (header[IMessage.IndexMinor] == IMessage.AdvancedSettingsMinor) {
                 IMessage msg = new AdvancedSettingsMessage();
                 setHeader(msg, header);
                 msg.setData(data);
@@ -124,7 +124,7 @@ namespace VpxLink.Message
 
         public static IMessage buildPowerMessage(byte[] header, byte[] data)
         {
-            if (header[IMessage.IndexMinor] == 0x03) {
+            if (header[IMessage.IndexMinor] == IMessage.WigWagModeMinor) {
                 WigWagModeMessage msg = new WigWagModeMessage();
                 setHeader(msg, header);
                 msg.setData(data);
@@ -136,22 +136,22 @@ namespace VpxLink.Message
 
         public static IMessage buildStatusMessage(byte[] header, byte[] data)
         {
-            if (header[IMessage.IndexMinor] == 0x01) {
+            if (header[IMessage.IndexMinor] == IMessage.DeviceStatusMinor) {
                 IMessage msg = new DeviceStatusMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x02) {
+            } else if (header[IMessage.IndexMinor] == IMessage.FlapTrimStatusMinor) {
                 IMessage msg = new FlapTrimStatusMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x03) {
+            } else if (header[IMessage.IndexMinor] == IMessage.FaultStatusMinor) {
                 IMessage msg = new FaultStatusMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x00) {
+            } else if (header[IMessage.IndexMinor] == IMessage.SystemStatusMinor) {
                 IMessage msg = new SystemStatusMessage();
                 setHeader(msg, header);
                 msg.setData(data);
@@ -163,13 +163,13 @@ namespace VpxLink.Message
 
 		public static IMessage buildExternalDataMessage(byte[] header, byte[] data)
         {
-            if (header[IMessage.IndexMinor] == 0x00) {
+            if (header[IMessage.IndexMinor] == IMessage.ExtDataMinor) {
                 ExternalDataMessage msg = new ExternalDataMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
             }
-            else if (header[IMessage.IndexMinor] == 0x03) {
+            else if (header[IMessage.IndexMinor] == IMessage.Vp200SystemStatusMinor) {
                 Vp200SystemStatusMessage msg = new Vp200SystemStatusMessage();
                 setHeader(msg, header);
                 msg.setData(data);
@@ -180,32 +180,32 @@ namespace VpxLink.Message
 
         public static IMessage buildTesterMessage(byte[] header, byte[] data)
         {
-            if( header[IMessage.IndexMinor] == 0x02) {
+            if( header[IMessage.IndexMinor] == IMessage.TestStatusMinor) {
                 IMessage msg = new TestStatusMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x03) {
+            } else if (header[IMessage.IndexMinor] == IMessage.TestPinShortMinor) {
                 IMessage msg = new PinShortMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x04) {
+            } else if (header[IMessage.IndexMinor] == IMessage.TestTrimShortMinor) {
                 IMessage msg = new TrimShortMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x05) {
+            } else if (header[IMessage.IndexMinor] == IMessage.TestFlapShortMinor) {
                 IMessage msg = new FlapShortMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x07) {
+            } else if (header[IMessage.IndexMinor] == IMessage.TestStarterShortMinor) {
                 IMessage msg = new StarterShortMessage();
                 setHeader(msg, header);
                 msg.setData(data);
                 return msg;
-            } else if (header[IMessage.IndexMinor] == 0x06) {
+            } else if (header[IMessage.IndexMinor] == IMessage.TestBatteryContactorShortMinor) {
                 IMessage msg = new BatteryContactorShortMessage();
                 setHeader(msg, header);
                 msg.setData(data);

@@ -7,13 +7,13 @@ namespace VpxLink.Message
 		public const int DataLength = 4;
 
 		public PinControlMessage ()
-			: base(TestPinControlMajor, 1, EndPointType.Unknown)
+			: base(TestPinControlMajor, TestPinControlMinor, EndPointType.Unknown)
 		{
             _dataLength = DataLength;
 		}
 
 		public PinControlMessage (EndPointType destination, McuPort port, byte pin, bool power, byte duration)
-			: base(TestPinControlMajor, 1, destination)
+			: base(TestPinControlMajor, TestPinControlMinor, destination)
 		{
             _dataLength = DataLength;
 			_port = port;

@@ -13,13 +13,13 @@ namespace VpxLink.Message
         private Int32 _current;
         private bool _pass;
 
-        public PinShortMessage() : base(48, 3, EndPointType.Unknown)
+        public PinShortMessage() : base(TestPinShortMajor, TestPinShortMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;			
 		}
 
         public PinShortMessage(EndPointType destination, McuPort port, byte pin, byte adc)
-            : base(48, 3, destination)
+            : base(TestPinShortMajor, TestPinShortMinor, destination)
         {
             _dataLength = DataLength;	        
             _port = port;
@@ -28,7 +28,7 @@ namespace VpxLink.Message
         }
 
         public PinShortMessage(EndPointType destination, McuPort port, byte pin, byte adc, byte adcChip)
-            : base(48, 3, destination)
+            : base(TestPinShortMajor, TestPinShortMinor, destination)
         {
             _dataLength = DataLength;
             _port = port;

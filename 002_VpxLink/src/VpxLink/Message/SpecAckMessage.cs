@@ -22,7 +22,7 @@ namespace VpxLink.Message
             set { _errorCode = value; }
         }
 
-        public SpecAckMessage() : base(17, 6, EndPointType.Unknown)
+        public SpecAckMessage() : base(SpecAckMajor, SpecAckMinor, EndPointType.Unknown)
         {
             _dataLength = DataLength;
             _circuitId = VpxLink.CircuitId.Flaps;
@@ -30,7 +30,7 @@ namespace VpxLink.Message
         }
 
         public SpecAckMessage(EndPointType destination, CircuitId circuitId, int errorCode) :
-            base(17, 6, destination)
+            base(SpecAckMajor, SpecAckMinor, destination)
         {
             _dataLength = DataLength;
             _circuitId = circuitId;

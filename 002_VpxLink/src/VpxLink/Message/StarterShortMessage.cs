@@ -12,13 +12,13 @@ namespace VpxLink.Message
         private Int32 _current;
         private bool _pass;
 
-        public StarterShortMessage() : base(48, 7, EndPointType.Unknown)
+        public StarterShortMessage() : base(TestStarterShortMajor, TestStarterShortMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;			
 		}
 
         public StarterShortMessage(EndPointType destination, McuPort port, byte pin, byte adc)
-            : base(48, 7, destination)
+            : base(TestStarterShortMajor, TestStarterShortMinor, destination)
         {
             _dataLength = DataLength;	        
             _port = port;

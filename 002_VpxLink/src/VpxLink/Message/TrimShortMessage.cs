@@ -13,12 +13,12 @@ namespace VpxLink.Message
 		private int _current;
 		private bool _pass;
 
-		public TrimShortMessage() : base(TesterGroup, 0x04, EndPointType.Unknown)
+		public TrimShortMessage() : base(TestTrimShortMajor, TestTrimShortMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 		}
 
-		public TrimShortMessage( EndPointType destination, byte type, McuPort port, byte pin, byte adc) : base(TesterGroup, 0x04, destination)
+		public TrimShortMessage( EndPointType destination, byte type, McuPort port, byte pin, byte adc) : base(TestTrimShortMajor, TestTrimShortMinor, destination)
 		{
 			_dataLength = DataLength;
 

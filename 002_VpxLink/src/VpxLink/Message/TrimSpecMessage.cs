@@ -268,7 +268,7 @@ namespace VpxLink.Message
 
         /// <summary> Constructs a new TrimSpecMessage with default values.</summary>
         public TrimSpecMessage()
-            : base(17, 2, EndPointType.Unknown)
+            : base(TrimSpecMajor, TrimSpecMinor, EndPointType.Unknown)
         {
             _dataLength = 7;
             _upEndpoint = 0;
@@ -280,7 +280,7 @@ namespace VpxLink.Message
 
         /// <summary> Constructs a new TrimSpecMessage.</summary>
         public TrimSpecMessage(EndPointType destination, TrimType type, bool enabled, bool reversePolarity, int upEndpoint, int downEndpoint, int neutralPoint, int power, int speed)
-            : base(17, 2, destination)
+            : base(TrimSpecMajor, TrimSpecMinor, destination)
         {
             _dataLength = 7;
 

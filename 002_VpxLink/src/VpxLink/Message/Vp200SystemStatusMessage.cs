@@ -54,7 +54,7 @@ namespace VpxLink.Message
 
 
         public Vp200SystemStatusMessage() 
-            : base(21, 3, EndPointType.Unknown)
+            : base(Vp200SystemStatusMajor, Vp200SystemStatusMinor, EndPointType.Unknown)
         {
             _dataLength = Vp200SystemStatusMessage.DataLength;
         }

@@ -38,7 +38,7 @@ namespace VpxLink.Message
 
         /// <summary> Constructs a new WigWagModeMessage</summary>
         public WigWagModeMessage()
-            : base(19, 3, EndPointType.Unknown)
+            : base(WigWagModeMajor, WigWagModeMinor, EndPointType.Unknown)
         {
             _dataLength = 1;
             _wigWagMode = WigWagMode.Auto;
@@ -46,7 +46,7 @@ namespace VpxLink.Message
 
         /// <summary> Constructs a new WigWagModeMessage</summary>
         public WigWagModeMessage(EndPointType destination, WigWagMode wigWagMode)
-            : base(19, 3, destination)
+            : base(WigWagModeMajor, WigWagModeMinor, destination)
         {
             _dataLength = 1;
             _wigWagMode = wigWagMode;

@@ -10,7 +10,7 @@ namespace VpxLink.Message
 		private int _warmUpPeriod;
 		private int _speed;
 
-		public WigWagSpecMessage() : base( DeviceGroup, 0x04, EndPointType.Unknown)
+		public WigWagSpecMessage() : base( WigWagSpecMajor, WigWagSpecMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
 		    _device1 = CircuitId.NoCircuit;
@@ -19,7 +19,7 @@ namespace VpxLink.Message
 			_speed = 0;
 		}
 
-		public WigWagSpecMessage( EndPointType destination, CircuitId device1, CircuitId device2, int warmUpPeriod, int speed) : base( DeviceGroup, 0x04, destination)
+		public WigWagSpecMessage( EndPointType destination, CircuitId device1, CircuitId device2, int warmUpPeriod, int speed) : base( WigWagSpecMajor, WigWagSpecMinor, destination)
 	    {
 			_dataLength = DataLength;
 			_device1 = device1;
