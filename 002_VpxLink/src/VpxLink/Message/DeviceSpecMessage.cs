@@ -27,7 +27,7 @@ namespace VpxLink.Message
         public DeviceSpecMessage()
             : base(DeviceSpecMajor, ProtocolId, EndPointType.Unknown)
         {
-            _dataLength = 4;
+            _dataLength = DataLength;
             _circuitId = CircuitId.Flaps;
             _breakerValue = 2;
             _switchId = SwitchId.AlwaysOff;
@@ -41,7 +41,7 @@ namespace VpxLink.Message
             bool currentFault)
             : base(DeviceSpecMajor, ProtocolId, destination)
         {
-            _dataLength = 4;
+            _dataLength = DataLength;
             _circuitId = circuitId;
             _breakerValue = breakerValue;
             _switchId = switchValue;
@@ -74,7 +74,7 @@ namespace VpxLink.Message
 
         public override byte[] getData()
         {
-            byte[] data = new byte[4];
+            byte[] data = new byte[DataLength];
 
             data[(int)DeviceSpecMessageOffset.CircuitId] = (byte)CircuitId;
             data[(int)DeviceSpecMessageOffset.BreakerValue] = (byte)BreakerValue;

@@ -56,7 +56,7 @@ namespace VpxLink.Message
 			}
 
 			var value = data[0];
-			if (value >= 31) {
+			if (value >= Constants.NumberOfCircuits) {
 				// overun; make it Unknown
 				_id = VpxLink.CircuitId.Unknown;
 				return;

@@ -10,7 +10,7 @@ public class DeviceStatusMessage : StatusMessage
     private const int BitFieldSize = 4; // bytes
 
     private BitArray _deviceState = new BitArray(32); // Device(s) that are ON
-    private Int16[] _deviceCurrent = new Int16[31]; // Amperes
+    private Int16[] _deviceCurrent = new Int16[Constants.NumberOfCircuits]; // Amperes
 
     public DeviceStatusMessage() :
         base(DeviceStatusMajor, DeviceStatusMinor, EndPointType.Unknown)
@@ -31,7 +31,7 @@ public class DeviceStatusMessage : StatusMessage
         data[3] = bitArray[3];
 
         // device currents
-        for (int i = 0; i < 31; i++)
+        for (int i = 0; i < Constants.NumberOfCircuits; i++)
         {
             byte[] current = new byte[2];
             current = BitConverter.GetBytes(_deviceCurrent[i]);
@@ -54,7 +54,7 @@ public class DeviceStatusMessage : StatusMessage
         _deviceState = new BitArray(tempBuffer);
 
         // device currents
-        for (int i = 0; i < 31; i++)
+        for (int i = 0; i < Constants.NumberOfCircuits; i++)
         {
             tempBuffer = new byte[2];
             Array.Copy(data, i * 2 + BitFieldSize, tempBuffer, 0, 2);

@@ -20,7 +20,7 @@ namespace VpxLink.Message
 
 		public override byte[] getData()
 		{
-			byte[] data = new byte[1];
+			byte[] data = new byte[DataLength];
 			data[0] = _responseCode;
 			return data;
 		}

@@ -9,14 +9,14 @@ namespace VpxLink.Message
 		public const int DataLength = 35;
 		
 		private BitArray _faultStatus = new BitArray(32);
-		private CircuitFault[] faults = new CircuitFault[31];
+		private CircuitFault[] faults = new CircuitFault[Constants.NumberOfCircuits];
 			
 		public FaultStatusMessage() 
             : base(FaultStatusMajor, FaultStatusMinor, EndPointType.Unknown)
 		{
 			_dataLength = FaultStatusMessage.DataLength;
 			
-			for(int i=0; i<31; i++)
+			for(int i=0; i<Constants.NumberOfCircuits; i++)
 			{
 				CircuitFault fault = new CircuitFault((CircuitId)i, FaultCode.None);
 				faults[i] = fault;
@@ -37,7 +37,7 @@ namespace VpxLink.Message
 			data[index++]= fs[2];
 			data[index++]= fs[3];
 			
-			for(int i=0; i<31; i++)
+			for(int i=0; i<Constants.NumberOfCircuits; i++)
 			{
 				data[index++]=(byte)faults[i].Code;
 			}
@@ -57,7 +57,7 @@ namespace VpxLink.Message
 			
 			int i, offset = 4;
 			
-			for(i=0; i<31; i++)
+			for(i=0; i<Constants.NumberOfCircuits; i++)
 			{
 				CircuitFault fault = new CircuitFault((CircuitId)i, (FaultCode)data[offset++]);
 				faults[i] = fault;

@@ -325,7 +325,7 @@ namespace VpxLink.Message
         public FlapSpecMessage()
             : base(FlapSpecMajor, FlapSpecMinor, EndPointType.Unknown)
         {
-            _dataLength = 11;
+            _dataLength = DataLength;
             _upEndpoint = 0;
             _downEndpoint = 255;
             _midPoint1 = 0;
@@ -340,7 +340,7 @@ namespace VpxLink.Message
         public FlapSpecMessage(EndPointType destination, FlapType type, bool enabled, bool reversePolarity, int upEndpoint, int downEndpoint, int midPoint1, int midPoint2, int breaker, int overSpeedPosition, int maxSpeed, int endDuration)
             : base(FlapSpecMajor, FlapSpecMinor, destination)
         {
-            _dataLength = 11;
+            _dataLength = DataLength;
 
             _flags.Set(FlapMomentaryBit, (type == FlapType.Position));
             _flags.Set(FlapEnableBit, enabled);

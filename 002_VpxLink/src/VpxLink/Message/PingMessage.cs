@@ -16,14 +16,14 @@ namespace VpxLink.Message
         public PingMessage()
             : base(PingMajor, ProtocolId, EndPointType.Unknown)
         {
-            _dataLength = 1;
+            _dataLength = DataLength;
             _responseCode = 0;
         }
 
         public PingMessage(EndPointType destination, byte ackFlag)
             : base(PingMajor, ProtocolId, destination)
         {
-            _dataLength = 1;
+            _dataLength = DataLength;
             _responseCode = ackFlag;
         }
 

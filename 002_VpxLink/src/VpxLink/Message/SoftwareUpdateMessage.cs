@@ -8,13 +8,13 @@ namespace VpxLink.Message
         public SoftwareUpdateMessage()
             : base(SoftwareUpdateMajor, ProtocolId, EndPointType.Unknown)
         {
-            _dataLength = 0;
+            _dataLength = DataLength;
         }
 
         public SoftwareUpdateMessage(EndPointType destination) :
             base(SoftwareUpdateMajor, ProtocolId, destination)
         {
-            _dataLength = 0;
+            _dataLength = DataLength;
         }
 
         public override byte[] getData()

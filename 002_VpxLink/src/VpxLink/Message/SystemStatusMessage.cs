@@ -33,7 +33,7 @@ namespace VpxLink.Message
         private int _mainBusVolts;
         private int _auxBatteryVolts;
         private int _cuTemp;
-        private BitArray _switchState = new BitArray(16, false);
+        private BitArray _switchState = new BitArray(Constants.NumberOfSwitches, false);
         private BitArray _miscFlags = new BitArray(8, false);
         private BitArray _faultFlags = new BitArray(8, false);
         private int _dataIntegrityErrorCode;

@@ -270,7 +270,7 @@ namespace VpxLink.Message
         public TrimSpecMessage()
             : base(TrimSpecMajor, TrimSpecMinor, EndPointType.Unknown)
         {
-            _dataLength = 7;
+            _dataLength = DataLength;
             _upEndpoint = 0;
             _downEndpoint = 255;
             _neutralPoint = 128;
@@ -282,7 +282,7 @@ namespace VpxLink.Message
         public TrimSpecMessage(EndPointType destination, TrimType type, bool enabled, bool reversePolarity, int upEndpoint, int downEndpoint, int neutralPoint, int power, int speed)
             : base(TrimSpecMajor, TrimSpecMinor, destination)
         {
-            _dataLength = 7;
+            _dataLength = DataLength;
 
             _flags.Set(TrimTypeBit, (type == TrimType.Roll));
             _flags.Set(TrimEnableBit, enabled);

@@ -47,9 +47,9 @@ namespace VpxLink.Message
 			: base(VersionMessageMajor, VersionMessageMinor, EndPointType.Unknown)
 		{
 			_dataLength = DataLength;
-			_hardwareVersion = 2;
-			_softwareMajor = 1;
-			_softwareMinor = 1;
+			_hardwareVersion = VpxVersion.HardwareVersion;
+			_softwareMajor = VpxVersion.SoftwareVersionMajor;
+			_softwareMinor = VpxVersion.SoftwareVersionMinor;
 		}
 
 		/// <summary>

@@ -40,7 +40,7 @@ namespace VpxLink.Message
         public WigWagModeMessage()
             : base(WigWagModeMajor, WigWagModeMinor, EndPointType.Unknown)
         {
-            _dataLength = 1;
+            _dataLength = DataLength;
             _wigWagMode = WigWagMode.Auto;
         }
 
@@ -48,7 +48,7 @@ namespace VpxLink.Message
         public WigWagModeMessage(EndPointType destination, WigWagMode wigWagMode)
             : base(WigWagModeMajor, WigWagModeMinor, destination)
         {
-            _dataLength = 1;
+            _dataLength = DataLength;
             _wigWagMode = wigWagMode;
         }
 
