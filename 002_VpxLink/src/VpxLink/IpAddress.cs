@@ -9,6 +9,6 @@ public class IpAddress
     public const string Gateway = "192.168.0.1";
     public const string Dns = "192.168.0.1";
 
-    public static string VPX = "192.168.0.51";
+    public static string VPX = VpxDefault;
 }
 }

@@ -39,7 +39,7 @@ namespace VpxLink.Bootloader
         {
             this.port = port;
             this.output = output;
-            setPageSize(256);
+            setPageSize(AvrDevice.Pagesize);
             priPort = primaryPort;
             secPort = secondaryPort;
             hop = hopCode;

@@ -43,8 +43,8 @@ namespace VpxLink.Bootloader
 			Console.WriteLine("<bootloader initialized>");
 
 			AvrBootloader boot = new AvrBootloader(_port, PrimaryPort, 255, 0, _out);
-			AvrDevice atmega2560 = new AvrDevice("ATmega2560");
-			boot.setPageSize(256);
+			AvrDevice atmega2560 = new AvrDevice(AvrDevice.Mega2560);
+			boot.setPageSize(AvrDevice.Pagesize);
 			boot.BootloaderProgress += new BootloaderProgressEvent(UpdateProgress);
 
 			try

@@ -52,7 +52,7 @@ namespace VpxLink.Bootloader
 
 		public void Run()
 		{
-			AvrDevice avr = new AvrDevice("ATmega2560");
+			AvrDevice avr = new AvrDevice(AvrDevice.Mega2560);
 			initializeVpxBootloader();
 
 			// bank A bootloader - ports E, L, reset#2
@@ -60,7 +60,7 @@ namespace VpxLink.Bootloader
 			int port = 1;
 			int reset = 0;
 			AvrBootloader bootA = new AvrBootloader( _port, bank, port, reset, _out);
-			bootA.setPageSize(256);
+			bootA.setPageSize(AvrDevice.Pagesize);
 			bootA.BootloaderProgress += UpdateProgress;
 
 			// bank B bootloader - ports E, L, reset#1
@@ -68,7 +68,7 @@ namespace VpxLink.Bootloader
 			port = 255;
 			reset = 1;
 			AvrBootloader bootB = new AvrBootloader( _port, bank, port, reset, _out);
-			bootB.setPageSize(256);
+			bootB.setPageSize(AvrDevice.Pagesize);
 			bootB.BootloaderProgress += UpdateProgress;
 
 			_out.WriteLine();

@@ -31,19 +31,19 @@ namespace VpxLink.Bootloader
 
         public void Run()
         {
-            AvrDevice dev = new AvrDevice("ATmega2560");
+            AvrDevice dev = new AvrDevice(AvrDevice.Mega2560);
             
             int primaryPort = 0x00;
             int secondaryPort = 0x01;
             int hopCode = 0x00;
             AvrBootloader primaryBootloader = new AvrBootloader(_port, primaryPort, secondaryPort, hopCode, _out);
-            primaryBootloader.setPageSize(256);
+            primaryBootloader.setPageSize(AvrDevice.Pagesize);
             
             primaryPort = 0x01;
             secondaryPort = 0xFF;
             hopCode = 0x01;
             AvrBootloader secondaryBootloader = new AvrBootloader(_port, primaryPort, secondaryPort, hopCode, _out);
-            secondaryBootloader.setPageSize(256);
+            secondaryBootloader.setPageSize(AvrDevice.Pagesize);
 
             // initialize the VP-X Boot loader(s)
             initializeVpxBootloader();
@@ -104,8 +104,8 @@ namespace VpxLink.Bootloader
         {
             SerialPort sp = (SerialPort) _port;
             sp.open();      // stopping the message link closed it, as in VpxBootloader
-            sp.SetBaud(115200);
-            sp.SetTimeout(2000);
+            sp.SetBaud(baud);
+            sp.SetTimeout(timeout);
             sp.Reset();
         }
 

@@ -50,7 +50,7 @@ namespace VpxLink.Bootloader
 		
         public void Run()
         {				
-            AvrDevice avr = new AvrDevice("ATmega2560");
+            AvrDevice avr = new AvrDevice(AvrDevice.Mega2560);
 			
 			//Once we have the VpxBootloader(s) booted, we need to switch our 
             //socket port to the VpxBootloader socket port here.
@@ -63,7 +63,7 @@ namespace VpxLink.Bootloader
             int bankCOffset = 0;
 
             AvrBootloader boot = new AvrBootloader(_port, bankAOffset, bankBOffset, bankCOffset, _out);
-            boot.setPageSize(256);
+            boot.setPageSize(AvrDevice.Pagesize);
             boot.BootloaderProgress += new BootloaderProgressEvent(UpdateProgress);
 
             _out.WriteLine();
