@@ -197,9 +197,9 @@ namespace VpxLink.Bootloader
 
         private void configureBootloaderPorts(AvrBootloader boot)
         {
-            string pinAlert = boot.setPorts();
+            string response = boot.setPorts();
 
-            if (pinAlert != "!!!")
+            if (response != "!!!")
             {
                 throw new InvalidDataException("Unable to detect bootloader");
             }

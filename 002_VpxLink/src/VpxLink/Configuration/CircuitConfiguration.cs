@@ -21,8 +21,8 @@ namespace VpxLink.Configuration
 			_breakerValue = 2;
 			_currentFault = false;
 			_switchId = SwitchId.AlwaysOff;
-			enabled_ = false;
-			name_ = "";
+			_enabled = false;
+			_name = "";
 		}
 
 		private bool onVpxSport(CircuitId id)
@@ -67,36 +67,36 @@ namespace VpxLink.Configuration
 
 		public bool OnVpxSport { get { return onVpxSport(_id); } }
 
-		public bool Enabled { get { return enabled_; } set { enabled_ = value; } }
-		private bool enabled_;
+		public bool Enabled { get { return _enabled; } set { _enabled = value; } }
+		private bool _enabled;
 
 		public string FullDisplayName
 		{
-			get { return (Enabled == false ? (GetCircuitIdDisplayName(_id) + "*") : ((name_ == "" || name_ == GetCircuitIdDisplayName(_id)) ? GetCircuitIdDisplayName (_id) : name_)); }
+			get { return (Enabled == false ? (GetCircuitIdDisplayName(_id) + "*") : ((_name == "" || _name == GetCircuitIdDisplayName(_id)) ? GetCircuitIdDisplayName (_id) : _name)); }
 		}
 		public string DisplayName
 		{
-			get { return (name_ == "" ? GetCircuitIdDisplayName(_id) : name_); }
+			get { return (_name == "" ? GetCircuitIdDisplayName(_id) : _name); }
 		}
 		public string ShortDisplayName
 		{
-			get { return (name_==""? GetCircuitIdDisplayName(_id) : GetTruncatedDisplayName()); }
+			get { return (_name==""? GetCircuitIdDisplayName(_id) : GetTruncatedDisplayName()); }
 		}
 
 		public string GetTruncatedDisplayName ()
 		{
-			if (name_.Length <= MaxDisplayNameLength)
-				return name_;
+			if (_name.Length <= MaxDisplayNameLength)
+				return _name;
 
-			return name_.Substring(0, MaxDisplayNameLength) + "...";
+			return _name.Substring(0, MaxDisplayNameLength) + "...";
 		}
 
 		public string Name
 		{
-			get { return name_; }
-			set { name_ = value; }
+			get { return _name; }
+			set { _name = value; }
 		}
-		string name_;
+		string _name;
 
 		public static string GetCircuitIdDisplayName(CircuitId id)
 		{

@@ -29,13 +29,13 @@ namespace VpxLink.Message
 
         public override byte[] getData()
         {
-            int bool_int;
+            int enableValue;
 
-            if (_enable) bool_int = 1;
-            else bool_int = 0;
+            if (_enable) enableValue = 1;
+            else enableValue = 0;
 
             byte[] data = new byte[DataLength];
-            data[0] = (byte)bool_int;
+            data[0] = (byte)enableValue;
 
             return data;
         }
@@ -44,8 +44,8 @@ namespace VpxLink.Message
         {
             if (data == null || data.Length != _dataLength)
                 return;
-            byte bool_byte = data[0];
-            if (bool_byte == 0)
+            byte enableByte = data[0];
+            if (enableByte == 0)
                 _enable = false;
 
             else _enable = true;

@@ -96,10 +96,10 @@ namespace VpxLink.Message
             _pin = data[index++];
             _adc = data[index++];
             _adcChip = data[index++];
-            byte[] vi = new byte[2];
-            vi[0] = data[index++];
-            vi[1] = data[index++];
-            _current = BitConverter.ToInt16(vi, 0);
+            byte[] shortVal = new byte[2];
+            shortVal[0] = data[index++];
+            shortVal[1] = data[index++];
+            _current = BitConverter.ToInt16(shortVal, 0);
             _pass = (data[index++] == 1);
         }
     }
