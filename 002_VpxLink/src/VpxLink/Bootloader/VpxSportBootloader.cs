@@ -129,7 +129,7 @@ namespace VpxLink.Bootloader
 
         private void sendPing(MessageLink link)
         {
-            PingMessage ping = new PingMessage(EndPointType.ControlUnit, (byte)0); 
+            PingMessage ping = new PingMessage(EndPointType.ControlUnit, 0); 
             int id = link.send(ping);
            
             link.receive(id, ping.GetType());

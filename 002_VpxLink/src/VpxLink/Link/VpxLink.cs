@@ -117,7 +117,7 @@ namespace VpxLink.Link
         {
             DeviceSpecMessage msg = new DeviceSpecMessage(EndPointType.ControlUnit, configuration.Id, configuration.BreakerValue, configuration.SwitchId, configuration.CurrentFault);
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new SpecAckMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(SpecAckMessage)));
         }
 
         /// <summary> Gets the configuration for the circuit with the given id.</summary>
@@ -127,7 +127,7 @@ namespace VpxLink.Link
         {
             DeviceSpecQueryMessage msg = new DeviceSpecQueryMessage(EndPointType.ControlUnit, circuitId);
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new DeviceSpecMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(DeviceSpecMessage)));
         }
 
         /// <summary> Enables or disables a circuit.</summary>
@@ -190,7 +190,7 @@ namespace VpxLink.Link
             DeviceNameQueryMessage msg = new DeviceNameQueryMessage();
             msg.Id = id;
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new DeviceNameMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(DeviceNameMessage)));
         }
 
         /// <summary> Configures the system specifications such as the voltage limits.</summary>
@@ -201,7 +201,7 @@ namespace VpxLink.Link
         {
             SystemSpecMessage msg = new SystemSpecMessage(EndPointType.ControlUnit, system.VoltageLimit, system.SecondaryAlternator);
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new SpecAckMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(SpecAckMessage)));
         }
 
         /// <summary> Gets the current system configuration</summary>
@@ -211,7 +211,7 @@ namespace VpxLink.Link
         {
             DeviceSpecQueryMessage msg = new DeviceSpecQueryMessage(EndPointType.ControlUnit, CircuitId.SystemSpec);
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new SystemSpecMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(SystemSpecMessage)));
         }
 
         /// <summary> Configures the wigwag settings such as the warm up period and speed.</summary>
@@ -222,7 +222,7 @@ namespace VpxLink.Link
         {
             WigWagSpecMessage msg = new WigWagSpecMessage(EndPointType.ControlUnit, wigWagConfig.Device1, wigWagConfig.Device2, wigWagConfig.WarmUpPeriod, wigWagConfig.Speed);
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new SpecAckMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(SpecAckMessage)));
         }
 
         /// <summary> Gets the current wigwag configuration</summary>
@@ -232,7 +232,7 @@ namespace VpxLink.Link
         {
             DeviceSpecQueryMessage msg = new DeviceSpecQueryMessage(EndPointType.ControlUnit, CircuitId.WigWagSpec);
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new WigWagSpecMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(WigWagSpecMessage)));
         }
 
         /// <summary> Sets the wigwag mode to auto or manual.</summary>
@@ -255,7 +255,7 @@ namespace VpxLink.Link
         {
             DeviceSpecQueryMessage msg = new DeviceSpecQueryMessage(EndPointType.ControlUnit, CircuitId.PitchTrim);
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new TrimSpecMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(TrimSpecMessage)));
         }
 
         /// <summary> Configures the pitch trim settings such as up/down endpoints, speed, etc.</summary>
@@ -269,7 +269,7 @@ namespace VpxLink.Link
                 trimConfiguration.ReversePolarity, trimConfiguration.UpEndpoint, trimConfiguration.DownEndpoint, trimConfiguration.NeutralPoint,
                 trimConfiguration.Power, trimConfiguration.Speed);
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new SpecAckMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(SpecAckMessage)));
         }
 
         /// <summary> Gets the current roll trim configuration</summary>
@@ -279,7 +279,7 @@ namespace VpxLink.Link
         {
             DeviceSpecQueryMessage msg = new DeviceSpecQueryMessage(EndPointType.ControlUnit, CircuitId.RollTrim);
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new TrimSpecMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(TrimSpecMessage)));
         }
 
         /// <summary> Configures the roll trim settings such as up/down endpoints, speed, etc.</summary>
@@ -293,7 +293,7 @@ namespace VpxLink.Link
                 trimConfiguration.ReversePolarity, trimConfiguration.UpEndpoint, trimConfiguration.DownEndpoint, trimConfiguration.NeutralPoint,
                 trimConfiguration.Power, trimConfiguration.Speed);
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new SpecAckMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(SpecAckMessage)));
         }
 
         /// <summary> Gets the current flaps configuration</summary>
@@ -306,7 +306,7 @@ namespace VpxLink.Link
             Response response = null;
             try
             {
-                response = new Response(_link.receive(seqId, new FlapSpecMessage().GetType()));
+                response = new Response(_link.receive(seqId, typeof(FlapSpecMessage)));
                 return response;
             }
             catch (Exception)
@@ -320,14 +320,14 @@ namespace VpxLink.Link
         {
             AdvancedSettingsMessage msg = new AdvancedSettingsMessage(EndPointType.ControlUnit, false, continuousFlaps, flapReflex, flapSlowRetract, highRpm);
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new SpecAckMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(SpecAckMessage)));
         }
 
         public Response GetAdvancedSettings()
         {
             AdvancedSettingsMessage msg = new AdvancedSettingsMessage(EndPointType.ControlUnit, true, false, false, false, false);
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new AdvancedSettingsMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(AdvancedSettingsMessage)));
         }
         /// <summary> Configures the flaps circuit settings such as voltage, endpoints, etc.</summary>
         /// <param name="flapsConfiguration"> The flaps configuration
@@ -341,7 +341,7 @@ namespace VpxLink.Link
                 flapsConfiguration.MidPoint2, flapsConfiguration.BreakerValue, flapsConfiguration.OverspeedPosition,
                 flapsConfiguration.MaxSpeed, (int)Math.Round(flapsConfiguration.EndDuration*10,1));
             int seqId = _link.send(msg);
-            return new Response(_link.receive(seqId, new SpecAckMessage().GetType()));
+            return new Response(_link.receive(seqId, typeof(SpecAckMessage)));
         }
 
         /// <summary> Moves the trim in the up or down direction. Momentary trim requires 
@@ -429,7 +429,7 @@ namespace VpxLink.Link
         /// </returns>
         public Response ClearSettings()
         {
-            EepromEraseMessage msg = new EepromEraseMessage(EndPointType.ControlUnit, (byte)0);
+            EepromEraseMessage msg = new EepromEraseMessage(EndPointType.ControlUnit, 0);
             int seqId = _link.send(msg);
             return new Response(_link.receive(seqId, msg.GetType(), 10));
         }

@@ -92,7 +92,7 @@ namespace VpxLink.Message
             if (iLength != _dataLength) return;
 
             CircuitId = (CircuitId)data[(int)DeviceSpecMessageOffset.CircuitId];
-            BreakerValue = (int)data[(int)DeviceSpecMessageOffset.BreakerValue];
+            BreakerValue = data[(int)DeviceSpecMessageOffset.BreakerValue];
             SwitchId = (SwitchId)data[(int)DeviceSpecMessageOffset.SWitchId];
             CurrentFault = (int)data[(int)DeviceSpecMessageOffset.CurrentFault] == 1 ? true : false;
         }

@@ -33,8 +33,7 @@ public class DeviceStatusMessage : StatusMessage
         // device currents
         for (int i = 0; i < Constants.NumberOfCircuits; i++)
         {
-            byte[] current = new byte[2];
-            current = BitConverter.GetBytes(_deviceCurrent[i]);
+            byte[] current = BitConverter.GetBytes(_deviceCurrent[i]);
             Array.Reverse(current); // BitConverter is little endian - swap
             data[i * 2 + BitFieldSize] = current[0];
             data[i * 2 + BitFieldSize + 1] = current[1];

@@ -24,8 +24,7 @@ namespace VpxLink.Message
 		{
 			byte[] data = new byte[_dataLength];
 			int index = 0;
-			byte[] cvt = new byte[2];
-			cvt = BitConverter.GetBytes((Int16)_indicatedAirspeed);
+			byte[] cvt = BitConverter.GetBytes((Int16)_indicatedAirspeed);
 			Array.Reverse(cvt);
 			data[index++] = cvt[0];
 			data[index++] = cvt[1];
@@ -33,14 +32,12 @@ namespace VpxLink.Message
 			Array.Reverse(cvt);
 			data[index++] = cvt[0];
 			data[index++] = cvt[1];
-			cvt = new byte[4];
 			cvt = BitConverter.GetBytes(_altitude);
 			Array.Reverse(cvt);
 			data[index++] = cvt[0];
 			data[index++] = cvt[1];
 			data[index++] = cvt[2];
 			data[index++] = cvt[3];
-			cvt = new byte[2];
 			cvt = BitConverter.GetBytes((Int16)_fuelPressure);
 			Array.Reverse(cvt);
 			data[index++] = cvt[0];

@@ -380,13 +380,11 @@ namespace VpxLink.Message
             msg[offset++] = (byte)_overSpeedPosition;
 
             // Split the number into 2 bytes in reverse order so we can send it 
-            byte[] shortVal = new byte[2];
-            shortVal = BitConverter.GetBytes((Int16)_maxSpeed);
+            byte[] shortVal = BitConverter.GetBytes((Int16)_maxSpeed);
             Array.Reverse(shortVal);
             msg[offset++] = shortVal[0];
             msg[offset++] = shortVal[1];
 
-            shortVal = new byte[2];
             shortVal = BitConverter.GetBytes((Int16)_endDuration);
             Array.Reverse(shortVal);
             msg[offset++] = shortVal[0];

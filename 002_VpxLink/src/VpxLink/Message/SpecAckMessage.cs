@@ -53,7 +53,7 @@ namespace VpxLink.Message
                 return;
 
             CircuitId = (CircuitId)data[0];
-            ErrorCode = (int)data[1];
+            ErrorCode = data[1];
 
         }
     }

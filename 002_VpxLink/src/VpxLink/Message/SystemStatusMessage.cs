@@ -48,9 +48,8 @@ namespace VpxLink.Message
         {
             byte[] data = new byte[_dataLength];
             int i = 0;
-            byte[] singleData = new byte[2];
 
-            singleData = BitConverter.GetBytes((Int16)_systemCurrent);
+            byte[] singleData = BitConverter.GetBytes((Int16)_systemCurrent);
             Array.Reverse(singleData);
             data[i++] = singleData[0];
             data[i++] = singleData[1];
@@ -95,17 +94,17 @@ namespace VpxLink.Message
             singleData[0] = data[i++];
             singleData[1] = data[i++];
             Array.Reverse(singleData);
-            _systemCurrent = (int)BitConverter.ToInt16(singleData, 0);
+            _systemCurrent = BitConverter.ToInt16(singleData, 0);
 
             singleData[0] = data[i++];
             singleData[1] = data[i++];
             Array.Reverse(singleData);
-            _mainBusVolts = (int)BitConverter.ToInt16(singleData, 0);
+            _mainBusVolts = BitConverter.ToInt16(singleData, 0);
 
             singleData[0] = data[i++];
             singleData[1] = data[i++];
             Array.Reverse(singleData);
-            _auxBatteryVolts = (int)BitConverter.ToInt16(singleData, 0);
+            _auxBatteryVolts = BitConverter.ToInt16(singleData, 0);
 
             _cuTemp = data[i++];
 

@@ -314,8 +314,7 @@ namespace VpxLink.Message
             msg[offset++] = (byte)_power;
 
             // Split the number into 2 bytes in reverse order so we can send it 
-            byte[] shortVal = new byte[2];
-            shortVal = BitConverter.GetBytes((Int16)_speed);
+            byte[] shortVal = BitConverter.GetBytes((Int16)_speed);
             Array.Reverse(shortVal);
             msg[offset++] = shortVal[0];
             msg[offset++] = shortVal[1]; ;

@@ -142,26 +142,26 @@ namespace VpxLink.Message
             flapTrimStatusByteArray[0] = data[index++];
             _flapTrimStatus = new BitArray(flapTrimStatusByteArray);
 
-            _pitchTrimUpEndpoint = (int)data[index++];
-            _pitchTrimDownEndpoint = (int)data[index++];
-            _pitchTrimNeutralPoint = (int)data[index++];
+            _pitchTrimUpEndpoint = data[index++];
+            _pitchTrimDownEndpoint = data[index++];
+            _pitchTrimNeutralPoint = data[index++];
             _pitchTrimPosition = data[index++];
             _pitchTrimPower = data[index++];
 
-            _rollTrimUpEndpoint = (int)data[index++];
-            _rollTrimDownEndpoint = (int)data[index++];
-            _rollTrimNeutralPoint = (int)data[index++];
+            _rollTrimUpEndpoint = data[index++];
+            _rollTrimDownEndpoint = data[index++];
+            _rollTrimNeutralPoint = data[index++];
             _rollTrimPosition = data[index++];
 
-            _yawTrimUpEndpoint = (int)data[index++];
-            _yawTrimDownEndpoint = (int)data[index++];
-            _yawTrimNeutralPoint = (int)data[index++];
+            _yawTrimUpEndpoint = data[index++];
+            _yawTrimDownEndpoint = data[index++];
+            _yawTrimNeutralPoint = data[index++];
             _yawTrimPosition = data[index++];
 
-            _flapUpEndpoint = (int)data[index++];
-            _flapDownEndpoint = (int)data[index++];
-            _flapMidpoint1 = (int)data[index++];
-            _flapMidpoint2 = (int)data[index++];
+            _flapUpEndpoint = data[index++];
+            _flapDownEndpoint = data[index++];
+            _flapMidpoint1 = data[index++];
+            _flapMidpoint2 = data[index++];
             _flapPosition = data[index++];
         }
     }

@@ -50,8 +50,8 @@ namespace VpxLink.Message
 
 			_device1 = (CircuitId)data[i++];
 			_device2 = (CircuitId)data[i++];
-			_warmUpPeriod = (int)data[i++];
-			_speed = (int)data[i++];
+			_warmUpPeriod = data[i++];
+			_speed = data[i++];
         }
 
 		public CircuitId Device1
