@@ -12,11 +12,11 @@ namespace VpxLink.Link
 		private const int ReadSleepTime = 10;
 		private const int ReadTimeout = 100;
 
-		private const byte MajorStart = 231;
-		private const byte MinorStart = 126;
-		private const int HeaderLength = 8;
-		private const int LengthOffset = 7;
-		private const int MaxMessageLength = 255;
+		private const byte MajorStart = IMessage.Header0;
+		private const byte MinorStart = IMessage.Header1;
+		private const int HeaderLength = IMessage.HeaderLength;
+		private const int LengthOffset = IMessage.IndexDataLength;
+		private const int MaxMessageLength = IMessage.MessageMaxSize;
 
 		private int _messageIdCount;
 		private IPort _port;
