@@ -303,17 +303,7 @@ namespace VpxLink.Link
         {
             DeviceSpecQueryMessage msg = new DeviceSpecQueryMessage(EndPointType.ControlUnit, CircuitId.Flaps);
             int seqId = _link.send(msg);
-            Response response = null;
-            try
-            {
-                response = new Response(_link.receive(seqId, typeof(FlapSpecMessage)));
-                return response;
-            }
-            catch (Exception)
-            {
-                throw;      // a query unanswered is the caller's to know, as with the other queries
-            }
-            return response;
+            return new Response(_link.receive(seqId, typeof(FlapSpecMessage)));
         }
 
         public Response ConfigureAdvancedSettings(bool continuousFlaps, bool flapReflex, bool flapSlowRetract,bool highRpm)
