@@ -476,7 +476,7 @@ namespace VpxConfigurator.UserInterface
             
             if(e.UserState as VersionNotFoundException != null)
             {
-                updateFirmware(false);
+                updateFirmware();
                 return;
             }
 
@@ -799,7 +799,7 @@ namespace VpxConfigurator.UserInterface
 
             return Path.Combine(directory, archiveFileName);     // in the folder it was found in
         }
-        private void updateFirmware(bool Retry)
+        private void updateFirmware()
         {
             try
             {
@@ -840,7 +840,7 @@ namespace VpxConfigurator.UserInterface
                         {
                             Thread.Sleep(10);
                         }
-                        updateFirmware(true);
+                        updateFirmware();
                     }
 
                     return;
