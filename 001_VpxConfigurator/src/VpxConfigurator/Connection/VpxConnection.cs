@@ -556,6 +556,12 @@ namespace VpxConfigurator.Connection
             return true;
         }
 
+        private bool AdvancedSettingsSupported()
+        {
+            // firmware 1.1 or later, on a VP-X Pro or Sport
+            return (this.SoftwareMajorVersion > 1 || (this.SoftwareMajorVersion == 1 && this.SoftwareMinorVersion > 0)) && this.HardwareVersion > 1;
+        }
+
         public void UpdateWigWagConfiguration()
         {
             Logger.Log(LogLevel.INFO, "downloading wig-wag configuration...");
@@ -625,7 +631,7 @@ namespace VpxConfigurator.Connection
             config.EndDuration = msg.EndDuration / 10f;
             _configurationCache.FlapConfiguration = config;
 
-            if ((this.SoftwareMajorVersion > 1 || (this.SoftwareMajorVersion == 1 && this.SoftwareMinorVersion > 0)) && this.HardwareVersion > 1)     // firmware 1.1 or later
+            if (this.AdvancedSettingsSupported())
             {
                 response = _link.GetAdvancedSettings();
                 AdvancedSettingsMessage msg2 = (AdvancedSettingsMessage)response.ReturnMessage;
@@ -780,7 +786,7 @@ namespace VpxConfigurator.Connection
             }
             updateRestoreSettingsProgress("Configuring flap settings...");
 
-            if ((this.SoftwareMajorVersion > 1 || (this.SoftwareMajorVersion == 1 && this.SoftwareMinorVersion > 0)) && this.HardwareVersion > 1)     // firmware 1.1 or later
+            if (this.AdvancedSettingsSupported())
             {
                 Logger.Log(LogLevel.INFO, "advanced settings flap slow retract = " + restoredConfiguration.FlapSlowRetract);
                 Logger.Log(LogLevel.INFO, "advanced settings flap slow retract high rpm = " + restoredConfiguration.FlapSlowRetractHighRpm);
